@@ -1,0 +1,30 @@
+namespace AnimationOrTween
+{
+	/// <summary>
+	/// Reverse and Forward are -1 and 1, so the sign of the value gives the play direction.
+	/// </summary>
+	public enum Direction
+	{
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+	}
+
+	public enum DisableCondition
+	{
+		/// <summary>
+		/// Uses the same sign convention as Direction, so a condition can be compared against a
+		/// played direction.
+		/// </summary>
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
+		DisableAfterForward = 1,
+	}
+
+	public enum EnableCondition
+	{
+		DoNothing = 0,
+		EnableThenPlay = 1,
+		IgnoreDisabledState = 2,
+	}
+}

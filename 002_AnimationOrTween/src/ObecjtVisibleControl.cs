@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ObecjtVisibleControl : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		Invoke("SetVisible", 2f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void SetVisible()
+	{
+		this.gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,69 @@
+using System;
+using UnityEngine;
+using System.Security.Cryptography;
+using System.Text;
+
+class testcs : MonoBehaviour
+{
+		
+		private string dataPassword = "DATA_PASSWORD_PLACEHOLDER";
+	
+		public string GetString(string key)
+		{
+		    string password = dataPassword;
+		
+		    MD5 md5 = new MD5CryptoServiceProvider();
+		    Byte[] temp = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
+		    string test = UTF8Encoding.UTF8.GetString(temp);
+		
+		    Byte[] key_data = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(password));
+			
+			test = key.Substring(1,1)+test;
+		    if (!PlayerPrefs.HasKey(test)) {
+				return "no data key";
+			}
+		
+			String encryptedString = PlayerPrefs.GetString(test);
+		    byte[] encryptedData = System.Convert.FromBase64String(encryptedString);
+		    TripleDES tripDes = new TripleDESCryptoServiceProvider();
+		    tripDes.Key = key_data;
+		    tripDes.Mode = CipherMode.ECB;
+		
+		    ICryptoTransform transform = tripDes.CreateDecryptor();
+		    byte[] bytes = transform.TransformFinalBlock (encryptedData,0,encryptedData.Length);
+			String test2 = UTF8Encoding.UTF8.GetString(bytes);
+		    return test2;
+		}
+		
+		//This will encrpt the value 
+		//If the value is empty string it will be set to "None";
+		public void SetString(string key, string value)
+		{
+		    string password = dataPassword;
+		
+		    MD5 md5 = new MD5CryptoServiceProvider();
+		    Byte[] temp = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
+		    string test = UTF8Encoding.UTF8.GetString(temp);
+			
+		    Byte[] key_data = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(password));
+			
+			test = key.Substring(1,1)+test;
+			
+			if(value == string.Empty){
+				value = "None";
+			}
+			
+			Byte[] data = System.Text.UTF8Encoding.UTF8.GetBytes(value);
+			
+		    TripleDES tripDes = new TripleDESCryptoServiceProvider(); // setup our encryptor
+		    tripDes.Key = key_data; // set our key
+		    tripDes.Mode = CipherMode.ECB;
+		    ICryptoTransform transform = tripDes.CreateEncryptor(); // create an encryptor for our symmetric algorithm (key)
+		
+		    byte[] encryptedData = transform.TransformFinalBlock (data, 0, data.Length);
+		    string base64String = System.Convert.ToBase64String(encryptedData);
+			
+		    PlayerPrefs.SetString(test, base64String);
+		}
+
+};
