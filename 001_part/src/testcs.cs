@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
 
-class testcs : MonoBehaviour
+partial class testcs : MonoBehaviour
 {
     private string dataPassword = "DATA_PASSWORD_PLACEHOLDER";
 
@@ -46,40 +46,4 @@ class testcs : MonoBehaviour
 
         return resultData;
     }
-
-    /* TripleDES를 이용해서 key에 대한 셋팅
-     * 문자열을 입력받고 , data를 셋팅할 key를 입력받음
-     */
-    public void SetString(string key, string value)
-    {
-        string pass = dataPassword;
-        MD5 md5 = MD5.Create(); // md5
-
-        System.Byte[] md5key = md5.ComputeHash(Encoding.UTF8.GetBytes(key)); // key인코드 결과값 굽기 md5 이용
-        string evenKey = Encoding.UTF8.GetString(md5key); // 일반 Key를 인식하지 못하게 변경된 key
-
-        System.Byte[] arrKey = md5.ComputeHash(Encoding.UTF8.GetBytes(pass)); //md5 변환 key
-        evenKey = key.Substring(1, 1) + evenKey;
-
-        if (value == "")
-        {
-            value = "None";
-        }
-
-        System.Byte[] arrBytValue = Encoding.UTF8.GetBytes(value); //data of byte typecast
-
-        //triple des solution
-        TripleDES crypt = new TripleDESCryptoServiceProvider();
-
-        crypt.Key = arrKey;
-        crypt.Mode = CipherMode.ECB;
-        ICryptoTransform encrypt = crypt.CreateEncryptor();
-        System.Byte[] value_encrypt = encrypt.TransformFinalBlock(arrBytValue, 0, arrBytValue.Length);
-
-        string value2 = Convert.ToBase64String(value_encrypt);
-
-
-        PlayerPrefs.SetString(evenKey, value2);
-    }
-
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Method;
 using Constant;
 
 /// <summary>

@@ -1022,7 +1022,7 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
         switch (rewardType)
         {
             case "icon_coin_s":
-                UserDataManager.Instance.addGold(questRewardValueArray[questID - 1, currentQuestLV[questID - 1]]);
+                UserDataManager.Instance.addGold(questRewardValueArray[questID - 1, currentQuestLV[questID - 1]], true, 0);
                 break;
 
             case "Money_Rebirth_Catalog":

@@ -1,8 +1,5 @@
 using Constant;
-using Facebook.Unity;
 using System.Collections.Generic;
-using UI;
-using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,7 +14,7 @@ public class HealerHero : HealerController
 		base.FixedUpdate();
 	}
 
-	protected virtual void SkillEnableUpdate()
+	protected override void SkillEnableUpdate()
 	{
 		if (_skillAttribute != null)
 		{

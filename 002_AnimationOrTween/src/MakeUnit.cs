@@ -764,9 +764,9 @@ public class MatchData
         // A new array is made on each call, so earlier results are left untouched.
         _unitEffectList = new string[2];
 
-        if (table == DATA_TABLE.HEROES)
+        if (table == DATA_TABLE.HEROES || table == DATA_TABLE.PLAYER)
         {
-            // Heroes keep their effect id in column 4 and other tables in column 3.
+            // Heroes and the player keep their effect id in column 4 and other tables in column 3.
             _unitEffectList[0] = dataScr.Instance.getGameData(table, 4, rowidx);
         }
         else if (table == DATA_TABLE.NONE)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using BansheeGz.BGSpline.Components;
 
 /// <summary>
 /// 법사 .Cs
@@ -27,7 +26,7 @@ public class NormalHero : UnitBase
     }
 
     // 스킬 쿨타임
-    protected virtual void SkillEnableUpdate()
+    protected override void SkillEnableUpdate()
     {
         // Cooldown time accumulates only while the skill is disabled. Once enabled, the skill
         // stays enabled until it is used.
@@ -94,7 +93,7 @@ public class NormalHero : UnitBase
             else if (_skillEvent.Equals(false))
             {
                 _attackEffectTime += Time.fixedDeltaTime;
-                SkillFiring(_skillAttribute._statusControlType, _attackEffectTime);
+                SkillFiring(_skillAttribute._damageType, _attackEffectTime);
             }
         }
 
@@ -153,15 +152,15 @@ public class NormalHero : UnitBase
 
         switch(_skillAttribute._targetType) {
 		// FRIEND_ENMEY targets only the caster and skips the range search below.
-		case Constant.TARGET_TYPE.FRIEND_ENMEY :			// 자기 자신에게만 사거리
+		case SkillAttribute.TargetType.SELF :			// 자기 자신에게만 사거리
 			targetList = new List<UnitBase>();
 			targetList.Add(this);
 			break;
-		case Constant.TARGET_TYPE.FRIEND :
+		case SkillAttribute.TargetType.FRIEND :
 			// FRIEND searches the caster's own side; ENEMY searches the opposite side.
 			chekIsPlayer = _attribute._isPlayer;
 			break;
-		case Constant.TARGET_TYPE.ENEMY :
+		case SkillAttribute.TargetType.ENEMY :
 			chekIsPlayer = !_attribute._isPlayer;
 			break;
 		default:
@@ -169,7 +168,7 @@ public class NormalHero : UnitBase
 			break;
 		}
 
-		if(_skillAttribute._targetType != Constant.TARGET_TYPE.FRIEND_ENMEY) 	{
+		if(_skillAttribute._targetType != SkillAttribute.TargetType.SELF) 	{
 		switch (_skillAttribute._rangeType)
         {
             case 0: // 지속 시간 몬스터
@@ -198,14 +197,14 @@ public class NormalHero : UnitBase
             	// Type 5 centres the sphere on the attack target if it is on the wanted side.
             	// Otherwise it centres on the nearest unit of that side, as given by _troop.
             	if(_attackTarget != null) {
-            		if(_skillAttribute._targetType == Constant.TARGET_TYPE.ENEMY) {
+            		if(_skillAttribute._targetType == SkillAttribute.TargetType.ENEMY) {
             			if(_attackTarget._attribute._isPlayer != _attribute._isPlayer) {
             				targetList = GetRoundTargetDamage(chekIsPlayer, _attackTarget.transform.position, _myTransform.forward, 360, _skillAttribute._range);
             			} else {
 							Vector3 enemyPosition = _troop.GetNearestEnemyPosition();
 			                targetList = GetRoundTargetDamage(chekIsPlayer, enemyPosition, _myTransform.forward, 360, _skillAttribute._range);
             			}
-            		} else if(_skillAttribute._targetType == Constant.TARGET_TYPE.FRIEND) {
+            		} else if(_skillAttribute._targetType == SkillAttribute.TargetType.FRIEND) {
             			if(_attackTarget._attribute._isPlayer == _attribute._isPlayer) {
             				targetList = GetRoundTargetDamage(chekIsPlayer, _attackTarget.transform.position, _myTransform.forward, 360, _skillAttribute._range);
             			} else {
@@ -214,12 +213,12 @@ public class NormalHero : UnitBase
             			}
             		}
             	} else {
-            		if(_skillAttribute._targetType == Constant.TARGET_TYPE.ENEMY) {
+            		if(_skillAttribute._targetType == SkillAttribute.TargetType.ENEMY) {
                         // The centre is kept in the field position and later becomes
                         // _skillTargetPos.
                         position = _troop.GetNearestEnemyPosition(_myTransform.position).position;
 			            targetList = GetRoundTargetDamage(!_attribute._isPlayer, position, _myTransform.forward, 360, _skillAttribute._range);
-            		} else if(_skillAttribute._targetType == Constant.TARGET_TYPE.FRIEND) {
+            		} else if(_skillAttribute._targetType == SkillAttribute.TargetType.FRIEND) {
                         position = _troop.GetNearestPlayerPosition(_myTransform.position);
 			            targetList = GetRoundTargetDamage(_attribute._isPlayer, position, _myTransform.forward, 360, _skillAttribute._range);
             		}

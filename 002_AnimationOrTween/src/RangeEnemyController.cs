@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using BansheeGz.BGSpline.Components;
 
 /// <summary>
 /// 원거리 공격 몬스터 .Cs

@@ -17,7 +17,7 @@ public class RangeHero : ArcherController {
     }
 
     //FixedUpate 내부에서 실행 됨으로, delta time은 fixedDeltaTime을 사용한다.
-    protected virtual void SkillEnableUpdate() {
+    protected override void SkillEnableUpdate() {
         // The cooldown only counts while the skill is disabled, and the skill is enabled once
         // _flowTime is strictly greater than _cool. With _cool 5 and a 0.02 step, that takes a
         // little over 250 ticks.

@@ -44,4 +44,34 @@ public class SkillAttribute
     public bool _skillEnable = false;
 
     #endregion
+
+    #region Skill Type
+
+    /// <summary>
+    /// _targetType values (int, used as case labels)
+    /// </summary>
+    public static class TargetType
+    {
+        public const int ENEMY = 0;
+        public const int FRIEND = 1;
+        public const int SELF = 2;
+    }
+
+    /// <summary>
+    /// _rangeType values (int, used as case labels); 9 has no name
+    /// </summary>
+    public static class RangeType
+    {
+        public const int SINGLE_ATTACK_TARGET = 0;
+        public const int ROUND_360 = 1;
+        public const int SECTOR_60 = 2;
+        public const int SECTOR_120 = 3;
+        public const int CIRCLE = 4;
+        public const int CIRCLE_AOE_TARGET = 5;
+        public const int SECTOR_60_AOE_TARGET = 6;
+        public const int SECTOR_120_AOE_TARGET = 7;
+        public const int SECTOR_360_AOE_TARGET = 8;
+    }
+
+    #endregion
 }

@@ -380,6 +380,7 @@ public enum TEST
 	RELEASE = 0,
 	DEBUG = 1,
 	UIDEV = 2,
+	FLIGHT = 3,
 }
 
 public enum TROPHY_LIST

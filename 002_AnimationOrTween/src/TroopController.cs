@@ -278,7 +278,7 @@ public class TroopController
     {
         if(_unitManager.FindNearestUnitFromPosition(!_isPlayer, GetTroopPosition()) == null)
         {
-            _unitManager.BattleEndVoid();
+            _unitManager.BattleEndVoid(_isPlayer);
             return;
         }
 
@@ -407,7 +407,7 @@ public class TroopController
 
     public Vector3 GetNearestEnemyPosition()
     {
-        return _unitManager.FindNearestUnitFromPosition(_isPlayer, GetTroopPosition()).position;
+        return _unitManager.FindNearestUnitFromPosition(!_isPlayer, GetTroopPosition()).position;
     }
 
     public Transform GetNearestEnemyPosition(Vector3 position)

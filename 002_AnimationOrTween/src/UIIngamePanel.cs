@@ -134,7 +134,7 @@ public class UIIngamePanel : UIParentPanel
 			// (showPo), and only in the mainManager mode checked here.
 			if ( MonoSingleton<awsScr>.Instance.GetStringAuth ( "provider" ) == "None" 
 				&& showPo == false
-				&& MonoSingleton<mainManager>.Instance.test == mainManager.enumTest.실행 )
+				&& MonoSingleton<mainManager>.Instance.test == TEST.RELEASE )
 			{
 				StartCoroutine ( showPopupSave () );
 			}
@@ -306,18 +306,18 @@ public class UIIngamePanel : UIParentPanel
 			StrRelicInfo _relicInfo = new StrRelicInfo();
 			// Slot RELIC_1 + i holds a 1-based seq, so subtracting 1 gives the 0-based index
 			// GetRelicBuff expects. int.Parse throws if the stored value is not numeric.
-			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).seq;
-			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemIcons;
-			_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostUnlock
+			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).seq;
+			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemIcons;
+			_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostUnlock
 				* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 57)).ToString();
-			_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostLv.ToString();
-			_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_strings;
-			_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_strings;
+			_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostLv.ToString();
+			_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_strings;
+			_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_strings;
 			// Option values are stored scaled by 100; 250 shows as "2.5", and 0 shows as an empty
 			// string instead of "0".
-			_relicInfo._valueOption_1 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f).ToString();
-			_relicInfo._valueOption_2 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f).ToString();
-			_relicInfo._relicName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemNames;
+			_relicInfo._valueOption_1 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f).ToString();
+			_relicInfo._valueOption_2 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f).ToString();
+			_relicInfo._relicName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemNames;
 			relicInfo [i] = _relicInfo;
 		}
 
@@ -386,7 +386,7 @@ public class UIIngamePanel : UIParentPanel
 				_relicInfo._relicName= MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).itemNames;
 				relicInfo [i] = _relicInfo;
 
-				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString(), 1);
 			}
 			//end2
 			MonoSingleton<UIPopUpRelicList>.Instance.SetRelicInfo(relicInfo, relicCountForListView, valueNotZeroCount);
@@ -466,7 +466,7 @@ public class UIIngamePanel : UIParentPanel
 
 				// Stores the chosen seq into RELIC_1.. slots so ClickRelicList can rebuild the
 				// same list from user data; slot i holds the seq of relicInfo[i].
-				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString() , 1);
+				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString() , 1);
 			}
 
 			MonoSingleton<UIPopUpRelicList>.Instance.SetRelicInfo(relicInfo, tmpCount, remainValueCount);
@@ -872,8 +872,7 @@ public class UIIngamePanel : UIParentPanel
 		{
 			childNum = 20;
 			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 8, 1) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 36));;
-			// onClick.Add appends without Clear, so each open with 140 adds another handler and a
-			// single click then grants jewels once per earlier open.
+			getPopup(childNum).transform.GetChild(2).GetComponent<UIButton>().onClick.Clear();
 			getPopup(childNum).transform.GetChild(2).GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate (string s) {
 				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, 1) + 1).ToString(), 1);
 				_inGameUiPanelBundle._panelPopUp.transform.GetChild(20).gameObject.SetActive(false);

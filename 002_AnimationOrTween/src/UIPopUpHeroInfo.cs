@@ -54,7 +54,7 @@ public class UIPopUpHeroInfo : MonoSingleton<UIPopUpHeroInfo> {
 	/// cost row for idSeq before the grade is written.
 	/// </summary>
 	public void ClickTrancsButton() {
-		MonoSingleton<UserDataManager>.Instance.useGold(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, HEROES.cost, idSeq));
+		MonoSingleton<UserDataManager>.Instance.useGold(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_COST, idSeq));
 
 		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, "1", idSeq); // 해당 히어로 등급 올리기
 

@@ -324,7 +324,7 @@ public class UISkillAndState : MonoSingleton<UISkillAndState>
                 {
                     // A hero counts only when its ACTIVE value is "2" and its buff-freeze value is
                     // not "1".
-                    if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, i + 1) == "2" && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_BUFF_FREEZE + i, USER_COLUMN.VALUE, 1) != "1")
+                    if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, i + 1) == "2" && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + i, USER_COLUMN.VALUE, 1) != "1")
                     {
                         _heros += _arrayheroDps[i];
                     }

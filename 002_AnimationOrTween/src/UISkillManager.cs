@@ -95,8 +95,8 @@ public class UISkillManager : MonoSingleton<UISkillManager>
         {
             // Each skill row stores the cooldown in VALUE and the active time in VALUE2, rounded
             // to whole seconds.
-            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE, _coolTime[i].ToString("#0"));
-            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE2, _actionTime[i].ToString("#0"));
+            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE, _coolTime[i].ToString("#0"));
+            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2, _actionTime[i].ToString("#0"));
         }
         // The format is Y-M-D-h-m-s with no padding, and it is read back by GetTransTimeSplit.
         string getTime = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + "-" + DateTime.Now.Hour.ToString() + "-" + DateTime.Now.Minute.ToString() + "-" + DateTime.Now.Second.ToString();
@@ -111,15 +111,15 @@ public class UISkillManager : MonoSingleton<UISkillManager>
     {
         if (!sleep)
         {
-            float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COL.SKILL_AC_TIME, skillNum + 1), out _actionTime[skillNum]);
+            float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.HOLD_TIME, skillNum + 1), out _actionTime[skillNum]);
             
         }
         // A cooldown of -1 is kept instead of being reloaded from the table.
         if (_coolTime[skillNum] != -1)
-            float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COL.SKILL_CD, skillNum + 1), out _coolTime[skillNum]);
+            float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.COOL_TIME, skillNum + 1), out _coolTime[skillNum]);
 
         // The active time is written to VALUE here, while the coroutine later writes it to VALUE2.
-        MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + skillNum), USER_COLUMN.VALUE, _actionTime[skillNum].ToString("#0"));
+        MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + skillNum), USER_COLUMN.VALUE, _actionTime[skillNum].ToString("#0"));
         // Stopping the old coroutine prevents two loops from decrementing the same timer.
         if (activeCoroutine[skillNum] != null)
             StopCoroutine(activeCoroutine[skillNum]);
@@ -171,25 +171,25 @@ public class UISkillManager : MonoSingleton<UISkillManager>
             for (int i = 0; i < MonoSingleton<dataScr>.Instance._skillCoolTime.Length; i++)
             {
                 // Skills whose level value is "0" are skipped.
-                if (MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL_LVUP + i), USER_COLUMN.VALUE) == "0")
+                if (MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL1 + i), USER_COLUMN.VALUE) == "0")
                     continue;
 
                 // If some active time is still left, resume it. Example: 30 s saved, 10 s away
                 // gives 20 s left.
-                if (float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE2)) > time.TotalSeconds)
+                if (float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2)) > time.TotalSeconds)
                 {
-                    _actionTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE2)) - (float)time.TotalSeconds;
-                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE));
+                    _actionTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2)) - (float)time.TotalSeconds;
+                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE));
 
                     MonoSingleton<UISkillAndState>.Instance.SetTimer(i, true);
                 }
-                else if (MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE) == "-1")
+                else if (MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE) == "-1")
                 {
-                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE));
+                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE));
                 }
-                else if (float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE2)) + float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE)) > time.TotalSeconds)
+                else if (float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2)) + float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE)) > time.TotalSeconds)
                 {
-                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE2)) + float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE)) - (float)time.TotalSeconds;
+                    _coolTime[i] = float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2)) + float.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE)) - (float)time.TotalSeconds;
 
                     MonoSingleton<UISkillAndState>.Instance.CoolTimer(i);
 
@@ -209,7 +209,7 @@ public class UISkillManager : MonoSingleton<UISkillManager>
             for (int i = 0; i < MonoSingleton<dataScr>.Instance._skillCoolTime.Length; i++)
             {
                 _coolTime[i] = -1;
-                MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + i), USER_COLUMN.VALUE, _coolTime[i].ToString("#0"));
+                MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE, _coolTime[i].ToString("#0"));
             }
         }
         
@@ -224,9 +224,9 @@ public class UISkillManager : MonoSingleton<UISkillManager>
         float realMaxVal = 0f;
 
         if (type == 0)
-            realMaxVal = MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COL.SKILL_AC_TIME, num + 1) / 100f;
+            realMaxVal = MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.HOLD_TIME, num + 1) / 100f;
         else
-            realMaxVal = MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COL.SKILL_CD, num + 1) / 100f;
+            realMaxVal = MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.COOL_TIME, num + 1) / 100f;
 
         return val / realMaxVal / 100f;
     }
@@ -246,7 +246,7 @@ public class UISkillManager : MonoSingleton<UISkillManager>
             count++;
 
             _actionTime[num] -= sec;
-            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + num), USER_COLUMN.VALUE2, _actionTime[num].ToString("#0"));
+            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + num), USER_COLUMN.VALUE2, _actionTime[num].ToString("#0"));
             MonoSingleton<UISkillAndState>.Instance.SetFillAmount(num, convert(0, num, _actionTime[num]));
 
             if (count % 10 == 0)
@@ -282,7 +282,7 @@ public class UISkillManager : MonoSingleton<UISkillManager>
             count++;
 
             _coolTime[num] -= sec;
-            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.SKILL01 + num), USER_COLUMN.VALUE, _coolTime[num].ToString("#0"));
+            MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + num), USER_COLUMN.VALUE, _coolTime[num].ToString("#0"));
             MonoSingleton<UISkillAndState>.Instance.SetFillAmount(num, convert(1, num, _coolTime[num]));
 
             if (count % 10 == 0)

@@ -163,11 +163,11 @@ public class UnitAttribute
         {
             // The scan stops at the first hero whose active flag is not "2", so only a leading run
             // of such heroes adds buffs.
-            if (!dataScr.Instance.getUserData(Constant.USER_ROW.HERO, Constant.USER_COLUMN.ACTIVE, i + 1).Equals("2"))
+            if (!dataScr.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, i + 1).Equals("2"))
             {
                 break;
             }
-            if (dataScr.Instance.getUserData((Constant.USER_ROW)(USER_ROW.HERO_LOCK_CHECK + i), USER_COLUMN.VALUE, 1).Equals("0"))
+            if (dataScr.Instance.getUserData((USER_ROW)(USER_ROW.HERO_ACT_01 + i), USER_COLUMN.VALUE, 1).Equals("0"))
             {
                 // The race checked is this hero's own, but the values added come from hero i, so
                 // each qualifying hero contributes its buff for this hero's race.
@@ -215,7 +215,7 @@ public class UnitAttribute
 
         // Heroes 1, 4 and 9 may attack as fast as every 0.1 seconds, all others no faster than
         // every 0.3.
-        _attackTerm = (float)heroInfo.Instance.getHeroState(_idSeqCode, Constant.ADD_KIND.ALL, Constant.BUFF_STATE.ATTACK_DELAY, this);
+        _attackTerm = (float)heroInfo.Instance.getHeroState(_idSeqCode, ADD_KIND.ALL, BUFF_STATE.ATTACK_DELAY, this);
         
         if (_idSeqCode == 1 || _idSeqCode == 4 || _idSeqCode == 9)
         {
@@ -284,7 +284,7 @@ public class UnitAttribute
         double totalDebuffSheepTap = 0;
         for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
         {
-            totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.ENEMY_HP_DECREASE];
+            totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.ALL_ENEMY_HP];
         }
         totalDebuffSheepTap += dataScr.Instance.relicOption._AllEnemyHp[0];
         // The boss HP reduction applies only at wave exactly 10, while the attack check above uses
@@ -294,7 +294,7 @@ public class UnitAttribute
             // Boss
             for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
             {
-                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.BOSS_ENEMY_HP_DECREASE];
+                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.BOSS_HP];
             }
             totalDebuffSheepTap += dataScr.Instance.relicOption._BossEnemyHp[0];
             isBoss = true;
@@ -304,7 +304,7 @@ public class UnitAttribute
             // Normal
             for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
             {
-                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.NORMAL_ENEMY_HP_DECREASE];
+                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.NORMAL_HP];
             }
             totalDebuffSheepTap += dataScr.Instance.relicOption._NormalEnemyHp[0];
             isBoss = false;
@@ -347,7 +347,7 @@ public class UnitAttribute
         double totalDebuffSheepTap = 0;
         for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
         {
-            totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.ENEMY_HP_DECREASE];
+            totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.ALL_ENEMY_HP];
         }
         totalDebuffSheepTap += dataScr.Instance.relicOption._AllEnemyHp[0];
         if (doubleWave == 10)
@@ -355,7 +355,7 @@ public class UnitAttribute
             // Boss
             for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
             {
-                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.BOSS_ENEMY_HP_DECREASE];
+                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.BOSS_HP];
             }
             totalDebuffSheepTap += dataScr.Instance.relicOption._BossEnemyHp[0];
             isBoss = true;
@@ -365,7 +365,7 @@ public class UnitAttribute
             // Normal
             for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
             {
-                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)Constant.BUFF_STATE.NORMAL_ENEMY_HP_DECREASE];
+                totalDebuffSheepTap += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.NORMAL_HP];
             }
             totalDebuffSheepTap += dataScr.Instance.relicOption._NormalEnemyHp[0];
             isBoss = false;

@@ -193,7 +193,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			
 				// A hero is shown only when its ACTIVE value is "2" and its own user row value is
 				// not "1"; otherwise it stays hidden.
-				if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, pos + 1) != "2" || MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.USER_HERO_1 + (pos+1) - 1, USER_COLUMN.VALUE, 1) == "1")
+				if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, pos + 1) != "2" || MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + (pos+1) - 1, USER_COLUMN.VALUE, 1) == "1")
 				{
 					_troopList[0][pos]._unit[firstLoopCount].gameObject.SetActive(false);
 				}
@@ -385,7 +385,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 						// Revives the death flag of each leader before the troop starts, so units
 						// from an earlier wave can fight again.
 						_troopList[pos][pos2]._unit[0]._attribute.isDie = false;
-						_troopList[pos][pos2].BattleStart();
+						_troopList[pos][pos2].BattleStart(false);
 					}
 				}
 			}
@@ -407,7 +407,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		for (int pos = 0; pos < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; pos++)
 		{
 			// Heals only the heroes that pass the same visibility rule as `UnitInit`.
-			if (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.ACTIVE, pos+1) == 2 && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.USER_HERO_1 + (pos+1) - 1, USER_COLUMN.VALUE, 1) != "1")
+			if (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.ACTIVE, pos+1) == 2 && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + (pos+1) - 1, USER_COLUMN.VALUE, 1) != "1")
 			{
 				_troopList[0][pos]._unit[0].SetFullHp();
 			}
@@ -514,7 +514,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 
 		// Unused after this point.
 		firstLoopCount++;
-		if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, rowIdx) != "2" || MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.USER_HERO_1 + (rowIdx) - 1, USER_COLUMN.VALUE, 1) == "1")
+		if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, rowIdx) != "2" || MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + (rowIdx) - 1, USER_COLUMN.VALUE, 1) == "1")
 		{
 			troop._unit[0].gameObject.SetActive(false);
 		}
@@ -762,7 +762,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		// This test never fails, because the concatenation always yields at least "_soldier".
 		if (!String.IsNullOrEmpty(heroInfo._name + "_soldier"))
 		{
-			troop._unit[index] = _makeUnit.InstantiateUnit(troop, index, isPlayer, false, heroInfo._name + "_soldier", (int)heroInfo._uid);
+			troop._unit[index] = _makeUnit.InstantiateUnit(troop, index, isPlayer, false, heroInfo._name + "_soldier", (int)heroInfo._uid, false, 1);
 			
 			troop._unit[index].transform.SetParent(troop._unit[0].transform);
 
@@ -1156,7 +1156,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			{
 				if (_troopList[pos][pos2] != null)
 				{
-					_troopList[pos][pos2].BattleEnd();
+					_troopList[pos][pos2].BattleEnd(true, true);
 				}
 			}
 		}
@@ -1172,7 +1172,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			
 			 STAGE_FINITE_STATE stageState = MonoSingleton<UserDataManager>.Instance.NextWave();
 
-			 if (stageState == STAGE_FINITE_STATE.NORMAL_STAGE)
+			 if (stageState == STAGE_FINITE_STATE.NEXT_WAVE)
 			 {
 				 StartCoroutine(BattleStart());
 			 }
@@ -1239,7 +1239,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			{
 				if (_troopList[pos][pos2] != null)
 				{
-					_troopList[pos][pos2].BattleEnd();
+					_troopList[pos][pos2].BattleEnd(true, true);
 				}
 			}
 		}
@@ -1258,7 +1258,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			{
 				if (_troopList[pos][pos2] != null)
 				{
-					_troopList[pos][pos2].BattleEnd();	
+					_troopList[pos][pos2].BattleEnd(true, true);	
 				}
 			}
 		}
@@ -1280,7 +1280,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			{
 				if (_troopList[pos][pos2] != null)
 				{
-					_troopList[pos][pos2].BattleEnd();	
+					_troopList[pos][pos2].BattleEnd(true, true);	
 				}
 			}
 		}

@@ -166,7 +166,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 		for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.PLAYER_SKILL).Rows.Count; i++)
 		{
-			if(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.PLAYER_SKILL + i, USER_COLUMN.VALUE, 1) != "0"){
+			if(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.SKILL1 + i, USER_COLUMN.VALUE, 1) != "0"){
 				MonoSingleton<UISkillAndState>.Instance.InitSkillIcon(i, true);
 			}
 			else{
@@ -232,7 +232,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			{
 				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, 4, i);
 				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 2, i);
-				cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.PLAYER_SKILL + i - 1, USER_COLUMN.VALUE, 1);
+				cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.SKILL1 + i - 1, USER_COLUMN.VALUE, 1);
 				
 				cellData.cost = new string[3];
 				
@@ -243,7 +243,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 					// 700 entries, so a level at or above 700 throws.
 					cellData.cost[0] = ( ( UserDataManager.Instance.playerSkillCost_Pow[int.Parse( cellData.level )] *
 					MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, 11, i)  ) *
-					MonoSingleton<dataScr>.Instance.getUserDataDouble( USER_ROW.PLAYER_SKILL + i - 1, USER_COLUMN.VALUE, 1 ) ).ToString("#0");
+					MonoSingleton<dataScr>.Instance.getUserDataDouble( USER_ROW.SKILL1 + i - 1, USER_COLUMN.VALUE, 1 ) ).ToString("#0");
 					
 					double tempRelic = MonoSingleton<dataScr>.Instance.relicOption._UnlockGold[0];
 					
@@ -698,9 +698,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// points adds 5%.
 		temp1Double *= (1 + (resultPercentPoint / 10000d));
 		
-		// The player level part is level / FORMULA row 25, then raised by hero tap bonus 25 plus
+		// The player level part is level / FORMULA row 24, then raised by hero tap bonus 25 plus
 		// the relic rebirth-player option.
-		double lvValue = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 25);
+		double lvValue = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 24);
 		
 		resultPercentPoint = 0;
 		
@@ -713,10 +713,10 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		double heroLvValue = 0;
 		
-		// Each hero's level is divided by FORMULA row 24 and summed, then raised by hero tap bonus
+		// Each hero's level is divided by FORMULA row 25 and summed, then raised by hero tap bonus
 		// 26 plus the relic rebirth-hero option.
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			heroLvValue += MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 24);
+			heroLvValue += MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 25);
 		
 		resultPercentPoint = 0;
 		
@@ -772,8 +772,8 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 		// 스킬 잠금
 		for(int i = 0; i < 5; i ++) {
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.PLAYER_SKILL + i, USER_COLUMN.ACTIVE, "0", 1);
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.PLAYER_SKILL + i, USER_COLUMN.VALUE, "0", 1);
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.SKILL1 + i, USER_COLUMN.ACTIVE, "0", 1);
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.SKILL1 + i, USER_COLUMN.VALUE, "0", 1);
 		}
 
 		// 유닛 잠금, 첫번째 기본유닛만 해금
@@ -806,7 +806,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		GetUIIngamePanel().SetWaveText(1);
 		
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO_INVEN + i, USER_COLUMN.VALUE, "0", 1);
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO_ACT_01 + i, USER_COLUMN.VALUE, "0", 1);
 		
 		// The lifetime rebirth total is increased by the single totalBonus even when the doubled
 		// amount was granted.
@@ -966,10 +966,8 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		double oldDoubleValue = tempStageNum;
 		
 		if(backStage) {
-			// Going back stays at stage 1 when already at 1; otherwise FORMULA row 58 is
-			// subtracted, and nothing here stops that from going below 1 if the row holds more
-			// than the current stage minus 1.
-			tempStageNum = tempStageNum - 1 < 1 ? 1 : tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 58);
+			// Going back subtracts FORMULA row 58, and stays at stage 1 when that would go below 1.
+			tempStageNum = tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 58) < 1 ? 1 : tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 58);
 			
 			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, tempStageNum.ToString(), 1);
 			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.WAVE, USER_COLUMN.VALUE, "1", 1);
@@ -1000,7 +998,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// changes or the player steps back.
 		if(isChange || backStage) {
 			for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO_INVEN + i, USER_COLUMN.VALUE, "0", 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO_ACT_01 + i, USER_COLUMN.VALUE, "0", 1);
 
 			StartCoroutine(mainManager.Instance.sceneInit());
 			
@@ -1108,7 +1106,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			}
 		}
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++) {
-			GetUnitManager()._troopList[0][i]._unit[0].SetAttackPower(i == num);
+			GetUnitManager()._troopList[0][i]._unit[0]._attribute.SetAttackPower(i == num);
 		}
 		
 		GetUnitManager().LevelUpPlayer();
@@ -1185,7 +1183,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	{
 	}
 
-	public void addJewel(double TopazCount, Action<double> action, bool direct = false)
+	public void addJewel(double TopazCount, Action<double> action = null, bool direct = false)
 	{
 		Action<double> add = (topaz) =>
 		{
@@ -1213,13 +1211,13 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		}
 	}
 
-	public void useJewel(double TopazCount, Action<double, itemCellData> action, itemCellData obj )
+	public void useJewel(double TopazCount, Action<double, itemCellData> action, itemCellData obj = null )
 	{
 		// The server is sent the negative amount, and the callback adds the returned value to
-		// TOPAZ while adding the same value to the usage total; action must not be null.
+		// TOPAZ and subtracts it from the usage total, so the total grows; action must not be null.
 		MonoSingleton<awsScr>.Instance.modifyTopaz(-TopazCount, (t) =>
 		{
-			MonoSingleton<dataScr>.Instance.setUserDataDouble(USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, 1) + t, 1);
+			MonoSingleton<dataScr>.Instance.setUserDataDouble(USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, 1) - t, 1);
 			MonoSingleton<dataScr>.Instance.setUserDataDouble(USER_ROW.TOPAZ, USER_COLUMN.VALUE, GetJewel() + t, 1);
 			
 			GetUIIngamePanel().SetLabelJewel(GetJewel());

@@ -33,6 +33,7 @@ public enum DATA_TABLE
     NETWORK_EVENT,
     EVENT_REWARD,
     QUEST,
+    NONE,
 }
 public enum ENEMY_COLUMN
 {
@@ -424,7 +425,8 @@ public enum DAMAGE_ENUM
 }
 public enum PANEL_LIST
 {
-    INGAME_PANEL
+    INGAME_PANEL,
+    PANEL_LIST_CNT
 }
 public enum STAGE_STATE
 {

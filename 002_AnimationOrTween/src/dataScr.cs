@@ -96,19 +96,19 @@ public class dataScr : MonoSingleton<dataScr>
             if (value1 == false)
             {
                 Debug.Log("new");
-                database = new SqliteDatabase(dbFilePath, dbDirPath, MonoSingleton<mainManager>.Instance.test == mainManager.TEST.NONE ? true : true);
+                database = new SqliteDatabase(dbFilePath, dbDirPath, MonoSingleton<mainManager>.Instance.test == TEST.RELEASE ? true : true);
                 PlayerPrefs.SetInt("db_version", MonoSingleton<mainManager>.Instance.dbVersion);
             }
             else if (PlayerPrefs.GetInt("db_version") < MonoSingleton<mainManager>.Instance.dbVersion || MonoSingleton<mainManager>.Instance.encrypted == false)
             {
                 Debug.Log("high=" + PlayerPrefs.GetInt("db_version") + ":" + MonoSingleton<mainManager>.Instance.dbVersion);
-                database = new SqliteDatabase(dbFilePath, dbDirPath, MonoSingleton<mainManager>.Instance.test == mainManager.TEST.NONE ? true : true);
+                database = new SqliteDatabase(dbFilePath, dbDirPath, MonoSingleton<mainManager>.Instance.test == TEST.RELEASE ? true : true);
                 PlayerPrefs.SetInt("db_version", MonoSingleton<mainManager>.Instance.dbVersion);
             }
             else
             {
                 Debug.Log("old or same=" + PlayerPrefs.GetInt("db_version"));
-                database = new SqliteDatabase(dbFilePath, dbDirPath, (MonoSingleton<mainManager>.Instance.test != mainManager.TEST.NONE ? true : false));
+                database = new SqliteDatabase(dbFilePath, dbDirPath, (MonoSingleton<mainManager>.Instance.test != TEST.RELEASE ? true : false));
             }
 
             database.Open();

@@ -586,7 +586,7 @@ public class effectBottom : MonoBehaviour
 		base.StopCoroutine(this.timer);
 		for (int i = 0; i < this.list.Count; i++)
 		{
-			for (int j = 0; j < this.list[i].repList.Count; j++)
+			for (int j = this.list[i].repList.Count - 1; j >= 0; j--)
 			{
 				if (this.list[i].shopIdList[j] != -1)
 				{
@@ -630,10 +630,10 @@ public class effectBottom : MonoBehaviour
 				check = true;
 				if (this.list[i].repList[j] > 0.0 && this.list[i].itemList.Count >= j + 1 && MonoSingleton<UIPopUpEffectList>.Instance.gameObject.activeSelf)
 				{
-					// Converts the remaining seconds to a DateTime only to read its minute and
-					// second parts for the popup text.
-					DateTime date = default(DateTime).AddMilliseconds(this.list[i].repList[j] * 1000.0);
-					this.list[i].itemList[j].desc[0] = new StringBuilder(date.Minute.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(date.Second.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 66)).ToString();
+					// Converts the remaining seconds to a TimeSpan to read its whole minutes and
+					// second part for the popup text.
+					TimeSpan date = TimeSpan.FromMilliseconds(this.list[i].repList[j] * 1000.0);
+					this.list[i].itemList[j].desc[0] = new StringBuilder(((int)date.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(date.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 66)).ToString();
 				}
 				// Starts the fade when a copy reaches exactly 2 seconds. This is reliable because
 				// durations are whole numbers lowered by 1 each tick.
@@ -658,8 +658,8 @@ public class effectBottom : MonoBehaviour
 					}
 					// Removes the shop id and duration of the expired copy together, keeping the
 					// two lists aligned, before queueing a -1 that takes one stack's bonus off.
-					this.list[i].shopIdList.Remove(this.list[i].shopIdList[j]);
-					this.list[i].repList.Remove(this.list[i].repList[j]);
+					this.list[i].shopIdList.RemoveAt(j);
+					this.list[i].repList.RemoveAt(j);
 					if (MonoSingleton<UserDataManager>.Instance.itemGrid != null && MonoSingleton<UserDataManager>.Instance.itemGrid.transform.parent.parent.gameObject.activeSelf)
 					{
 						MonoSingleton<UserDataManager>.Instance.itemGrid.UpdateAllCellData();

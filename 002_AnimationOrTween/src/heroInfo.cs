@@ -455,7 +455,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 122);
 		// The attack interval uses two decimals, followed by the seconds text from the system row.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
 		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 124)).ToString();
 		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
 		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
@@ -678,21 +678,20 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		GameObject tempPop= MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "PanelHeroInfoNew");
 		GameObject tabParent= tempPop.transform.FindChild ("tabParentPlayer3").gameObject;
 
-		// The seconds value becomes a DateTime counted from year 1. Only hours, minutes and
-		// seconds are printed, with the hour part left out at 0. Whole days do not appear in the
-		// text.
-		System.DateTime tempTime = new System.DateTime ().AddMilliseconds (MonoSingleton<dataScr>.Instance.startTimeRebirth * 1000);
+		// The seconds value becomes a TimeSpan. Hours, minutes and seconds are printed, with the
+		// hour part left out at 0; whole days are counted into the hours.
+		System.TimeSpan tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTimeRebirth * 1000);
 		int i = 1;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
 		// For example, 3725 s reads "1" + hour text + " 2" + minute text + " 5" + second text.
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append(tempTime.Hour == 0 ? string.Empty : tempTime.Hour.ToString()).Append(tempTime.Hour == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minute).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Second).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
 		i++;
 
 		// The same format applied to the overall play time.
-		tempTime = new System.DateTime ().AddMilliseconds (MonoSingleton<dataScr>.Instance.startTime * 1000);
+		tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTime * 1000);
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append(tempTime.Hour == 0 ? string.Empty : tempTime.Hour.ToString()).Append(tempTime.Hour == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minute).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Second).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 3).ToString("n0");
@@ -1177,9 +1176,8 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			
 		if(kind == ADD_KIND.USER_SKILL || kind == ADD_KIND.ALL || kind == ADD_KIND.ALL_EFF){
 			if(state == BUFF_STATE.CRI_RATE && player._isSkill4){
-				// While skill 4 is active, skill4Per is converted from a fraction to percent
-				// units. For example, 0.05 becomes 5.
-				stat += player.skill4Per * 100;
+				// While skill 4 is active, skill4Per already holds whole percentage points.
+				stat += player.skill4Per;
 			}
 		}
 

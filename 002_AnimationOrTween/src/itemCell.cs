@@ -196,7 +196,7 @@ public class itemCell : UIReuseScrollViewCell
 				}
 				else 
 				{
-					MonoSingleton<UnitManager>.Instance._troopList[0][int.Parse(cell.item.Id) - 1]._unit[0].SetAttackPower(true);
+					MonoSingleton<UnitManager>.Instance._troopList[0][int.Parse(cell.item.Id) - 1]._unit[0]._attribute.SetAttackPower(true);
 					cell.grid.DataList[cell.item.Index] = cell.item;
 					cell.UpdateData(cell.item);
 				}
@@ -1149,9 +1149,9 @@ public class itemCell : UIReuseScrollViewCell
 			ap_temp = ap_temp + double.Parse((TapBonusPercent_temp*double.Parse(ap_temp.ToString())*.0001).ToString("#0"));
 			// The bonus is in hundredths of a percent: a total of 500 divides the raw sum by 1.05.
 			// The rounded result becomes cost[1], which button[1] later charges.
-			cost_temp3 = cost_temp3/(1+LvBonusPercent_temp*.0001);
-			item.cost[1] = (cost_temp3).ToString("#0");
-			setText(cost[1], Constant.Constant.GetTextUnit(double.Parse((cost_temp3).ToString("#0"))));
+			double cost_temp10 = cost_temp3/(1+LvBonusPercent_temp*.0001);
+			item.cost[1] = (cost_temp10).ToString("#0");
+			setText(cost[1], Constant.Constant.GetTextUnit(double.Parse((cost_temp10).ToString("#0"))));
 			setText(desc[3], new StringBuilder("+").Append(Constant.Constant.GetTextUnit((ap_temp - player._tapDamage)).ToString()).ToString());
 
 			enable[1].gameObject.SetActive(!maxLv_temp);
@@ -1226,7 +1226,7 @@ public class itemCell : UIReuseScrollViewCell
 
 			for(int i = 0; i < 10; i ++) 
 			{
-				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1);
+				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * (level_temp + i);
 				cost_temp3 += icost;
 				if(cost_temp3 < gold_temp) {
 					cost_temp2 = cost_temp3;
@@ -1268,7 +1268,7 @@ public class itemCell : UIReuseScrollViewCell
 			
 			for(int i = 10; i < 100; i ++) 
 			{
-				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1);
+				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * (level_temp + i);
 				cost_temp3 += icost;
 				if(cost_temp3 < gold_temp) {
 					cost_temp2 = cost_temp3;
@@ -1399,10 +1399,10 @@ public class itemCell : UIReuseScrollViewCell
 				cost_temp2 += (heroes._attackBuff*100);
 			}			
 			ap_temp += cost_temp2*ap_temp*.0001;
-			// The price is the summed cost divided by 1 + (own level-gold buff + summed buffs) *
-			// 0.0001, in the same hundredths-of-a-percent units as elsewhere.
-			item.cost[1] = (cost_temp3/(1+(LvBonusPercent_temp+cost_temp)*.0001)).ToString("#0");
-			setText(cost[1], Constant.Constant.GetTextUnit(double.Parse((cost_temp3/(1+(LvBonusPercent_temp+cost_temp)*.0001)).ToString("#0"))));
+			// The price is the summed cost divided by 1 + summed buffs (the own level-gold buff
+			// among them) * 0.0001, in the same hundredths-of-a-percent units as elsewhere.
+			item.cost[1] = (cost_temp3/(1+cost_temp*.0001)).ToString("#0");
+			setText(cost[1], Constant.Constant.GetTextUnit(double.Parse((cost_temp3/(1+cost_temp*.0001)).ToString("#0"))));
 			setText(desc[4], new StringBuilder("+").Append(Constant.Constant.GetTextUnit((ap_temp - MonoSingleton<UnitManager>.Instance._troopList[0][this.item.Index]._unit[0]._attribute._nowAttackPower)).ToString()).ToString());
 			enable[1].gameObject.SetActive(!maxLv_temp);
 			disable[1].gameObject.SetActive(maxLv_temp);
@@ -1434,8 +1434,8 @@ public class itemCell : UIReuseScrollViewCell
 
 			ap_temp = MonoSingleton<BasicCalculator>.Instance.GetHeroAP(int.Parse(item.Id), int_temp + 100);
 			ap_temp += cost_temp2*ap_temp*.0001;
-			item.cost[2] = (cost_temp3/(1+(LvBonusPercent_temp+cost_temp)*.0001)).ToString("#0");
-			setText(cost[2], Constant.Constant.GetTextUnit(double.Parse((cost_temp3/(1+(LvBonusPercent_temp+cost_temp)*.0001)).ToString("#0"))));
+			item.cost[2] = (cost_temp3/(1+cost_temp*.0001)).ToString("#0");
+			setText(cost[2], Constant.Constant.GetTextUnit(double.Parse((cost_temp3/(1+cost_temp*.0001)).ToString("#0"))));
 			setText(desc[5], new StringBuilder("+").Append(Constant.Constant.GetTextUnit((ap_temp - MonoSingleton<UnitManager>.Instance._troopList[0][this.item.Index]._unit[0]._attribute._nowAttackPower)).ToString()).ToString());
 			enable[2].gameObject.SetActive(!maxLv_temp2);
 			disable[2].gameObject.SetActive(maxLv_temp2);

@@ -145,13 +145,13 @@ public class mainManager : MonoSingleton<mainManager>
         int stage = Constant.Constant.GetStage();
         List<DataRow> rows = null;
 
-        string id = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP,(int)STAGE_MAP.ENEMY_ARRAY_1, stage);
-        string id2 = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP.BOSS_ARRAY, stage);
+        string id = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP,(int)STAGE_MAP_COLUMN.EN_RND_ID, stage);
+        string id2 = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.BOSS_ID, stage);
         // Picks the enemy-array rows for the stage's regular and boss arrays in one query by
         // matching column 1 against either id.
-        rows = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY_ARRAY_TABLE] + " where "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY_ARRAY_TABLE]].Columns[1] + "='" + id + "'" + " or "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY_ARRAY_TABLE]].Columns[1] + "='" + id2 + "'");
+        rows = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM] + " where "
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + id + "'" + " or "
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + id2 + "'");
 
 
         for (int i = 0; i < rows.Count; i++)
@@ -160,7 +160,7 @@ public class mainManager : MonoSingleton<mainManager>
             rows[i].TryGetValue("Enemy_ID", out obj);
             // Each row is replaced by its ENEMY table row so Enemy_Prefab can be read; this throws
             // if no ENEMY row matches the Enemy_ID.
-            rows[i] = MonoSingleton<dataScr>.Instance.getGameDataQuery(DATA_TABLE.ENEMY,(int)ENEMY.ID, obj.ToString())[0];
+            rows[i] = MonoSingleton<dataScr>.Instance.getGameDataQuery(DATA_TABLE.ENEMY,(int)ENEMY_COLUMN.ID, obj.ToString())[0];
             rows[i].TryGetValue("Enemy_Prefab", out obj);
             gameInstanceObj[obj.ToString()] = assetsInstance.LoadAsset<GameObject>(obj.ToString());
         }
@@ -667,7 +667,7 @@ public class mainManager : MonoSingleton<mainManager>
             UserDataManager.Instance.heroGrid.UpdateAllCellData();
         }
         
-        UserDataManager.Instance.updateUnitPower();
+        UserDataManager.Instance.updateUnitPower(-1);
 
         temp = 1f;
         setLoadingProgress(temp);

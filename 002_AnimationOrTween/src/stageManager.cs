@@ -78,7 +78,7 @@ public class stageManager : MonoBehaviour {
 		}
 	}
 	
-	public void setState(STAGE_STATE state,int count,int value,float sec){
+	public void setState(STAGE_STATE state,int count = 0,int value = 0,float sec = 0f){
 		
 		StartCoroutine(startState(state,count,value,sec));
 		

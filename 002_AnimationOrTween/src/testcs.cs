@@ -3,37 +3,8 @@ using UnityEngine;
 using System.Security.Cryptography;
 using System.Text;
 
-class testcs : MonoBehaviour
+partial class testcs : MonoBehaviour
 {
-		
-		private string dataPassword = "DATA_PASSWORD_PLACEHOLDER";
-	
-		public string GetString(string key)
-		{
-		    string password = dataPassword;
-		
-		    MD5 md5 = new MD5CryptoServiceProvider();
-		    Byte[] temp = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
-		    string test = UTF8Encoding.UTF8.GetString(temp);
-		
-		    Byte[] key_data = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(password));
-			
-			test = key.Substring(1,1)+test;
-		    if (!PlayerPrefs.HasKey(test)) {
-				return "no data key";
-			}
-		
-			String encryptedString = PlayerPrefs.GetString(test);
-		    byte[] encryptedData = System.Convert.FromBase64String(encryptedString);
-		    TripleDES tripDes = new TripleDESCryptoServiceProvider();
-		    tripDes.Key = key_data;
-		    tripDes.Mode = CipherMode.ECB;
-		
-		    ICryptoTransform transform = tripDes.CreateDecryptor();
-		    byte[] bytes = transform.TransformFinalBlock (encryptedData,0,encryptedData.Length);
-			String test2 = UTF8Encoding.UTF8.GetString(bytes);
-		    return test2;
-		}
 		
 		//This will encrpt the value 
 		//If the value is empty string it will be set to "None";

@@ -1,0 +1,58 @@
+// Part of the stand-in for the Unity engine: AudioSource and AudioClip as holders of their
+// settings. No sound is played.
+namespace UnityEngine
+{
+    public sealed class AudioClip : Object
+    {
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        internal AudioClip m_Clip;
+        internal bool m_Loop;
+        internal float m_Volume = 1f;
+        internal bool m_Mute;
+        internal bool m_PlayOnAwake = true;
+
+        public AudioClip clip
+        {
+            get { return m_Clip; }
+            set { m_Clip = value; }
+        }
+
+        public bool loop
+        {
+            get { return m_Loop; }
+            set { m_Loop = value; }
+        }
+
+        public float volume
+        {
+            get { return m_Volume; }
+            set { m_Volume = Mathf.Clamp01(value); }
+        }
+
+        public bool mute
+        {
+            get { return m_Mute; }
+            set { m_Mute = value; }
+        }
+
+        public bool playOnAwake
+        {
+            get { return m_PlayOnAwake; }
+            set { m_PlayOnAwake = value; }
+        }
+
+        // Nothing is heard, so nothing is ever playing.
+        public bool isPlaying { get { return false; } }
+
+        public void Play() { }
+
+        public void Stop() { }
+
+        public void PlayOneShot(AudioClip clip) { }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale) { }
+    }
+}

@@ -1,0 +1,153 @@
+// Part of the stand-in for the Unity engine: assets. The art is not here, so Resources and asset
+// bundles hand out blank placeholder objects named as asked (prefabs are objects outside every
+// scene); WWW and Caching answer at once.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return (T)Load(path, typeof(T));
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(GameObject));
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = systemTypeInstance.FullName + "|" + path;
+            Object found;
+            if (s_Loaded.TryGetValue(key, out found) && Object.IsAlive(found)) return found;
+            found = Placeholder(LastPart(path), systemTypeInstance);
+            s_Loaded[key] = found;
+            return found;
+        }
+
+        internal static string LastPart(string path)
+        {
+            int slash = path.LastIndexOf('/');
+            return slash < 0 ? path : path.Substring(slash + 1);
+        }
+
+        // A blank asset of the type asked for: a prefab (GameObject, or a component on one) or a
+        // plain asset object.
+        internal static Object Placeholder(string name, Type type)
+        {
+            if (type == typeof(Object) || type == typeof(GameObject)) return GameObject.CreateAsset(name);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject prefab = GameObject.CreateAsset(name);
+                return type == typeof(Transform) ? prefab.transform : prefab.AddComponent(type);
+            }
+            Object asset = (Object)Activator.CreateInstance(type, true);
+            asset.m_Name = name;
+            return asset;
+        }
+
+        internal static void Reset()
+        {
+            s_Loaded.Clear();
+        }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        internal Object[] m_AllAssets = new Object[0];
+
+        public Object asset { get { return m_AllAssets.Length > 0 ? m_AllAssets[0] : null; } }
+
+        public Object[] allAssets { get { return m_AllAssets; } }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        readonly List<Object> m_Loaded = new List<Object>();
+
+        public T LoadAsset<T>(string name) where T : Object
+        {
+            foreach (Object o in m_Loaded)
+            {
+                if (o is T && o.m_Name == name && IsAlive(o)) return (T)o;
+            }
+            T asset = (T)Resources.Placeholder(name, typeof(T));
+            m_Loaded.Add(asset);
+            return asset;
+        }
+
+        // The bundle's content is not here: the request is done at once and holds nothing.
+        public AssetBundleRequest LoadAllAssetsAsync<T>()
+        {
+            AssetBundleRequest request = new AssetBundleRequest();
+            request.m_IsDone = true;
+            request.m_Progress = 1f;
+            return request;
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects)
+            {
+                foreach (Object o in m_Loaded) o.m_Destroyed = true;
+            }
+            m_Loaded.Clear();
+            m_Destroyed = true;
+        }
+    }
+
+    public sealed class WWW : CustomYieldInstruction, IDisposable
+    {
+        readonly string m_Url;
+        AssetBundle m_AssetBundle;
+
+        public WWW(string url)
+        {
+            m_Url = url;
+        }
+
+        public static WWW LoadFromCacheOrDownload(string url, int version)
+        {
+            return new WWW(url);
+        }
+
+        public string url { get { return m_Url; } }
+
+        public bool isDone { get { return true; } }
+
+        public float progress { get { return 1f; } }
+
+        public string error { get { return null; } }
+
+        public override bool keepWaiting { get { return false; } }
+
+        public AssetBundle assetBundle
+        {
+            get
+            {
+                if (m_AssetBundle == null)
+                {
+                    m_AssetBundle = new AssetBundle();
+                    m_AssetBundle.m_Name = Resources.LastPart(m_Url);
+                }
+                return m_AssetBundle;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public static class Caching
+    {
+        public static bool IsVersionCached(string url, int version) { return false; }
+
+        public static bool CleanCache() { return true; }
+    }
+}
