@@ -1,5 +1,6 @@
 using UnityEngine;
 using Constant;
+using Pathfinding;
 
 /// <summary>
 /// Archer unit driven by UnitBase's state machine. It paths toward enemies, waits when stuck, and

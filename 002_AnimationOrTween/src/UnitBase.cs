@@ -361,8 +361,7 @@ public class UnitBase : MonoBehaviour
 
         if (_aniTime < _stateOverTime)
         {
-            _rigidbody.isKinematic = false;
-            _rigidbody.velocity = _moveDirection * (_stateOverProperty / _stateOverTime);
+            _myTransform.position += _moveDirection * (_stateOverProperty / _stateOverTime * Time.fixedDeltaTime);
         }
         else
         {
@@ -448,7 +447,7 @@ public class UnitBase : MonoBehaviour
                 break;
             case UNIT_STATE.IDLE:
             case UNIT_STATE.ATTACK_END:
-                SetAniBool(false, false, false);
+                SetAniIdle();
                 _updateFunction = IdleUpdate;
                 break;
             case UNIT_STATE.MOVE:
@@ -480,18 +479,16 @@ public class UnitBase : MonoBehaviour
             case UNIT_STATE.ATTACK:
                 // 두 번째 공격 이펙트가 있을 때만 공격 모션 2를 섞는다
                 _currentAttackAni = (_nomal2_EffectAttribute != null && Random.Range(0, 2) == 1) ? 1 : 0;
-                SetAniBool(false, _currentAttackAni == 0, _currentAttackAni == 1);
+                SetAniBool(false, false, false);
+                SetAniTrigger(_currentAttackAni == 0 ? Constant.Constant.attack1Code : Constant.Constant.attack2Code);
                 _updateFunction = AttackUpdate;
                 break;
             case UNIT_STATE.ATTACK_IDLE:
-                SetAniBool(false, false, false);
+                SetAniIdle();
                 _updateFunction = AttackIdleUpdate;
                 break;
             case UNIT_STATE.SKILL:
-                if (_anm != null)
-                {
-                    _anm.SetBool(Constant.Constant.skillCode, true);
-                }
+                SetAniTrigger(Constant.Constant.skillCode);
                 _aniTime = 0L;
                 _updateFunction = UseSkillUpdate;
                 break;
@@ -505,8 +502,7 @@ public class UnitBase : MonoBehaviour
                 _updateFunction = VictoryUpdate;
                 break;
             case UNIT_STATE.DEFEAT:
-                SetAniBool(false, false, false);
-                SetAniTrigger(Constant.Constant.idleCode);
+                SetAniIdle();
                 _updateFunction = null;
                 break;
             case UNIT_STATE.KNOCKBACK:
@@ -537,6 +533,17 @@ public class UnitBase : MonoBehaviour
         _anm.SetBool(Constant.Constant.moveCode, move);
         _anm.SetBool(Constant.Constant.attack1Code, attack1);
         _anm.SetBool(Constant.Constant.attack2Code, attack2);
+    }
+
+    // 대기 모션 (이동/공격 bool 끄고 idle 트리거)
+    void SetAniIdle()
+    {
+        SetAniBool(false, false, false);
+
+        if (_anm != null && _anm.GetCurrentAnimatorStateInfo(0).shortNameHash != Constant.Constant.idleCode)
+        {
+            _anm.SetTrigger(Constant.Constant.idleCode);
+        }
     }
 
     void SetAniTrigger(int code)
@@ -862,6 +869,14 @@ public class UnitBase : MonoBehaviour
 
         // 다른 유닛의 사거리 목록에서 뺀다
         _troop._unitManager.UnitRemoveFromRangeBound(this);
+
+        // 적을 처치하면 보상 골드(_CoinValue)를 받고 코인을 띄운다
+        if (!_attribute._isPlayer)
+        {
+            _effectManager.PlayEffect("coin", _myTransform.position, 1f);
+            MonoSingleton<UILabelBundlePanel>.Instance.PopLabel(false, _attribute._CoinValue, gameObject, 1f, false, DAMAGE_ENUM.P1);
+            MonoSingleton<UserDataManager>.Instance.addGold(_attribute._CoinValue, true, 0);
+        }
     }
 
     void SetHitState(UNIT_STATE hitState, Vector3 attackPosition, float property, float time)
@@ -953,13 +968,14 @@ public class UnitBase : MonoBehaviour
         }
     }
 
+    // 목표 쪽으로 한 틱 이동 (트랜스폼을 직접 옮긴다, 1 이내에서는 감속)
     void MoveStep(Vector3 target)
     {
         _moveDirection = target - _myTransform.position;
         _moveDirection.y = 0f;
 
-        _rigidbody.isKinematic = false;
-        _rigidbody.velocity = Vector3.ClampMagnitude(_moveDirection, 1f) * _attribute._moveSpeed;
+        StopMove();
+        _myTransform.position += Vector3.ClampMagnitude(_moveDirection, 1f) * _attribute._moveSpeed * Time.fixedDeltaTime;
 
         TurnMove(10f);
     }

@@ -17,8 +17,6 @@ namespace UnityEngine
         public int shortNameHash { get { return m_ShortNameHash; } }
 
         public float normalizedTime { get { return m_NormalizedTime; } }
-
-        public bool IsName(string name) { return Animator.StringToHash(name) == m_ShortNameHash; }
     }
 
     public sealed class Animator : Behaviour
@@ -75,24 +73,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { m_Parameters[StringToHash(name)] = value; }
 
         public void SetFloat(int id, float value) { m_Parameters[id] = value; }
-
-        public bool GetBool(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(StringToHash(name), out v) && v is bool && (bool)v;
-        }
-
-        public int GetInteger(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(StringToHash(name), out v) && v is int ? (int)v : 0;
-        }
-
-        public float GetFloat(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(StringToHash(name), out v) && v is float ? (float)v : 0f;
-        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

@@ -229,6 +229,5 @@ namespace UnityEngine
             }
             return null;
         }
-
     }
 }

@@ -67,13 +67,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-            z = 0f;
-        }
-
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -113,8 +106,6 @@ namespace UnityEngine
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
-
-        public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
@@ -384,7 +375,6 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
         public const float Infinity = float.PositiveInfinity;
-        public const float NegativeInfinity = float.NegativeInfinity;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
         public static readonly float Epsilon = float.Epsilon;
@@ -392,14 +382,6 @@ namespace UnityEngine
         public static float Sin(float f) { return (float)Math.Sin(f); }
 
         public static float Cos(float f) { return (float)Math.Cos(f); }
-
-        public static float Tan(float f) { return (float)Math.Tan(f); }
-
-        public static float Asin(float f) { return (float)Math.Asin(f); }
-
-        public static float Acos(float f) { return (float)Math.Acos(f); }
-
-        public static float Atan(float f) { return (float)Math.Atan(f); }
 
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 
@@ -418,12 +400,6 @@ namespace UnityEngine
         public static int Max(int a, int b) { return a > b ? a : b; }
 
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-
-        public static float Exp(float power) { return (float)Math.Exp(power); }
-
-        public static float Log(float f) { return (float)Math.Log(f); }
-
-        public static float Log10(float f) { return (float)Math.Log10(f); }
 
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 
@@ -458,13 +434,6 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
-        public static float LerpUnclamped(float a, float b, float t) { return a + (b - a) * t; }
-
-        public static float InverseLerp(float a, float b, float value)
-        {
-            return a != b ? Clamp01((value - a) / (b - a)) : 0f;
-        }
-
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             if (Math.Abs(target - current) <= maxDelta) return target;
@@ -474,17 +443,6 @@ namespace UnityEngine
         public static bool Approximately(float a, float b)
         {
             return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        }
-
-        public static float Repeat(float t, float length)
-        {
-            return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
-        }
-
-        public static float PingPong(float t, float length)
-        {
-            t = Repeat(t, length * 2f);
-            return length - Math.Abs(t - length);
         }
     }
 
@@ -540,33 +498,11 @@ namespace UnityEngine
 
         public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
 
-        public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-
         public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
-
-        public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
-
-        public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
 
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
-        public static Color grey { get { return gray; } }
-
         public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-
-        public static Color Lerp(Color a, Color b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-        }
-
-        public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
-
-        public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
-
-        public static Color operator *(Color a, Color b) { return new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a); }
-
-        public static Color operator *(Color a, float b) { return new Color(a.r * b, a.g * b, a.b * b, a.a * b); }
 
         public static bool operator ==(Color lhs, Color rhs)
         {

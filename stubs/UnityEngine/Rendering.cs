@@ -138,7 +138,7 @@ namespace UnityEngine
 
         public void SetColor(string name, Color value) { m_Colors[name] = value; }
 
-        public Color GetColor(string name)
+        internal Color GetColor(string name)
         {
             Color v;
             return m_Colors.TryGetValue(name, out v) ? v : Color.white;

@@ -111,7 +111,7 @@ namespace UnityEngine
 
         static bool IsLive(MonoBehaviour mb)
         {
-            return !mb.m_Destroyed && mb.m_GameObject.activeInHierarchy;
+            return !mb.m_Destroyed && !mb.m_GameObject.m_Dying && mb.m_GameObject.activeInHierarchy;
         }
 
         static void RefreshComponent(Component c)

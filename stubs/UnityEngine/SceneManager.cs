@@ -27,10 +27,6 @@ namespace UnityEngine
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
-
-    public delegate void UnityAction<T0>(T0 arg0);
-
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 }
 
@@ -51,8 +47,6 @@ namespace UnityEngine.SceneManagement
         public string name { get { return m_Name; } }
 
         public int buildIndex { get { return m_BuildIndex; } }
-
-        public bool IsValid() { return m_Handle > 0; }
     }
 
     public static class SceneManager
