@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Builds what the game's scenes would hold and the code names (objects by name or path, with the
@@ -13,12 +16,20 @@ public static class GameScene
     public static mainManager Main;
     public static GameObject UIRoot;
 
-    /// <summary>The object at path ("a/b/c") below parent, made where it is missing.</summary>
+    /// <summary>
+    /// The object at path ("a/b/c") below parent, made where it is missing; a part "#n" is the
+    /// child at index n.
+    /// </summary>
     public static GameObject Path(GameObject parent, string path)
     {
         Transform current = parent.transform;
-        foreach (string name in path.Split('/'))
+        foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
         {
+            if (name.StartsWith("#"))
+            {
+                current = Child(current.gameObject, int.Parse(name.Substring(1))).transform;
+                continue;
+            }
             Transform next = current.FindChild(name);
             if (next == null)
             {
@@ -47,6 +58,32 @@ public static class GameScene
         return component != null ? component : go.AddComponent<T>();
     }
 
+    public static Component Add(GameObject go, Type type)
+    {
+        Component component = go.GetComponent(type);
+        return component != null ? component : go.AddComponent(type);
+    }
+
+    /// <summary>
+    /// Makes each entry "path" or "path:Component,Component" below root, with those components (the
+    /// game's own or the engine's, by class name).
+    /// </summary>
+    public static void Build(GameObject root, params string[] entries)
+    {
+        foreach (string entry in entries)
+        {
+            string[] parts = entry.Split(':');
+            GameObject go = Path(root, parts[0]);
+            if (parts.Length > 1)
+            {
+                foreach (string type in parts[1].Split(','))
+                {
+                    Add(go, typeof(mainManager).Assembly.GetType(type) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + type, true));
+                }
+            }
+        }
+    }
+
     /// <summary>A label at path below parent.</summary>
     public static UILabel Label(GameObject parent, string path)
     {
@@ -56,11 +93,13 @@ public static class GameScene
     /// <summary>
     /// The boot scene's managers and the UI Root with externalScr (which adds dataScr and awsScr),
     /// then frames until awsScr reports the data load done. mainManager stays disabled: its own
-    /// boot (bundles, prologue, title) is not run here.
+    /// boot (bundles, prologue, title) is not run here. uiRootContent, if given, fills the UI Root
+    /// before it wakes, as the bundle's UI Root comes with its content.
     /// </summary>
-    public static void LoadData(TEST mode = TEST.RELEASE)
+    public static void LoadData(TEST mode = TEST.RELEASE, System.Action<GameObject> uiRootContent = null)
     {
-        GameObject main = new GameObject("mainManager");
+        // The boot scene names mainManager's object "manager" (UIManager.Start, UITutorialSystem).
+        GameObject main = new GameObject("manager");
         main.AddComponent<AudioSource>();
         Main = main.AddComponent<mainManager>();
         Main.enabled = false;
@@ -74,6 +113,10 @@ public static class GameScene
         UIRoot = new GameObject("UI Root");
         UIRoot.SetActive(false);
         UIRoot.AddComponent<externalScr>().db = "test-db-key";
+        if (uiRootContent != null)
+        {
+            uiRootContent(UIRoot);
+        }
         UIRoot.SetActive(true);
 
         for (int i = 0; i < 10 && !MonoSingleton<awsScr>.Instance.onload; i++)
@@ -85,7 +128,8 @@ public static class GameScene
     /// <summary>Puts a placeholder prefab where the bundle load would put the asset of that name.</summary>
     public static GameObject Prefab(string name, bool stageInstance = false)
     {
-        GameObject prefab = Resources.Load<GameObject>("bundle/" + name);
+        // The bundle stand-in hands out the placeholder kept at "<bundle>/<name>".
+        GameObject prefab = Resources.Load<GameObject>((stageInstance ? "bundleinstance/" : "bundledef/") + name);
         string field = stageInstance ? "gameInstanceObj" : "gameObj";
         Dictionary<string, GameObject> assets = (Dictionary<string, GameObject>)typeof(mainManager)
             .GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
@@ -99,5 +143,329 @@ public static class GameScene
         Dictionary<string, AudioClip> clips = (Dictionary<string, AudioClip>)typeof(mainManager)
             .GetField("audioObj", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
         clips[name] = Resources.Load<AudioClip>("Sound/" + name);
+    }
+
+    // ---- the in-game scene ----
+
+    // Set by InGame(): the open in-game panel, the battle's UnitManager and the player's avatar.
+    public static UIIngamePanel Ingame;
+    public static UnitManager Units;
+    public static UserCharacter Player;
+
+    /// <summary>What the UI Root prefab holds that the code names.</summary>
+    static readonly string[] UIRootContent =
+    {
+        // Child 0 the UI camera (UIManager, sceneInit), child 1 the in-game panel (externalScr).
+        "Camera:Camera,UICamera",
+        "IngamePanel",
+        "IngamePanel/PanelBattleBar:UIBattlePage",
+        "IngamePanel/PanelBattleBar/CenterPivot",
+        "IngamePanel/PanelBattleBar/SpriteHp:UISprite",
+        "IngamePanel/PanelResource/stageUIParent:stageManager,Animator",
+        "IngamePanel/PanelResource/stageUIParent/networkError:UILabel",
+        "IngamePanel/PanelResource/stageUIParent/bossTitle:Animator",
+        "IngamePanel/PanelResource/stageUIParent/itemImg:UISprite,spriteAni",
+        "IngamePanel/PanelResource/stageUIParent/chanceLabel:UILabel",
+        "IngamePanel/PanelResource/stageUIParent/timeLabel:UILabel,TweenScale,TweenAlpha",
+        "IngamePanel/PanelResource/stageUIParent/xLabel:UILabel",
+        "IngamePanel/PanelResource/stageUIParent/resultLabel0:UILabel,TweenScale,TweenAlpha",
+        "IngamePanel/PanelResource/stageUIParent/resultLabel1:UILabel,TweenScale,TweenAlpha",
+        "IngamePanel/PanelResource/stageUIParent/stageWaveBack/LabelStage:UILabel",
+        "IngamePanel/PanelResource/stageUIParent/stageWaveBack/LabelWave:UILabel",
+        "IngamePanel/PanelResource/SpriteGoldBar/LabelGold:UILabel",
+        "IngamePanel/PanelResource/SpriteJewel/LabelJewel:UILabel",
+        "IngamePanel/PanelResource/ToggleBossButton:UIBossButton",
+        "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleOn",
+        "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleExit/BossWarning:Animator",
+        "IngamePanel/PanelResource/Defeated:Animator",
+        "IngamePanel/PanelResource/PanelStageStart/#0:UILabel",
+        "IngamePanel/PanelResource/PanelBossName/#1:UILabel",
+        "IngamePanel/PanelResource/PanelBossName/#0:UILabel",
+        "IngamePanel/PanelResource/PPLBoxButton",
+        "IngamePanel/PanelResource/PPLBoxButton2/icon:UISprite",
+        "IngamePanel/PanelResource/TrophyButton/#1",
+        "IngamePanel/PanelResource/PostButton/#1",
+        "IngamePanel/PanelResource/effectParent/#8",
+        "IngamePanel/PanelBottom:UIBottomMenu",
+        "IngamePanel/PanelBottom/PanelBottomButton:UIPanelBottomButton",
+        "IngamePanel/PanelBottom/PanelBottomButton/#0/#1",
+        "IngamePanel/PanelBottom/PanelBottomButton/#1/#1",
+        "IngamePanel/PanelBottom/PanelBottomButton/#2/#1",
+        "IngamePanel/PanelBottom/PanelBottomButton/#3/#1",
+        "IngamePanel/PanelBottom/PanelBottomButton/#4/#1",
+        "IngamePanel/PanelBottom/PanelPlayerUpGrade",
+        "IngamePanel/PanelBottom/PanelHeroUpGrade",
+        "IngamePanel/PanelBottom/PanelRelic",
+        "IngamePanel/PanelBottom/PanelJewel",
+        "IngamePanel/PanelBottom/PanelTrophy",
+        "IngamePanel/PanelBottom/PanelItem",
+        "IngamePanel/PanelBottom/PanelSkill_State:UISkillAndState",
+        "IngamePanel/PanelBottom/PanelSkill_State/PanelState/#2:UILabel",
+        "IngamePanel/PanelBottom/PanelSkill_State/PanelState/#1:UILabel",
+        "IngamePanel/PanelBottom/PanelSkill_State/PanelState/#0:UILabel",
+        "IngamePanel/PanelBottom/PanelSkill_State/#2",
+        "IngamePanel/FrameLabel",
+        "IngamePanel/PanelDamageBundle:UILabelBundlePanel",
+        // The tutorial steps by child index (0 name, 2-10 steps with their pages, 11 title).
+        "IngamePanel/PanelTutorial:UITutorialSystem",
+        "IngamePanel/PanelTutorial/#2/#4",
+        "IngamePanel/PanelTutorial/#3/#3",
+        "IngamePanel/PanelTutorial/#4/#7",
+        "IngamePanel/PanelTutorial/#5/#9",
+        "IngamePanel/PanelTutorial/#6/#3",
+        "IngamePanel/PanelTutorial/#7/#3",
+        "IngamePanel/PanelTutorial/#8/#3",
+        "IngamePanel/PanelTutorial/#9/#5",
+        "IngamePanel/PanelTutorial/#10/#3",
+        "IngamePanel/PanelTutorial/#11:TweenPosition",
+        "IngamePanel/PanelTutorial/#11/#1:UILabel",
+        "IngamePanel/PanelPopUp/#27",
+        "IngamePanel/PanelPopUp/PanelHeroInfoNew:heroInfo",
+    };
+
+    /// <summary>The five skill buttons: a cool-time sprite, timer label and back frame each.</summary>
+    static IEnumerable<string> SkillButtons()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            string button = "IngamePanel/PanelBottom/PanelSkill_State/PanelSkillBundle/#" + i;
+            yield return button + ":UIButton,BoxCollider";
+            yield return button + "/#1:UISprite";
+            yield return button + "/#2:UILabel";
+            yield return button + "/#3:UISprite";
+        }
+    }
+
+    /// <summary>The managers on the UI Root itself (beside externalScr, dataScr and awsScr).</summary>
+    static readonly Type[] UIRootManagers = { typeof(UIManager), typeof(UserDataManager), typeof(UISkillManager), typeof(SoundManager) };
+
+    /// <summary>
+    /// The content of the bundle's UI Root (built before it wakes): the objects of UIRootContent,
+    /// the in-game panel closed until the stage opens it, the managers and the Inspector
+    /// references the code reads.
+    /// </summary>
+    static void UIRootPrefab(GameObject root)
+    {
+        Build(root, UIRootContent);
+        Build(root, new List<string>(SkillButtons()).ToArray());
+        root.transform.FindChild("IngamePanel").gameObject.SetActive(false);
+        foreach (Transform step in root.transform.FindChild("IngamePanel/PanelTutorial"))
+        {
+            step.gameObject.SetActive(false);
+        }
+        Add<UIIngamePanel>(root.transform.FindChild("IngamePanel").gameObject);
+        foreach (Type type in UIRootManagers)
+        {
+            Add(root, type);
+        }
+        // Inspector references: the boost strip and the icon prefab it spawns.
+        effectBottom strip = Add<effectBottom>(Path(root, "IngamePanel/PanelResource/effectParent"));
+        strip.effectPref = Resources.Load<GameObject>("effectBottomIcon");
+        Build(strip.effectPref, ":effectBottom,TweenAlpha", "#0/#1/#0:UILabel", "Background:UISprite");
+        root.GetComponent<UserDataManager>().effBottom = strip;
+        // The stage display's Inspector references (boss timer, reward, result texts).
+        Transform stageUI = root.transform.FindChild("IngamePanel/PanelResource/stageUIParent");
+        stageManager stage = stageUI.GetComponent<stageManager>();
+        stage.networkError = stageUI.FindChild("networkError").gameObject;
+        stage.bossTitle = stageUI.FindChild("bossTitle").gameObject;
+        stage.itemImg = stageUI.FindChild("itemImg").GetComponent<spriteAni>();
+        stage.chanceLabel = stageUI.FindChild("chanceLabel").GetComponent<UILabel>();
+        stage.timeLabel = stageUI.FindChild("timeLabel").GetComponent<UILabel>();
+        stage.xLabel = stageUI.FindChild("xLabel").GetComponent<UILabel>();
+        stage.resultLabel = new[] { stageUI.FindChild("resultLabel0").GetComponent<UILabel>(), stageUI.FindChild("resultLabel1").GetComponent<UILabel>() };
+        // NGUI draws the UI layer with the UI Root's camera.
+        root.transform.GetChild(0).GetComponent<Camera>().cullingMask = 1 << LayerMask.NameToLayer("UI");
+    }
+
+    /// <summary>
+    /// The boot as far as the stage: the data load with the UI Root of the bundle, the boot scene's
+    /// loading panels, the bundles' prefabs and sounds the code loads by name, then the game's own
+    /// mainManager.sceneInit, run until the in-game panel has started and the first wave fights.
+    /// Throws when an error or exception is logged on the way.
+    /// </summary>
+    public static void InGame()
+    {
+        List<string> errors = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) =>
+        {
+            if (type == LogType.Error || type == LogType.Exception)
+            {
+                errors.Add(type + ": " + text + "\n" + stack);
+            }
+        };
+        Application.logMessageReceived += onLog;
+        // Before LoadData, so that on every load of a stage the scene's objects are there before
+        // externalScr hears of it (the subscription ends with the test's FrameLoop.Reset).
+        SceneManager.sceneLoaded += StageScene;
+        try
+        {
+            LoadData(TEST.RELEASE, UIRootPrefab);
+            BootScene();
+            Bundles();
+
+            Main.StartCoroutine(Main.sceneInit());
+            for (int i = 0; i < 500 && !Started(); i++)
+            {
+                FrameLoop.RunFrames(1);
+            }
+            if (!Started())
+            {
+                errors.Add("The stage did not start within 500 frames.");
+            }
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        if (errors.Count > 0)
+        {
+            throw new InvalidOperationException("The in-game start logged errors:\n" + string.Join("\n", errors));
+        }
+        Ingame = UserDataManager.Instance.GetUIIngamePanel();
+        Units = UnitManager.Instance;
+        Player = (UserCharacter)Units.playerUnit._unit[0];
+    }
+
+    // sceneInit ran to its end (firstStart, onLoad) and UnitManager started the first wave.
+    static bool Started()
+    {
+        return Main.onLoad && UnitManager.Instance != null && UnitManager.Instance._isBattleStart;
+    }
+
+    /// <summary>The boot scene's objects that mainManager keeps across scene loads (mainManager.Start).</summary>
+    static void BootScene()
+    {
+        GameObject loadUI = new GameObject("loadUI");
+        Main.loadUI = loadUI;
+        Main.logoPanel = Child(loadUI, 0);
+        Main.titlePanel = Child(loadUI, 1);
+        Main.titleEffectPanel = Child(loadUI, 2);
+        Main.loadingPanel = Child(loadUI, 3);
+        Main.prologuePanel = Child(loadUI, 4);
+        Main.systemPopPanel = Child(loadUI, 5);
+        Build(Main.titlePanel, "#2:UISprite", "#4:UILabel");
+        Build(Main.loadingPanel, "#1:UISprite");
+        GameObject utility = new GameObject("HBUtility");
+        utility.AddComponent<HBUtility>();
+
+        dontDestroyManager.donDestroyObj(Main.gameObject);
+        dontDestroyManager.donDestroyObj(loadUI);
+        dontDestroyManager.donDestroyObj(utility);
+        dontDestroyManager.donDestroyObj(UIRoot);
+    }
+
+    /// <summary>
+    /// The prefabs of the default bundle that the start loads by name, each "name[/path inside]" with
+    /// the components the code reads from it.
+    /// </summary>
+    static readonly string[] BundlePrefabs =
+    {
+        "DamageLabel:UILabel,TestLabel,TweenAlpha",
+        "CoinLabel:UILabel,TestLabel,TweenAlpha",
+        "LevelUpLabel:UILabel,TestLabel,TweenAlpha",
+        "GameCommonObject:UnitManager,EffectManager",
+        "ObjectPool:MarchingBytes.EasyObjectPool",
+        "RangeBound",
+        "UnitRangeBound:UnitRangeBound,SphereCollider",
+        "coin",
+        // The player's avatar: its copy plays the attacks with the animator of child 1.
+        "Hero_1004:Animator",
+        "Hero_1004/#1:Animator",
+        "Hero_1004/#1/Hero_1004_body:SkinnedMeshRenderer",
+        "Hero_1004/Effect_Body",
+        "Hero_1004/Hero1004_Skill3_ready",
+        "Hero_1004/Hero1004_Skill3_loop",
+        "Hero_1004/Hero1004_Skill3_end",
+        "Hero_1004/Hero1004_Skill4_ready",
+        "Hero_1004/Hero1004_Skill4_loop",
+        "Hero_1004/Hero1004_Skill4_end",
+        "Monster_Dead",
+        "Hero_dead",
+        "Monster_Summon",
+        "Hero1004_Start",
+        "Hero1004_Skill1",
+        "Test_Hero_1004_skill2",
+        "Hit_effect",
+        "Skill2_Hit_effect",
+        "Hero_Summon",
+        "Hero_Upgrade",
+    };
+
+    /// <summary>The prefabs and sounds of the bundles that the start loads by name.</summary>
+    static void Bundles()
+    {
+        foreach (string entry in BundlePrefabs)
+        {
+            int slash = entry.IndexOfAny(new[] { '/', ':' });
+            string name = slash < 0 ? entry : entry.Substring(0, slash);
+            Build(Prefab(name), slash < 0 ? "" : entry.Substring(slash).TrimStart('/'));
+        }
+
+        // The floating labels are UI, placed through the camera that draws their layer.
+        foreach (string label in new[] { "DamageLabel", "CoinLabel", "LevelUpLabel" })
+        {
+            Prefab(label).layer = LayerMask.NameToLayer("UI");
+        }
+
+        // The heroes of the HEROES table (PREFAB column) with their mesh and the bone effects hit.
+        dataScr data = MonoSingleton<dataScr>.Instance;
+        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; row++)
+        {
+            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+        }
+
+        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds.
+        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.ENEMY).Rows.Count; row++)
+        {
+            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), true), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+        }
+
+        // Every effect prefab of the effect table.
+        string[] effects = File.ReadAllLines(System.IO.Path.Combine(Application.streamingAssetsPath, "DATA_EFFECT.csv"));
+        string[] columns = effects[0].Split(',');
+        for (int line = 1; line < effects.Length; line++)
+        {
+            string[] cells = effects[line].Split(',');
+            for (int i = 0; i < columns.Length && i < cells.Length; i++)
+            {
+                if (columns[i].EndsWith("_EFFECT_PREFAB") && cells[i] != "")
+                {
+                    Prefab(cells[i]);
+                }
+            }
+        }
+
+        // The start points of the troops (children "player"+row, "enemy"0-5, "userPosition"),
+        // inside the path-finding grid (centre 31, 0, 28), the heroes facing the enemies.
+        GameObject startPoint = Prefab("StartPoint");
+        for (int i = 0; i < data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
+        {
+            Path(startPoint, "player" + i).transform.position = new Vector3(25 + (i % 4) * 4, 0, 14 + (i / 4) * 4);
+        }
+        for (int i = 0; i < 6; i++)
+        {
+            Path(startPoint, "enemy" + i).transform.position = new Vector3(27 + (i % 3) * 4, 0, 36 + (i / 3) * 4);
+        }
+        Path(startPoint, "userPosition").transform.position = new Vector3(31, 0, 10);
+
+        // The sounds by the names SoundManager plays.
+        foreach (FieldInfo field in typeof(SoundManager.SoundList).GetFields())
+        {
+            Sound((string)field.GetValue(new SoundManager.SoundList()));
+        }
+        for (int skill = 1; skill <= 5; skill++)
+        {
+            Sound(new SoundManager.SoundList()._startSkill + skill);
+        }
+    }
+
+    /// <summary>What a stage scene holds that the code names.</summary>
+    static void StageScene(Scene scene, LoadSceneMode mode)
+    {
+        GameObject camera = new GameObject("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        new GameObject("StartPoint");
+        new GameObject("DummyStartPoint");
     }
 }

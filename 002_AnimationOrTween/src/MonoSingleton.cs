@@ -19,4 +19,16 @@ public abstract class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T
             return _instance;
         }
     }
+
+    /// <summary>
+    /// 깨어날 때 자신을 등록한다 (자신의 Awake 가 없는 컴포넌트). 나중에 닫힌 팝업 위의 것도
+    /// Instance 로 찾는다 (heroInfo 는 PanelHeroInfoNew 위에서 시작하자마자 팝업을 닫는다).
+    /// </summary>
+    protected virtual void Awake()
+    {
+        if (_instance == null)
+        {
+            _instance = (T)this;
+        }
+    }
 }

@@ -202,12 +202,12 @@ public class UnitManager : MonoSingleton<UnitManager>
 				// by setting rim power 0.
 				if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, pos+1) != "0")
 				{
-					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material.SetFloat("_RimPower", 6);
-					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_RimColor", MonoSingleton<BasicCalculator>.Instance.GetHeroRimColor((pos+1)));
+					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>(true).material.SetFloat("_RimPower", 6);
+					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>(true).material.SetColor("_RimColor", MonoSingleton<BasicCalculator>.Instance.GetHeroRimColor((pos+1)));
 				}
 				else
 				{
-					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material.SetFloat("_RimPower", 0);
+					_troopList[0][pos]._unit[firstLoopCount].gameObject.gameObject.GetComponentInChildren<SkinnedMeshRenderer>(true).material.SetFloat("_RimPower", 0);
 				}
 				firstLoopCount++;
 			}

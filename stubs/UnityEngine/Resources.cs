@@ -70,13 +70,15 @@ namespace UnityEngine
     {
         readonly List<Object> m_Loaded = new List<Object>();
 
+        // A bundle's asset is the placeholder Resources keeps at "<bundle>/<name>", so a test can
+        // build the asset (a prefab with children and components) before the game loads it.
         public T LoadAsset<T>(string name) where T : Object
         {
             foreach (Object o in m_Loaded)
             {
                 if (o is T && o.m_Name == name && IsAlive(o)) return (T)o;
             }
-            T asset = (T)Resources.Placeholder(name, typeof(T));
+            T asset = Resources.Load<T>(m_Name + "/" + name);
             m_Loaded.Add(asset);
             return asset;
         }
