@@ -75,6 +75,8 @@ public class UIPopUpHeroInfo : MonoSingleton<UIPopUpHeroInfo> {
 		}
 
 
+		// The rows are rebuilt from the saved levels, so the hero's row shows the new level.
+		MonoSingleton<UserDataManager>.Instance.heroInit = false;
 		MonoSingleton<UserDataManager>.Instance.ClickBottomMenu(1);
 		Close();
 	}

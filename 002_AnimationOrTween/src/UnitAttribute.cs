@@ -372,10 +372,9 @@ public class UnitAttribute
         }
         //적체력감소
         enemyHp = enemyHp / (1 + (totalDebuffSheepTap) * 0.0001);
-        enemyHp = enemyHp * nowHpFloat;
-        // The drop in maximum HP is taken from current HP and shown as damage; a rise is treated
-        // as zero.
-        double dmg = _totalHp - enemyHp;
+        // The enemy keeps its share of the new maximum: the drop in current HP is shown as
+        // damage; a rise is treated as zero.
+        double dmg = _hp - enemyHp * nowHpFloat;
         _hp -= (dmg < 0 ? 0 : dmg);
         _totalHp = enemyHp;
         // A recalculation never kills the enemy; at least 1 HP remains.

@@ -357,11 +357,12 @@ public class UnitBase : MonoBehaviour
     // 넉백: stateOverTime 동안 공격자 반대 방향으로 stateOverProperty 만큼 밀려난다
     protected void KnockBackUpdate()
     {
-        _aniTime += Time.fixedDeltaTime;
-
         if (_aniTime < _stateOverTime)
         {
-            _myTransform.position += _moveDirection * (_stateOverProperty / _stateOverTime * Time.fixedDeltaTime);
+            // 마지막 틱은 남은 시간만큼만 밀어 총 이동이 stateOverProperty가 된다
+            float step = Mathf.Min(Time.fixedDeltaTime, _stateOverTime - _aniTime);
+            _myTransform.position += _moveDirection * (_stateOverProperty / _stateOverTime * step);
+            _aniTime += step;
         }
         else
         {

@@ -984,7 +984,7 @@ public class itemCell : UIReuseScrollViewCell
 			button[0].GetComponent<BoxCollider>().enabled = able;
 			enable[0].gameObject.SetActive(able);
 			disable[0].gameObject.SetActive(!able);
-			setText(disable[0].GetComponentInChildren<UILabel>(), buttonText[0].text);
+			setText(disable[0].GetComponentInChildren<UILabel>(true), buttonText[0].text);
 		}
 	}
 

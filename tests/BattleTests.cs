@@ -1,0 +1,302 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The battle of the in-game scene: units hit and killed, the player's taps (by hand, critical, and
+/// by the auto-tap boost), waves, the boss wave, the next stage and the step back after a lost
+/// fight.
+/// </summary>
+public class BattleTests : GameTest
+{
+    // ---- helpers ----
+
+    internal static UnitBase Enemy(int slot = 0)
+    {
+        return GameScene.Units._troopList[1][slot]._unit[0];
+    }
+
+    internal static UnitBase Hero()
+    {
+        return GameScene.Units._troopList[0][0]._unit[0];
+    }
+
+    /// <summary>A hit as a unit's attack lands it (UnitBase.HitTarget): with a damage label.</summary>
+    internal static void Hit(UnitBase unit, double damage, Constant.DAMAGE_TYPE stateOver = Constant.DAMAGE_TYPE.NORMAL, float property = 1f, float time = 2f)
+    {
+        unit.SetDamage(damage, null, unit.transform.position + Vector3.back, Constant.ATTACK_DAMAGE_TYPE.NORMAL, (int)stateOver, property, time, true);
+    }
+
+    internal static void KillWave()
+    {
+        foreach (TroopController troop in GameScene.Units._troopList[1].Where(t => t != null && t._unit[0].gameObject.activeSelf))
+        {
+            Hit(troop._unit[0], troop._unit[0]._attribute._hp);
+        }
+    }
+
+    internal static double User(USER_ROW row)
+    {
+        return MonoSingleton<dataScr>.Instance.getUserDataDouble(row, USER_COLUMN.VALUE, 1);
+    }
+
+    internal static void SetUser(USER_ROW row, double value)
+    {
+        MonoSingleton<dataScr>.Instance.setUserData(row, USER_COLUMN.VALUE, value.ToString(), 1);
+    }
+
+    internal static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += FrameLoop.FrameSeconds)
+        {
+            FrameLoop.RunFrames(1);
+        }
+        Assert.True(done(), "not reached within " + seconds + " s");
+    }
+
+    /// <summary>The stage starts, the save is put at the wave before, that wave is won and the given wave fights.</summary>
+    internal static void FightWave(int stage, int wave)
+    {
+        GameScene.InGame();
+        SetUser(USER_ROW.STAGE, stage);
+        SetUser(USER_ROW.WAVE, wave - 1);
+        KillWave();
+        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == wave, 5f);
+    }
+
+    static string Text(string path)
+    {
+        return GameScene.Label(GameScene.Ingame.gameObject, path).text;
+    }
+
+    const string StageLabel = "PanelResource/stageUIParent/stageWaveBack/LabelStage";
+    const string WaveLabel = "PanelResource/stageUIParent/stageWaveBack/LabelWave";
+    const string BossNameLabel = "PanelResource/PanelBossName/#0";
+    const string BossHpLabel = "PanelResource/PanelBossName/#1";
+
+    static UILabel[] DamageLabels()
+    {
+        return GameScene.Ingame.transform.FindChild("PanelDamageBundle").GetComponentsInChildren<UILabel>()
+            .Where(label => label.gameObject.activeInHierarchy).ToArray();
+    }
+
+    static double Formula(int row)
+    {
+        return MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, row);
+    }
+
+    // The tap damage of player level 1: TAP_DAMAGE_VAL1 * 1 * TAP_DAMAGE_VAL2^1 (FORMULA rows 1, 2).
+    static double LevelOneTap()
+    {
+        return Formula(1) * Math.Pow(Formula(2), 1);
+    }
+
+    // Scene content: no script calls UnitManager.UnLockPlayerTap, which lets the avatar's taps hit
+    // once a wave has started (UserCharacter.BattleStart locks them every wave); the scene calls
+    // it, so the tap tests call it as the scene does.
+    static void SceneUnlocksTaps()
+    {
+        GameScene.Units.UnLockPlayerTap();
+    }
+
+    // ---- units (issue 6) ----
+
+    [Fact]
+    public void A_hit_lowers_the_enemy_hp_kills_it_at_zero_and_the_kill_pays_its_coin_value_once()
+    {
+        GameScene.InGame();
+        UnitBase enemy = Enemy();
+        double hp = enemy._attribute._hp;
+        double gold = User(USER_ROW.GOLD);
+        // MakeUnit gives a ranged enemy (ENEMY CLASS 2) the ranged controller, a melee one (0) the melee.
+        Assert.IsType(enemy._attribute._class == Constant.UNIT_KIND.ARCHER ? typeof(RangeEnemyController) : typeof(EnemyController), enemy);
+
+        Hit(enemy, 1);
+
+        Assert.Equal(hp - 1, enemy._attribute._hp, 6);
+        Assert.Equal(Constant.Constant.GetTextUnit(hp - 1, false), Text(BossHpLabel));
+        Assert.Equal(Math.Floor((hp - 1) / hp * 100) / 100, GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>().fillAmount, 3);
+        Assert.False(enemy._attribute.isDie);
+
+        Hit(enemy, 100);
+
+        Assert.Equal(0, enemy._attribute._hp);
+        Assert.True(enemy._attribute.isDie);
+        Assert.Equal(UnitBase.UNIT_STATE.DEATH, enemy._state);
+        // Stage 1 wave 1 pays ENEMY_REWARD: (VAL1 * 0 * VAL2 + 1) * VAL3^1 = 1.03 gold.
+        Assert.Equal(1.03, enemy._attribute._CoinValue, 6);
+        Assert.Equal(gold + 1.03, User(USER_ROW.GOLD), 6);
+        Assert.Equal(Constant.Constant.GetTextUnit(gold + 1.03, false), GameScene.Ingame._goldLabel.text);
+
+        // A dead unit takes no more damage and pays no second reward.
+        Hit(enemy, 100);
+        Assert.Equal(gold + 1.03, User(USER_ROW.GOLD), 6);
+
+        // After the death animation it is gone from the field and from the wave's count.
+        FrameLoop.RunFor(1.1f);
+        Assert.False(enemy.gameObject.activeSelf);
+        Assert.Equal(0, GameScene.Units.EnemyCount);
+        Assert.False(GameScene.Units._isBattleStart);
+    }
+
+    // ---- the player's tap ----
+
+    [Fact]
+    public void A_tap_hits_the_first_enemy_with_the_players_tap_damage()
+    {
+        FightWave(1, 4);
+        SceneUnlocksTaps();
+        UnitBase enemy = Enemy();
+        double hp = enemy._attribute._hp;
+        double taps = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2);
+
+        UnityEngine.Random.InitState(1); // a roll above the crit chance
+        MonoSingleton<UISkillManager>.Instance.ClickUserTap();
+
+        Assert.Equal(hp - LevelOneTap(), enemy._attribute._hp, 6);
+        UILabel label = Assert.Single(DamageLabels());
+        Assert.Equal(Constant.Constant.GetTextUnit(LevelOneTap()), label.text);
+        Assert.Equal(35, label.fontSize);
+        // The tap counts toward the tap trophy (achieve row 2).
+        Assert.Equal(taps + 1, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2));
+    }
+
+    [Fact]
+    public void A_critical_tap_deals_the_tap_damage_times_the_players_crit_multiplier()
+    {
+        FightWave(1, 4);
+        SceneUnlocksTaps();
+        UnitBase enemy = Enemy();
+        double hp = enemy._attribute._hp;
+        // PLAYER row 1: CRI (column 15) multiplies, CRI_RATE (column 16) is the chance in percent.
+        double critical = LevelOneTap() * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 15, 1);
+
+        UnityEngine.Random.InitState(9); // a roll within the 5% crit chance
+        MonoSingleton<UISkillManager>.Instance.ClickUserTap();
+
+        Assert.Equal(hp - critical, enemy._attribute._hp, 6);
+        UILabel label = Assert.Single(DamageLabels());
+        Assert.Equal(Constant.Constant.GetTextUnit(critical), label.text);
+        Assert.Equal(25, label.fontSize); // the critical style
+        Assert.Equal(0.3f, GameObject.Find("Main Camera Parent").GetComponent<CameraShake2>().shakeDuration, 2);
+    }
+
+    /// <summary>The strip's icon prefab (bundle content) carries the TweenPosition its layout moves.</summary>
+    internal static effectBottom BoostStrip()
+    {
+        effectBottom strip = UserDataManager.Instance.effBottom;
+        GameScene.Add<TweenPosition>(strip.effectPref);
+        return strip;
+    }
+
+    [Fact]
+    public void The_auto_tap_boost_taps_by_itself_until_it_runs_out()
+    {
+        FightWave(1, 4);
+        SceneUnlocksTaps();
+        UnitBase enemy = Enemy();
+        double hp = enemy._attribute._hp;
+        Func<double> taps = () => MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2);
+
+        BoostStrip().insert(EFFECT_ITEM.SHOP_AUTO_TAP, 3);
+        FrameLoop.RunFor(0.15f);
+
+        // One tap every 0.1 s with no hand on the screen, before any hero has reached the enemy.
+        Assert.True(MonoSingleton<dataScr>.Instance.GetComponent<externalScr>().touchAuto);
+        Assert.True(taps() >= 1);
+        Assert.True(enemy._attribute._hp < hp);
+
+        RunUntil(() => !MonoSingleton<dataScr>.Instance.GetComponent<externalScr>().touchAuto, 5f);
+        double tapsAtEnd = taps();
+        FrameLoop.RunFor(1f);
+        Assert.Equal(tapsAtEnd, taps());
+        Assert.True(tapsAtEnd >= 10);
+    }
+
+    // ---- waves and stages ----
+
+    [Fact]
+    public void A_cleared_wave_brings_the_next_wave_of_the_stage_map_enemies()
+    {
+        GameScene.InGame();
+
+        KillWave();
+        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
+
+        Assert.Equal(2, User(USER_ROW.WAVE));
+        Assert.Equal("-2", Text(WaveLabel));
+        Assert.Equal("1", Text(StageLabel));
+        // Wave 2 brings two enemies of STAGE_MAP row 1's list 600101001 (ENEMY 2001-2003), at 0.9
+        // scale, each with ENEMY_HP (50 * 2 * 1.03^2) scaled below stage 30 by (1 + 1) * 0.03.
+        Assert.Equal(2, GameScene.Units.EnemyCount);
+        foreach (UnitBase enemy in new[] { Enemy(0), Enemy(1) })
+        {
+            Assert.Contains(enemy._attribute._prefabName, new[] { "Enemy_Goblin", "Enemy_Orc", "Enemy_Skeleton_Archer" });
+            Assert.Equal(50 * 2 * Math.Pow(1.03, 2) * 0.06, enemy._attribute._hp, 6);
+            Assert.Equal(0.9f, enemy.transform.localScale.x, 3);
+            Assert.True(enemy.gameObject.activeSelf);
+        }
+
+        // The wave is won only when both are down.
+        Hit(Enemy(0), 100);
+        FrameLoop.RunFor(1.1f);
+        Assert.Equal(1, GameScene.Units.EnemyCount);
+        Assert.True(GameScene.Units._isBattleStart);
+        Assert.Equal(2, User(USER_ROW.WAVE));
+    }
+
+    [Fact]
+    public void The_tenth_wave_brings_the_stage_boss_and_beating_it_moves_to_the_next_stage()
+    {
+        FightWave(1, 10);
+
+        Assert.Equal("-10", Text(WaveLabel));
+        // STAGE_MAP row 1's boss list 600101002 holds ENEMY 2101, the Ogre King.
+        UnitBase boss = Assert.Single(GameScene.Units._troopList[1], t => t != null)._unit[0];
+        Assert.Equal("Boss_1044", boss._attribute._prefabName);
+        Assert.True(boss._attribute.isBoss);
+        Assert.Equal(1.2f, boss.transform.localScale.x, 3);
+        Assert.Equal("Ogre King", Text(BossNameLabel));
+        // Boss HP: ENEMY_HP at wave 10 times BOSS_HP_INC 3 (stage 1 adds no weight), scaled by 0.06.
+        Assert.Equal(50 * 10 * Math.Pow(1.03, 10) * 3 * 0.06, boss._attribute._hp, 6);
+        Assert.Equal(Constant.Constant.GetTextUnit(boss._attribute._hp, false), Text(BossHpLabel));
+        // Stage 1 is a coin boss (BOSS_EVENT row 1: STAGE_UNIT 1, REWARD_VALUE 2).
+        FrameLoop.RunFrames(1);
+        Assert.Equal(STAGE_STATE.BOSS_COIN, UserDataManager.Instance.stageMan.m_state);
+        Assert.Equal(2, UserDataManager.Instance.stageMan.m_value);
+
+        Hit(boss, boss._attribute._hp);
+        RunUntil(() => GameScene.Units._isBattleStart && Text(StageLabel) == "2", 5f);
+
+        Assert.Equal(2, User(USER_ROW.STAGE));
+        Assert.Equal(1, User(USER_ROW.WAVE));
+        Assert.Equal("-1", Text(WaveLabel));
+        // Stage 2 wave 1: ENEMY_HP n = (2 - 1) * 10 + 1 = 11, scaled by (1 + 2) * 0.03.
+        Assert.False(Enemy()._attribute.isBoss);
+        Assert.Equal(50 * 11 * Math.Pow(1.03, 11) * 0.09, Enemy()._attribute._hp, 6);
+    }
+
+    [Fact]
+    public void A_lost_boss_fight_steps_back_by_the_stage_back_formula_but_never_below_stage_1()
+    {
+        FightWave(3, 10);
+        Assert.True(Enemy()._attribute.isBoss);
+
+        // The heroes fall: the fight is lost.
+        Hit(Hero(), Hero()._attribute._hp);
+        RunUntil(() => User(USER_ROW.STAGE) != 3, 6f);
+
+        // FORMULA row 58 (STAGE_BACK) is the amount taken off.
+        Assert.Equal(3 - Formula(58), User(USER_ROW.STAGE));
+        Assert.Equal(1, User(USER_ROW.WAVE));
+        Assert.Equal((3 - Formula(58)).ToString(), Text(StageLabel));
+        Assert.Equal("-1", Text(WaveLabel));
+
+        RunUntil(() => UnitManager.Instance != null && UnitManager.Instance._isBattleStart, 10f);
+        SetUser(USER_ROW.STAGE, 1);
+        MonoSingleton<UserDataManager>.Instance.StageChange(true);
+        Assert.Equal(1, User(USER_ROW.STAGE));
+        Assert.Equal("1", Text(StageLabel));
+    }
+}
