@@ -182,14 +182,6 @@ public class BattleTests : GameTest
         Assert.Equal(0.3f, GameObject.Find("Main Camera Parent").GetComponent<CameraShake2>().shakeDuration, 2);
     }
 
-    /// <summary>The strip's icon prefab (bundle content) carries the TweenPosition its layout moves.</summary>
-    internal static effectBottom BoostStrip()
-    {
-        effectBottom strip = UserDataManager.Instance.effBottom;
-        GameScene.Add<TweenPosition>(strip.effectPref);
-        return strip;
-    }
-
     [Fact]
     public void The_auto_tap_boost_taps_by_itself_until_it_runs_out()
     {
@@ -199,7 +191,7 @@ public class BattleTests : GameTest
         double hp = enemy._attribute._hp;
         Func<double> taps = () => MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2);
 
-        BoostStrip().insert(EFFECT_ITEM.SHOP_AUTO_TAP, 3);
+        UserDataManager.Instance.effBottom.insert(EFFECT_ITEM.SHOP_AUTO_TAP, 3);
         FrameLoop.RunFor(0.15f);
 
         // One tap every 0.1 s with no hand on the screen, before any hero has reached the enemy.

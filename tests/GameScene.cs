@@ -261,7 +261,7 @@ public static class GameScene
         // Inspector references: the boost strip and the icon prefab it spawns.
         effectBottom strip = Add<effectBottom>(Path(root, "IngamePanel/PanelResource/effectParent"));
         strip.effectPref = Resources.Load<GameObject>("effectBottomIcon");
-        Build(strip.effectPref, ":effectBottom,TweenAlpha", "#0/#1/#0:UILabel", "Background:UISprite");
+        Build(strip.effectPref, ":effectBottom,TweenAlpha,TweenPosition", "#0/#1/#0:UILabel", "Background:UISprite");
         root.GetComponent<UserDataManager>().effBottom = strip;
         // The stage display's Inspector references (boss timer, reward, result texts).
         Transform stageUI = root.transform.FindChild("IngamePanel/PanelResource/stageUIParent");

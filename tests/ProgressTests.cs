@@ -225,8 +225,6 @@ public class ProgressTests : GameTest
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, "50");
         // Two boosts, the gold boost twice (from two shop items), with the boost list open.
         effectBottom strip = User.effBottom;
-        // The boost icon prefab also carries the tween that moves it along the strip.
-        GameScene.Add<TweenPosition>(strip.effectPref);
         itemCell[] boostRows = ListPopup<UIPopUpEffectList>("PanelEffectList", 4, ITEM_TYPE.EFFECT);
         strip.insert(EFFECT_ITEM.SHOP_ALL_HERO_ATTACK, 600, 0);
         strip.insert(EFFECT_ITEM.SHOP_GOLD, 600, 2);

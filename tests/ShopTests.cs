@@ -52,8 +52,6 @@ public class ShopTests : GameTest
         {
             popup.gameObject.SetActive(false);
         }
-        // The strip's icons slide to their places.
-        GameScene.Add<TweenPosition>(User.effBottom.effectPref);
     }
 
     /// <summary>A shop panel's scroll grid with its cells, each as the cell prefab holds it.</summary>

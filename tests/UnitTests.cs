@@ -103,7 +103,7 @@ public class UnitTests : GameTest
         Hit(enemy, total / 2);
 
         // The ad boost ALL_ENEMY_INCREASE (AD row 4, 5000) divides the enemies' HP by 1.5.
-        BoostStrip().insert(EFFECT_ITEM.AD_ENEMY_HP);
+        UserDataManager.Instance.effBottom.insert(EFFECT_ITEM.AD_ENEMY_HP);
         FrameLoop.RunFrames(1);
 
         AssertClose(total / 1.5, Enemy(1)._attribute._totalHp);
@@ -186,7 +186,7 @@ public class UnitTests : GameTest
         UnitBase enemy = Enemy();
         double hp = enemy._attribute._hp;
 
-        effectBottom strip = BoostStrip();
+        effectBottom strip = UserDataManager.Instance.effBottom;
         strip.insert(EFFECT_ITEM.SHOP_AUTO_TAP, 60);
         strip.insert(EFFECT_ITEM.SHOP_AUTO_TAP, 60);
         UnityEngine.Random.InitState(1); // rolls above the crit chance
