@@ -52,6 +52,12 @@ public static class GameScene
         return parent.transform.GetChild(index).gameObject;
     }
 
+    /// <summary>A tap on a button, as NGUI delivers it.</summary>
+    public static void Tap(Component button)
+    {
+        button.gameObject.SendMessage("OnClick");
+    }
+
     public static T Add<T>(GameObject go) where T : Component
     {
         T component = go.GetComponent<T>();

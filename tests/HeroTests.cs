@@ -174,11 +174,6 @@ static class HeroScene
     }
 
     /// <summary>A tap on a button of the interface.</summary>
-    public static void Tap(Component button)
-    {
-        button.gameObject.SendMessage("OnClick");
-    }
-
     public static void SetGold(double gold)
     {
         Data.setUserDataDouble(USER_ROW.GOLD, USER_COLUMN.VALUE, gold, 1);
@@ -276,7 +271,7 @@ public class HeroTests : HeroStageTest
         Assert.Equal("Unlock", archer.buttonText[0].text);
         Assert.Equal("250", archer.cost[0].text);
 
-        HeroScene.Tap(archer.button[0]);
+        GameScene.Tap(archer.button[0]);
 
         NoErrors();
         Assert.Equal(750, User.GetGold());
@@ -297,7 +292,7 @@ public class HeroTests : HeroStageTest
         Assert.Equal("17", HeroDps().text);
 
         itemCell knight = HeroScene.Row(grid, 0);
-        HeroScene.Tap(knight.button[0]);
+        GameScene.Tap(knight.button[0]);
 
         NoErrors();
         // Knight Lv.1 to Lv.2 costs 5 * 1 * 1.07 = 5.35; Lv.2 attacks 4 * 2 * 1.05^2 = 8.82.
@@ -320,11 +315,11 @@ public class HeroTests : HeroStageTest
         Assert.Equal("TRANSCEND", knight.buttonText[0].text);
         Assert.Equal("11.30K", knight.cost[0].text);
         Assert.False(knight.button[0].GetComponent<BoxCollider>().enabled);
-        HeroScene.Tap(knight.button[0]);
+        GameScene.Tap(knight.button[0]);
         Assert.Equal("0", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, 1));
 
         User.SetGold(2e34);
-        HeroScene.Tap(knight.button[0]);
+        GameScene.Tap(knight.button[0]);
 
         NoErrors();
         Assert.Equal("1", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, 1));
@@ -351,7 +346,7 @@ public class HeroTests : HeroStageTest
         OpenHeroPanel();
 
         // The Archer row's info button, then the popup's transcend button.
-        HeroScene.Tap(HeroScene.Row(grid, 1).button[3]);
+        GameScene.Tap(HeroScene.Row(grid, 1).button[3]);
         MonoSingleton<UIPopUpHeroInfo>.Instance.ClickTrancsButton();
 
         NoErrors();
@@ -395,10 +390,10 @@ public class HeroTests : HeroStageTest
         // The bulk buttons show from the fifth tap within three seconds: Lv.1 to Lv.6.
         for (int i = 0; i < 4; i++)
         {
-            HeroScene.Tap(knight.button[0]);
+            GameScene.Tap(knight.button[0]);
         }
         Assert.False(knight.multiObj.activeSelf);
-        HeroScene.Tap(knight.button[0]);
+        GameScene.Tap(knight.button[0]);
         Assert.True(knight.multiObj.activeSelf);
 
         // No shipped skill or equipment gives a hero a level-gold bonus of its own (THE,
@@ -422,7 +417,7 @@ public class HeroTests : HeroStageTest
         Assert.False(knight.button[2].GetComponent<BoxCollider>().enabled);
 
         double gold = User.GetGold();
-        HeroScene.Tap(knight.button[1]);
+        GameScene.Tap(knight.button[1]);
         NoErrors();
         Assert.Equal("16", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 1));
         Assert.Equal(gold - Math.Round(ten / 1.25), User.GetGold(), 2);
@@ -439,7 +434,7 @@ public class HeroTests : HeroStageTest
         Assert.Equal(0, User.GetHeroBuff(0).buffValues[(int)BUFF_STATE.ATK]);
         Assert.Equal(4 * 9 * Pow(1.05, 9), Hero(1)._nowAttackPower, 9);
 
-        HeroScene.Tap(HeroScene.Row(grid, 0).button[0]);
+        GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
 
         // The Knight's first passive (UNLOCK_LV 10): "Own Strength", THE ATK 5000 = +50%.
         NoErrors();
@@ -498,7 +493,7 @@ public class HeroTests : HeroStageTest
         HeroScene.SetGold(1000);
         OpenHeroPanel();
 
-        HeroScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
 
         NoErrors();
         Assert.Equal("4", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 2));
@@ -584,7 +579,7 @@ public class HeroTests : HeroStageTest
         Data.startTimeRebirth = 90 * 60;
         Data.startTime = 25 * 3600 + 61;
 
-        HeroScene.Tap(popup.transform.FindChild("tab3").GetComponent<UIButton>());
+        GameScene.Tap(popup.transform.FindChild("tab3").GetComponent<UIButton>());
 
         NoErrors();
         Assert.True(GameScene.Path(popup, "tabParentPlayer3").activeSelf);

@@ -31,11 +31,6 @@ public class PlayerTests : GameTest
         Assert.Equal(expected, Gold, Math.Abs(expected) * 1e-6);
     }
 
-    static void Tap(Component button)
-    {
-        button.gameObject.SendMessage("OnClick");
-    }
-
     static GameObject Bottom(string path)
     {
         return GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBottom/" + path).gameObject;
@@ -135,7 +130,7 @@ public class PlayerTests : GameTest
         Assert.Equal("5", player.cost[0].text);
         Assert.StartsWith("Lv.1/1000", player.lv.text);
 
-        Tap(player.button[0]);
+        GameScene.Tap(player.button[0]);
 
         AssertGold(1000 - LevelCost(1));
         Assert.Equal(2, Level);
@@ -144,13 +139,13 @@ public class PlayerTests : GameTest
         Assert.Equal("11", player.desc[0].text);
 
         // Four more taps (five within the tap window) open the +10/+100 panel.
-        for (int i = 0; i < 4; i++) Tap(player.button[0]);
+        for (int i = 0; i < 4; i++) GameScene.Tap(player.button[0]);
         Assert.Equal(6, Level);
         Assert.True(player.multiObj.activeSelf);
         User.SetGold(10000);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(6, 10)), player.cost[1].text);
 
-        Tap(player.button[1]);
+        GameScene.Tap(player.button[1]);
 
         AssertGold(10000 - Math.Round(LevelCosts(6, 10)));
         Assert.Equal(16, Level);
@@ -159,7 +154,7 @@ public class PlayerTests : GameTest
         User.SetGold(1e8);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(16, 100)), player.cost[2].text);
 
-        Tap(player.button[2]);
+        GameScene.Tap(player.button[2]);
 
         AssertGold(1e8 - Math.Round(LevelCosts(16, 100)));
         Assert.Equal(116, Level);
@@ -172,7 +167,7 @@ public class PlayerTests : GameTest
     public void Player_level_up_buttons_close_when_the_gold_does_not_cover_the_price_and_a_tap_then_changes_nothing()
     {
         itemCell player = PlayerPanelWithGold(1000)[0];
-        for (int i = 0; i < 5; i++) Tap(player.button[0]);
+        for (int i = 0; i < 5; i++) GameScene.Tap(player.button[0]);
         double gold = Gold;
 
         // +10 from level 6 costs the levels 6-15 together, more than the gold left.
@@ -180,8 +175,8 @@ public class PlayerTests : GameTest
         Assert.False(player.button[1].GetComponent<BoxCollider>().enabled);
         Assert.True(player.disable[1].gameObject.activeSelf);
         Assert.False(player.button[2].GetComponent<BoxCollider>().enabled);
-        Tap(player.button[1]);
-        Tap(player.button[2]);
+        GameScene.Tap(player.button[1]);
+        GameScene.Tap(player.button[2]);
         Assert.Equal(6, Level);
         Assert.Equal(gold, Gold);
 
@@ -189,7 +184,7 @@ public class PlayerTests : GameTest
         Assert.False(player.button[0].GetComponent<BoxCollider>().enabled);
         Assert.True(player.disable[0].gameObject.activeSelf);
         Assert.False(player.enable[0].gameObject.activeSelf);
-        Tap(player.button[0]);
+        GameScene.Tap(player.button[0]);
         Assert.Equal(6, Level);
         Assert.Equal(Math.Floor(LevelCost(6)), Gold);
         Assert.Equal(TapDamage(6), GameScene.Player._tapDamage, 6);
@@ -210,13 +205,13 @@ public class PlayerTests : GameTest
         double spent = 0;
         for (int level = 1; level <= 5; level++)
         {
-            Tap(player.button[0]);
+            GameScene.Tap(player.button[0]);
             spent += LevelCost(level) / 1.25;
         }
         AssertGold(1000 - spent);
 
         User.SetGold(10000);
-        Tap(player.button[1]);
+        GameScene.Tap(player.button[1]);
         AssertGold(10000 - Math.Round(LevelCosts(6, 10) / 1.25));
         Assert.Equal(16, Level);
 
@@ -224,7 +219,7 @@ public class PlayerTests : GameTest
         // the +10 price apart from that sum).
         User.SetGold(5e7);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(16, 100) / 1.25), player.cost[2].text);
-        Tap(player.button[2]);
+        GameScene.Tap(player.button[2]);
         AssertGold(5e7 - Math.Round(LevelCosts(16, 100) / 1.25));
         Assert.Equal(116, Level);
     }
@@ -235,12 +230,12 @@ public class PlayerTests : GameTest
         itemCell player = PlayerPanelWithGold(10000)[0];
         for (int i = 0; i < 4; i++)
         {
-            Tap(player.button[0]);
+            GameScene.Tap(player.button[0]);
             FrameLoop.RunFor(2);
         }
         Assert.False(player.multiObj.activeSelf);
 
-        Tap(player.button[0]);
+        GameScene.Tap(player.button[0]);
         Assert.True(player.multiObj.activeSelf);
         Assert.Equal("+10", player.buttonText[1].text);
         Assert.Equal("+100", player.buttonText[2].text);
@@ -248,7 +243,7 @@ public class PlayerTests : GameTest
         FrameLoop.RunFor(3.1f);
         Assert.False(player.multiObj.activeSelf);
         // The tap count starts again.
-        Tap(player.button[0]);
+        GameScene.Tap(player.button[0]);
         Assert.False(player.multiObj.activeSelf);
         Assert.Equal(7, Level);
     }
@@ -257,23 +252,23 @@ public class PlayerTests : GameTest
     public void Player_level_stops_at_the_cap_of_1000_and_the_bulk_buttons_close_when_they_would_pass_it()
     {
         itemCell player = PlayerPanelWithGold(1e40)[0];
-        for (int i = 0; i < 5; i++) Tap(player.button[0]);
-        for (int i = 0; i < 9; i++) Tap(player.button[2]);
-        for (int i = 0; i < 9; i++) Tap(player.button[1]);
+        for (int i = 0; i < 5; i++) GameScene.Tap(player.button[0]);
+        for (int i = 0; i < 9; i++) GameScene.Tap(player.button[2]);
+        for (int i = 0; i < 9; i++) GameScene.Tap(player.button[1]);
         Assert.Equal(996, Level);
         Assert.Equal("MaxLv", player.buttonText[1].text);
         Assert.False(player.button[1].GetComponent<BoxCollider>().enabled);
         Assert.Equal("MaxLv", player.buttonText[2].text);
         Assert.False(player.button[2].GetComponent<BoxCollider>().enabled);
 
-        for (int i = 0; i < 4; i++) Tap(player.button[0]);
+        for (int i = 0; i < 4; i++) GameScene.Tap(player.button[0]);
         Assert.Equal(1000, Level);
         Assert.StartsWith("Lv.1000/1000", player.lv.text);
         Assert.Equal("MaxLv", player.buttonText[0].text);
         Assert.False(player.button[0].GetComponent<BoxCollider>().enabled);
         Assert.False(player.multiObj.activeSelf);
         double gold = Gold;
-        Tap(player.button[0]);
+        GameScene.Tap(player.button[0]);
         Assert.Equal(1000, Level);
         Assert.Equal(gold, Gold);
     }
@@ -304,7 +299,7 @@ public class PlayerTests : GameTest
         Assert.Equal("Unlock", powerUp.buttonText[0].text);
         Assert.False(button.activeSelf);
 
-        Tap(powerUp.button[0]);
+        GameScene.Tap(powerUp.button[0]);
 
         AssertGold(10000);
         Assert.Equal("1", Data.getUserData(USER_ROW.SKILL3, USER_COLUMN.VALUE));
@@ -313,7 +308,7 @@ public class PlayerTests : GameTest
         Assert.True(button.activeSelf);
         Assert.Equal("5", TapDpsLabel().text);
 
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
 
         UILabel timer = button.transform.GetChild(2).GetComponent<UILabel>();
         Assert.False(Open(button));
@@ -336,19 +331,19 @@ public class PlayerTests : GameTest
     public void Skill_button_stays_closed_for_the_cool_time_after_the_hold_then_opens_again()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];
-        Tap(strike.button[0]);
+        GameScene.Tap(strike.button[0]);
         GameObject button = SkillButton(0);
         UILabel timer = button.transform.GetChild(2).GetComponent<UILabel>();
 
         // The start (mainManager.sceneInit) marks every cooldown -1 through
         // UISkillManager.ReStartSkillTime(false), so the first use after it has no cooldown;
         // Heavy Strike holds 1 s.
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
         Assert.True(Open(button));
 
         // From the next use on, COOL_TIME (60 s) follows the hold.
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
         Assert.False(Open(button));
         Assert.Equal("01:00", timer.text);
@@ -368,12 +363,12 @@ public class PlayerTests : GameTest
     public void Skill_cooldown_counts_the_time_the_game_was_away()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];
-        Tap(strike.button[0]);
+        GameScene.Tap(strike.button[0]);
         GameObject button = SkillButton(0);
         // The first use after the start is free (see above); the second starts the 60 s cooldown.
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(11.2f);
 
         // About 50 s left; 30 s away leave about 20.
@@ -393,17 +388,17 @@ public class PlayerTests : GameTest
         itemCell strike = PlayerPanelWithGold(500)[1];
         GameObject button = SkillButton(0);
         Assert.False(button.activeSelf);
-        Tap(strike.button[0]);
+        GameScene.Tap(strike.button[0]);
         Assert.True(button.activeSelf);
 
         // UnitManager closes the skills when a battle stops (restart, defeat).
         MonoSingleton<UISkillManager>.Instance.DisableSkillButton();
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         Assert.True(Open(button));
         Assert.False(button.transform.GetChild(2).gameObject.activeSelf);
 
         MonoSingleton<UISkillManager>.Instance.EnableSkillButton();
-        Tap(button.GetComponent<UIButton>());
+        GameScene.Tap(button.GetComponent<UIButton>());
         Assert.False(Open(button));
     }
 
@@ -415,7 +410,7 @@ public class PlayerTests : GameTest
         OwnRelic(12);
         User.SetGold(10000);
         OpenPlayerPanel();
-        Tap(strike.button[0]);
+        GameScene.Tap(strike.button[0]);
         AssertGold(10000 - 500);
 
         // +1 at level L: round(1.1^L · 500 · L) / 1.03, rounded (itemCell:640).
@@ -423,7 +418,7 @@ public class PlayerTests : GameTest
         for (int level = 1; level <= 4; level++)
         {
             Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(Math.Round(SkillStepCost(level, 500)) / 1.03)), strike.cost[0].text);
-            Tap(strike.button[0]);
+            GameScene.Tap(strike.button[0]);
             spent += Math.Round(Math.Round(SkillStepCost(level, 500)) / 1.03);
         }
         AssertGold(10000 - spent);
@@ -438,13 +433,13 @@ public class PlayerTests : GameTest
         }
         User.SetGold(1e6);
         Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(ten / 1.03)), strike.cost[1].text);
-        Tap(strike.button[1]);
+        GameScene.Tap(strike.button[1]);
         AssertGold(1e6 - Math.Round(ten / 1.03));
         Assert.Equal("15", Data.getUserData(USER_ROW.SKILL1, USER_COLUMN.VALUE));
 
         User.SetGold(1e11);
         Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(hundred / 1.03)), strike.cost[2].text);
-        Tap(strike.button[2]);
+        GameScene.Tap(strike.button[2]);
         AssertGold(1e11 - Math.Round(hundred / 1.03));
         Assert.Equal("115", Data.getUserData(USER_ROW.SKILL1, USER_COLUMN.VALUE));
     }

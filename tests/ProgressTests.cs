@@ -14,8 +14,6 @@ public class ProgressTests : GameTest
 
     static double Formula(int row) => Data.getGameDataDouble(DATA_TABLE.FORMULA, 1, row);
     static string Shown(string path) => GameScene.Label(GameScene.Ingame.gameObject, path).text;
-    static void Tap(Component button) => button.gameObject.SendMessage("OnClick");
-
     static void Frames(Func<bool> until, int max = 1000)
     {
         for (int i = 0; i < max && !until(); i++)
@@ -304,7 +302,7 @@ public class ProgressTests : GameTest
         double price = Calc.GetQuestIncreaseValue(1, 0);
         Assert.Equal(Constant.Constant.GetTextUnit(price), quest.cost[0].text);
 
-        Tap(quest.button[0]);
+        GameScene.Tap(quest.button[0]);
         Assert.Equal("Lv. 1", quest.lv.text);
         Assert.Equal(100 - price, User.GetGold(), 5);
         Assert.Equal(1, PlayerPrefs.GetInt("QuestLV_0"));
@@ -315,7 +313,7 @@ public class ProgressTests : GameTest
         // TAP starts the timer; a gold quest pays its reward for its level (QUEST row 1:
         // INCREASE_VALUE times hero 1's cost at level 0), not the stage's kill reward.
         Assert.Equal("TAP", quest.buttonText[3].text);
-        Tap(quest.button[3]);
+        GameScene.Tap(quest.button[3]);
         Assert.True(Calc.GetIsStartQuest(1));
         FrameLoop.RunFor(2f);
         Assert.Equal("00:00:03", quest.desc[1].text);
@@ -347,7 +345,7 @@ public class ProgressTests : GameTest
         itemCell quest = QuestPanel(1)[0];
         User.SetGold(Calc.GetQuestIncreaseValue(1, 0));
         QuestTab();
-        Tap(quest.button[0]);
+        GameScene.Tap(quest.button[0]);
         // Quest 1 unlocked: the offer is its auto-quest, for the QUEST row's price.
         HBAutoQuestManager offer = MonoSingleton<HBAutoQuestManager>.Instance;
         double price = Calc.GetAutoQuestCost(1);
@@ -448,14 +446,14 @@ public class ProgressTests : GameTest
         Assert.Equal("5", tapper.cost[0].text);
         Assert.True(tapper.button[0].GetComponent<BoxCollider>().enabled);
 
-        Tap(tapper.button[0]);
+        GameScene.Tap(tapper.button[0]);
         Assert.Equal(5, User.GetJewel());
         Assert.Equal("5", Shown("PanelResource/SpriteJewel/LabelJewel"));
         // The row moves on to the next tier, not yet reached; a second tap pays nothing.
         Assert.Equal("(100/500)", tapper.lv.text);
         Assert.Equal("Tap 500 times", tapper.desc[0].text);
         Assert.False(tapper.button[0].GetComponent<BoxCollider>().enabled);
-        Tap(tapper.button[0]);
+        GameScene.Tap(tapper.button[0]);
         Assert.Equal(5, User.GetJewel());
         Assert.Equal("1", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE, (int)TROPHY_LIST.TAP_COUNT + 1));
     }
@@ -470,11 +468,11 @@ public class ProgressTests : GameTest
         itemCell collector = cells[(int)TROPHY_LIST.ACHIEVEMENT];
         Assert.False(collector.button[0].GetComponent<BoxCollider>().enabled);
 
-        Tap(cells[(int)TROPHY_LIST.GOLD].button[0]);
+        GameScene.Tap(cells[(int)TROPHY_LIST.GOLD].button[0]);
         Assert.Equal("(1/1)", collector.lv.text);
         Assert.True(collector.button[0].GetComponent<BoxCollider>().enabled);
 
-        Tap(collector.button[0]);
+        GameScene.Tap(collector.button[0]);
         Assert.Equal(5 + 5, User.GetJewel());
         Assert.Equal("1", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.ACHIEVEMENT + 1));
         Assert.Equal("(1/3)", collector.lv.text);
@@ -493,7 +491,7 @@ public class ProgressTests : GameTest
         foreach (AchieveOption tier in Data.achieveList[(int)TROPHY_LIST.REBIRTH].options)
         {
             Assert.Equal(tier._rwdValue.ToString(), reborn.cost[0].text);
-            Tap(reborn.button[0]);
+            GameScene.Tap(reborn.button[0]);
             paid += tier._rwdValue;
         }
         Assert.Equal(paid, User.GetJewel());
@@ -517,7 +515,7 @@ public class ProgressTests : GameTest
 
         GameScene.Ingame.ClickTrophyList();
         itemCell rich = cells[(int)TROPHY_LIST.GOLD];
-        Tap(rich.button[0]);
+        GameScene.Tap(rich.button[0]);
         Assert.Equal("(1.00A/1.00A)", rich.lv.text);
         Assert.True(rich.button[0].GetComponent<BoxCollider>().enabled);
     }

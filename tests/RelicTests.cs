@@ -88,7 +88,7 @@ public class RelicTests : HeroStageTest
         double power0 = Hero(1).power0;
         Assert.Equal(power0, Hero(1)._nowAttackPower, 9);
 
-        HeroScene.Tap(BuyButton(1));
+        GameScene.Tap(BuyButton(1));
 
         NoErrors();
         Assert.Equal(5, User.getGarnet());
@@ -124,7 +124,7 @@ public class RelicTests : HeroStageTest
         // War Drum Lv.1 to Lv.2: 60 * 1.1 * 1 = 66 garnets, one step of 200 on both options.
         itemCell drum = HeroScene.Row(grid, 1);
         Assert.Equal("66", drum.cost[0].text);
-        HeroScene.Tap(drum.button[0]);
+        GameScene.Tap(drum.button[0]);
 
         NoErrors();
         Assert.Equal(3000 - 66, User.getGarnet(), 6);
@@ -137,7 +137,7 @@ public class RelicTests : HeroStageTest
         // Sword of Dawn Lv.49 to Lv.50: 10 * 5.9 * 25 = 1475 garnets; then it is at its cap.
         itemCell sword = HeroScene.Row(grid, 0);
         Assert.Equal("Level Up", sword.buttonText[0].text);
-        HeroScene.Tap(sword.button[0]);
+        GameScene.Tap(sword.button[0]);
 
         NoErrors();
         Assert.Equal(3000 - 66 - 1475, User.getGarnet(), 6);
@@ -157,7 +157,7 @@ public class RelicTests : HeroStageTest
         OpenRelicPanel();
         for (int i = 0; i < 3; i++)
         {
-            HeroScene.Tap(HeroScene.Row(grid, 0).button[0]);
+            GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
         }
         double added = Data.relicOption._Attack[1];
         double attack = Hero(2)._nowAttackPower;
@@ -183,7 +183,7 @@ public class RelicTests : HeroStageTest
         double knightCost = Hero(1)._nextLvUpCost, archerCost = Hero(2)._nextLvUpCost;
 
         // Crown of Men: +10% attack of human heroes, 3% lower hero level-up cost.
-        HeroScene.Tap(BuyButton(2));
+        GameScene.Tap(BuyButton(2));
 
         NoErrors();
         Assert.Equal(knight * 1.1, Hero(1)._nowAttackPower, 9);

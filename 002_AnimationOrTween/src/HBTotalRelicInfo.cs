@@ -11,8 +11,9 @@ public class HBTotalRelicInfo : MonoSingleton<HBTotalRelicInfo>
     private GameObject totalInfoObj;
     private UILabel totalInfoLabel;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

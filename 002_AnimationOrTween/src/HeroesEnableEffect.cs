@@ -18,8 +18,9 @@ public class HeroesEnableEffect : MonoSingleton<HeroesEnableEffect>
     private Coroutine enableCoroutine;
     private Coroutine transcendCoroutine;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

@@ -151,7 +151,7 @@ public class NormalHero : UnitBase
 		bool chekIsPlayer = false;
 
         switch(_skillAttribute._targetType) {
-		// FRIEND_ENMEY targets only the caster and skips the range search below.
+		// SELF targets only the caster and skips the range search below.
 		case SkillAttribute.TargetType.SELF :			// 자기 자신에게만 사거리
 			targetList = new List<UnitBase>();
 			targetList.Add(this);

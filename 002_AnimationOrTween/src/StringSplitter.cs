@@ -1,44 +1,24 @@
-using System.Collections.Generic;
-
 /// <summary>
-/// Splits a string into the pieces between separators. The piece list is kept and reused, sized
-/// by the capacity given (the expected number of pieces); Results holds exactly the pieces of the
-/// last Split, so Results.Length is their count.
+/// Splits a string into the pieces between separators; Results holds exactly the pieces of the
+/// last Split, so Results.Length is their count ("a,,b" gives "a", "", "b").
 /// </summary>
 public class StringSplitter
 {
-    private List<string> _pieces;
-
     public string[] Results;
 
+    // capacity: the number of pieces the caller expects.
     public StringSplitter(int capacity)
     {
-        _pieces = new List<string>(capacity);
         Results = new string[0];
     }
 
     public void Split(string text, char separator)
     {
-        Split(text, separator.ToString());
+        Results = text.Split(separator);
     }
 
-    /// <summary>
-    /// As string.Split: "a,,b" gives "a", "", "b" and an empty text gives one empty piece.
-    /// </summary>
     public void Split(string text, string separator)
     {
-        _pieces.Clear();
-
-        int start = 0;
-        int found = text.IndexOf(separator, start, System.StringComparison.Ordinal);
-        while (found >= 0)
-        {
-            _pieces.Add(text.Substring(start, found - start));
-            start = found + separator.Length;
-            found = text.IndexOf(separator, start, System.StringComparison.Ordinal);
-        }
-        _pieces.Add(text.Substring(start));
-
-        Results = _pieces.ToArray();
+        Results = text.Split(separator);
     }
 }

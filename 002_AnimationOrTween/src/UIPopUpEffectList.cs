@@ -12,8 +12,9 @@ public class UIPopUpEffectList : MonoSingleton<UIPopUpEffectList>
 {
     public UIReuseGrid effectGrid;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

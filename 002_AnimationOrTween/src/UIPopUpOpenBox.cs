@@ -15,8 +15,9 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
     private UILabel _labelEquipName;
     private UILabel _labelEquipCount;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

@@ -14,8 +14,9 @@ public class UIPopUpPlayerRebirth : MonoSingleton<UIPopUpPlayerRebirth>
     private UILabel _labelTotal;
     private GameObject _rebirthEffect;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

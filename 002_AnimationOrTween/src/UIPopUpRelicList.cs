@@ -15,8 +15,9 @@ public class UIPopUpRelicList : MonoSingleton<UIPopUpRelicList>
     private int _shownCount;
     private int _remainRelicCount;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

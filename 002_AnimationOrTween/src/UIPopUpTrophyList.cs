@@ -9,8 +9,9 @@ public class UIPopUpTrophyList : MonoSingleton<UIPopUpTrophyList>
 {
     public UIReuseGrid trophyGrid;
 
-    void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         SetChild();
     }
 

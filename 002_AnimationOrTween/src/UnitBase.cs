@@ -380,14 +380,10 @@ public class UnitBase : MonoBehaviour
         }
     }
 
+    // 다운도 그로기처럼 stateOverTime 동안 멈춘다
     protected void DownUpdate()
     {
-        _aniTime += Time.fixedDeltaTime;
-
-        if (_aniTime >= _stateOverTime)
-        {
-            EndHitState();
-        }
+        GroggyUpdate();
     }
 
     #endregion

@@ -1323,9 +1323,10 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// Every unclaimed tier whose threshold the stored counter meets writes its number, so the
 		// last met tier wins.
+		value = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)trophyType + 1);
 		for(int i=completeNum; i<MonoSingleton<dataScr>.Instance.achieveList[(int)trophyType].options.Count; i++)
 		{
-			if(MonoSingleton<dataScr>.Instance.achieveList[(int)trophyType].options[i]._countValue <= MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)trophyType + 1))
+			if(MonoSingleton<dataScr>.Instance.achieveList[(int)trophyType].options[i]._countValue <= value)
 			{
 				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE2, (i + 1).ToString(), (int)trophyType + 1);
 				GetUIIngamePanel().SetTrophyNotice();

@@ -457,8 +457,8 @@ public class dataScr : MonoSingleton<dataScr>
 
     public double getRowDataDouble(List<DataRow> rows, DATA_TABLE table, int column, int idx = 1)
     {
-        if (getRowData(rows, table, column, 1) == string.Empty) return 0;
-        return double.Parse(getRowData(rows, table, column, 1));
+        if (getRowData(rows, table, column, idx) == string.Empty) return 0;
+        return double.Parse(getRowData(rows, table, column, idx));
     }
 
     public float getRowDataFloat(List<DataRow> rows, DATA_TABLE table, int column, int idx = 1)

@@ -136,13 +136,13 @@ public class heroBuff
         {
             // A missing row reads as empty text and zero, like getRowData past the end.
             string skillId = data.getRowData(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.ID, i + 1);
-            skillUnlockLv[i] = (int)rowDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.UNLOCK_LV, i + 1);
-            skillValueNormal[i] = rowDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.VALUE_NORMAL, i + 1);
-            skillValueTrans[i] = rowDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.VALUE_TRANS, i + 1);
+            skillUnlockLv[i] = (int)data.getRowDataDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.UNLOCK_LV, i + 1);
+            skillValueNormal[i] = data.getRowDataDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.VALUE_NORMAL, i + 1);
+            skillValueTrans[i] = data.getRowDataDouble(infoRows, DATA_TABLE.HEROES_SKILL_INFO, (int)HEROES_SKILL_INFO_COLUMN.VALUE_TRANS, i + 1);
 
             List<DataRow> skillRows = findRows(DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.ID, skillId);
-            skillTypes[i] = (int)rowDouble(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.TYPE_NO, 1);
-            skillStates[i] = (int)rowDouble(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.STATE_NO, 1);
+            skillTypes[i] = (int)data.getRowDataDouble(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.TYPE_NO, 1);
+            skillStates[i] = (int)data.getRowDataDouble(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.STATE_NO, 1);
             skillIcons[i] = data.getRowData(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.ICON, 1);
             skillName_E[i] = data.getLanguageRowData(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.NAME_E, 1);
             skillStrings[i] = data.getLanguageRowData(skillRows, DATA_TABLE.HEROES_SKILL, (int)HEROES_SKILL_COLUMN.INFO_E, 1);
@@ -181,16 +181,16 @@ public class heroBuff
             item_1_opt_values[i] = data.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_VALUE_1, row);
             item_1_opt_lv[i] = data.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_LV_1, row);
             List<DataRow> item_1_list = findRows(DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.ID, data.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_ID_1, row));
-            item_1_opt_types[i] = (int)rowDouble(item_1_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.TYPE_NO, 1);
-            item_1_opt_states[i] = (int)rowDouble(item_1_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.STATE_NO, 1);
+            item_1_opt_types[i] = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.TYPE_NO, 1);
+            item_1_opt_states[i] = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.STATE_NO, 1);
             item_1_opt_strings[i] = data.getLanguageRowData(item_1_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.DESC_E, 1);
 
             //item_2 opt
             item_2_opt_values[i] = data.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_VALUE_2, row);
             item_2_opt_lv[i] = data.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_LV_2, row);
             List<DataRow> item_2_list = findRows(DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.ID, data.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.EOPTION_ID_2, row));
-            item_2_opt_types[i] = (int)rowDouble(item_2_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.TYPE_NO, 1);
-            item_2_opt_states[i] = (int)rowDouble(item_2_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.STATE_NO, 1);
+            item_2_opt_types[i] = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.TYPE_NO, 1);
+            item_2_opt_states[i] = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.STATE_NO, 1);
             item_2_opt_strings[i] = data.getLanguageRowData(item_2_list, DATA_TABLE.EQUIPMENT_OPTION, (int)EQUIPMENT_OPTION_COLUMN.DESC_E, 1);
         }
     }
@@ -328,15 +328,5 @@ public class heroBuff
         }
 
         return rows;
-    }
-
-    /// <summary>
-    /// Number in row idx (1-based) of rows; empty text or a missing row reads as 0.
-    /// </summary>
-    double rowDouble(List<DataRow> rows, DATA_TABLE table, int column, int idx)
-    {
-        string value = data.getRowData(rows, table, column, idx);
-        if (value == string.Empty) return 0;
-        return double.Parse(value);
     }
 }
