@@ -1,5 +1,6 @@
 // Stand-in for the EasyObjectPool object-pool asset (namespace MarchingBytes), in the form this
-// project used: pools registered from code, and the game's effect data (EffectData) kept with them.
+// project used: pools registered from code, one of them per effect of the game's effect data
+// (EffectData).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,32 +16,21 @@ namespace MarchingBytes
             public string poolName;
             public GameObject prefab;
             public bool fixedSize;
-            public string tag;
             public Stack<GameObject> available = new Stack<GameObject>();
         }
 
         private Dictionary<string, Pool> _pools = new Dictionary<string, Pool>();
-        private Dictionary<string, EffectData> _effectData = new Dictionary<string, EffectData>();
 
         /// <summary>
-        /// Keeps the units' effect list and preloads one pool per effect prefab ("Effects/" + name,
-        /// _count copies).
+        /// Preloads one pool per effect prefab of the units' effect list ("Effects/" + name, _count
+        /// copies).
         /// </summary>
         public void SetEffectData(Dictionary<string, EffectData> effectData)
         {
-            _effectData = effectData;
-
             foreach (EffectData data in effectData.Values)
             {
                 AddPool(data._name, MonoSingleton<mainManager>.Instance.Load("Effects/" + data._name), data._count, false, data._name);
             }
-        }
-
-        public EffectData GetEffectData(string name)
-        {
-            EffectData data;
-            _effectData.TryGetValue(name, out data);
-            return data;
         }
 
         /// <summary>
@@ -57,7 +47,6 @@ namespace MarchingBytes
             pool.poolName = poolName;
             pool.prefab = prefab;
             pool.fixedSize = fixedSize;
-            pool.tag = tag;
             _pools.Add(poolName, pool);
 
             for (int i = 0; i < size; i++)

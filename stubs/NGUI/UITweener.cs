@@ -6,14 +6,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Style
-    {
-        Once,
-        Loop,
-        PingPong,
-    }
-
-    public Style style = Style.Once;
     public float duration = 1f;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
@@ -30,7 +22,7 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        // A Once tween that finished and is enabled again plays again from the start.
+        // A tween runs once; one that finished and is enabled again plays again from the start.
         if (mFinished)
         {
             mFactor = 0f;
@@ -39,33 +31,17 @@ public abstract class UITweener : MonoBehaviour
 
         mFactor = duration > 0f ? mFactor + Time.unscaledDeltaTime / duration : 1f;
 
-        if (style == Style.Once)
+        if (mFactor >= 1f)
         {
-            if (mFactor >= 1f)
-            {
-                mFactor = 1f;
-                mFinished = true;
-                Sample(1f);
-                // Turned off before the callbacks, so that a callback may start it again.
-                enabled = false;
-                EventDelegate.Execute(onFinished);
-                return;
-            }
-            Sample(mFactor);
+            mFactor = 1f;
+            mFinished = true;
+            Sample(1f);
+            // Turned off before the callbacks, so that a callback may start it again.
+            enabled = false;
+            EventDelegate.Execute(onFinished);
+            return;
         }
-        else
-        {
-            // Loop and PingPong keep running: the factor wraps around at 1.
-            while (mFactor >= 1f) mFactor -= 1f;
-            if (style == Style.Loop)
-            {
-                Sample(mFactor);
-            }
-            else
-            {
-                Sample(mFactor < 0.5f ? mFactor * 2f : 2f - mFactor * 2f);
-            }
-        }
+        Sample(mFactor);
     }
 
     // Applies the value that lies at `factor` between `from` and `to`.

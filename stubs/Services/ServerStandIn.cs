@@ -1,6 +1,6 @@
 // Stands in for the game's back-end server: it hands out guest identities, holds each identity's
-// topaz balance, redeems coupons, keeps the mail list and receives the socket messages. It lives
-// in this process and keeps its state for the run; no address is dialled.
+// topaz balance, redeems coupons, answers the (empty) mail list and receives the socket messages. It
+// lives in this process and keeps its state for the run; no address is dialled.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,15 +15,12 @@ public static class ServerStandIn
 
     private static readonly Dictionary<string, double> topaz = new Dictionary<string, double>();
     private static readonly Dictionary<string, HashSet<string>> usedCoupons = new Dictionary<string, HashSet<string>>();
-    private static readonly Dictionary<string, Dictionary<string, string>> mail = new Dictionary<string, Dictionary<string, string>>();
-    private static readonly Dictionary<string, int> socketMessages = new Dictionary<string, int>();
 
     // 게스트 identity 발급 (로그인 공급자가 연결되기 전)
     public static string GetId(string identityPoolId)
     {
         string id = identityPoolId + ":" + Guid.NewGuid().ToString();
         usedCoupons[id] = new HashSet<string>();
-        mail[id] = new Dictionary<string, string>();
         return id;
     }
 
@@ -96,27 +93,14 @@ public static class ServerStandIn
         return true;
     }
 
-    // 우편함 (비어 있는 채로 시작)
+    // 우편함 (우편은 오지 않으므로 늘 비어 있다)
     public static Dictionary<string, string> GetMail(string id)
     {
-        return new Dictionary<string, string>(mail[id]);
+        return new Dictionary<string, string>();
     }
 
-    // 소켓 메시지는 받은 횟수만 센다
+    // 소켓 메시지는 받기만 하고 아무것도 하지 않는다
     public static void SocketMessage(string id, string message)
     {
-        int count;
-        socketMessages.TryGetValue(message, out count);
-        socketMessages[message] = count + 1;
-    }
-
-    /// <summary>
-    /// How many times the socket received message in this run.
-    /// </summary>
-    public static int SocketCount(string message)
-    {
-        int count;
-        socketMessages.TryGetValue(message, out count);
-        return count;
     }
 }

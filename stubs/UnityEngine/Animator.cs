@@ -22,7 +22,6 @@ namespace UnityEngine
     public sealed class Animator : Behaviour
     {
         internal RuntimeAnimatorController m_Controller;
-        internal float m_Speed = 1f;
         [System.NonSerialized] internal int m_StateHash;
         [System.NonSerialized] internal float m_StateTime;
         [System.NonSerialized] internal Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
@@ -34,12 +33,6 @@ namespace UnityEngine
         }
 
         public bool isInitialized { get { return true; } }
-
-        public float speed
-        {
-            get { return m_Speed; }
-            set { m_Speed = value; }
-        }
 
         // A stable hash of the name (CRC-32), the same for every run.
         public static int StringToHash(string name)
@@ -88,7 +81,7 @@ namespace UnityEngine
         {
             foreach (Animator a in Object.FindObjectsOfType<Animator>())
             {
-                if (a.m_Enabled) a.m_StateTime += Time.deltaTime * a.m_Speed;
+                if (a.m_Enabled) a.m_StateTime += Time.deltaTime;
             }
         }
     }

@@ -65,13 +65,8 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static bool isPlaying { get { return true; } }
-
-        // The request is kept for the program that drives the frame loop (FrameLoop.QuitRequested).
-        public static void Quit()
-        {
-            FrameLoop.s_QuitRequested = true;
-        }
+        // Does nothing here: the program that drives the frame loop decides when the run ends.
+        public static void Quit() { }
 
         [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(int index)
@@ -173,10 +168,6 @@ namespace UnityEngine
     public static class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
-
-        public static int touchCount { get { return 0; } }
-
-        public static Vector3 mousePosition { get { return Vector3.zero; } }
 
         public static bool GetKeyDown(KeyCode key) { return false; }
     }

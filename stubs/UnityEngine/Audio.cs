@@ -11,8 +11,6 @@ namespace UnityEngine
         internal AudioClip m_Clip;
         internal bool m_Loop;
         internal float m_Volume = 1f;
-        internal bool m_Mute;
-        internal bool m_PlayOnAwake = true;
 
         public AudioClip clip
         {
@@ -32,24 +30,7 @@ namespace UnityEngine
             set { m_Volume = Mathf.Clamp01(value); }
         }
 
-        public bool mute
-        {
-            get { return m_Mute; }
-            set { m_Mute = value; }
-        }
-
-        public bool playOnAwake
-        {
-            get { return m_PlayOnAwake; }
-            set { m_PlayOnAwake = value; }
-        }
-
-        // Nothing is heard, so nothing is ever playing.
-        public bool isPlaying { get { return false; } }
-
         public void Play() { }
-
-        public void Stop() { }
 
         public void PlayOneShot(AudioClip clip) { }
 

@@ -37,12 +37,6 @@ namespace UnityEngine
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 
         public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-
-        public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-
-        public void SendMessage(string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, options); }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
     }
 
     public class Behaviour : Component
@@ -115,16 +109,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time)
         {
             Invokes.Add(this, methodName, time);
-        }
-
-        public void CancelInvoke()
-        {
-            Invokes.Cancel(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Invokes.Cancel(this, methodName);
         }
     }
 

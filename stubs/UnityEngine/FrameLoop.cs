@@ -7,7 +7,6 @@ namespace UnityEngine
     public static class FrameLoop
     {
         static float s_FrameSeconds = 0.02f;
-        internal static bool s_QuitRequested;
 
         // Unscaled length of one frame.
         public static float FrameSeconds
@@ -15,10 +14,6 @@ namespace UnityEngine
             get { return s_FrameSeconds; }
             set { s_FrameSeconds = value; }
         }
-
-        // Set by Application.Quit(); the driving program ends its loop (and sends
-        // SendApplicationQuit) when it sees it.
-        public static bool QuitRequested { get { return s_QuitRequested; } }
 
         public static void RunFrames(int count)
         {
@@ -79,7 +74,6 @@ namespace UnityEngine
             SceneManagement.SceneManager.Reset();
             PlayerPrefs.DropCache();
             Time.Reset();
-            s_QuitRequested = false;
         }
 
         // OnApplicationPause(paused) to every behaviour of an active object.

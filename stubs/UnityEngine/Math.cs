@@ -1,59 +1,10 @@
-// Part of the stand-in for the Unity engine: the maths types (Vector2, Vector3, Quaternion,
-// Mathf, Random, Color).
+// Part of the stand-in for the Unity engine: the maths types (Vector3, Quaternion, Mathf,
+// Random, Color).
 using System;
 using System.Globalization;
 
 namespace UnityEngine
 {
-    public struct Vector2
-    {
-        public float x;
-        public float y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-
-        public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-
-        public static Vector2 one { get { return new Vector2(1f, 1f); } }
-
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-
-        public float sqrMagnitude { get { return x * x + y * y; } }
-
-        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-
-        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
-
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-
-        public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-
-        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-
-        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-
-        public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
-
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-
-        public override bool Equals(object other) { return other is Vector2 && x.Equals(((Vector2)other).x) && y.Equals(((Vector2)other).y); }
-
-        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-        }
-    }
-
     public struct Vector3
     {
         public float x;
@@ -74,8 +25,6 @@ namespace UnityEngine
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 
         public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-
-        public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 
         public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
@@ -144,14 +93,6 @@ namespace UnityEngine
             rel = rel.normalized;
             Vector3 dir = na * (float)Math.Cos(theta) + rel * (float)Math.Sin(theta);
             return dir * (ma + (mb - ma) * t);
-        }
-
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            Vector3 d = target - current;
-            float mag = d.magnitude;
-            if (mag <= maxDistanceDelta || mag < float.Epsilon) return target;
-            return current + d / mag * maxDistanceDelta;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -374,7 +315,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float PI = (float)Math.PI;
-        public const float Infinity = float.PositiveInfinity;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
         public static readonly float Epsilon = float.Epsilon;
@@ -401,20 +341,10 @@ namespace UnityEngine
 
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
-
         public static float Floor(float f) { return (float)Math.Floor(f); }
 
         // Halves go to the even number, as System.Math.Round does (and the engine with it).
         public static float Round(float f) { return (float)Math.Round(f); }
-
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-
-        public static int RoundToInt(float f) { return (int)Math.Round(f); }
-
-        public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
         public static float Clamp(float value, float min, float max)
         {
@@ -433,17 +363,6 @@ namespace UnityEngine
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            if (Math.Abs(target - current) <= maxDelta) return target;
-            return current + Sign(target - current) * maxDelta;
-        }
-
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        }
     }
 
     public static class Random
@@ -492,15 +411,7 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
-        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-
-        public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
-
-        public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-
         public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
-
-        public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
 
         public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 

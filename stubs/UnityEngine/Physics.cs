@@ -35,18 +35,11 @@ namespace UnityEngine
     public class SphereCollider : Collider
     {
         internal float m_Radius = 0.5f;
-        internal Vector3 m_Center = Vector3.zero;
 
         public float radius
         {
             get { return m_Radius; }
             set { m_Radius = value; }
-        }
-
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
         }
 
         internal override float SphereRadius { get { return m_Radius; } }
@@ -56,7 +49,6 @@ namespace UnityEngine
     {
         internal float m_Radius = 0.5f;
         internal float m_Height = 2f;
-        internal Vector3 m_Center = Vector3.zero;
 
         public float radius
         {
@@ -70,31 +62,12 @@ namespace UnityEngine
             set { m_Height = value; }
         }
 
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
-
         internal override float SphereRadius { get { return m_Radius; } }
     }
 
     public class BoxCollider : Collider
     {
         internal Vector3 m_Size = Vector3.one;
-        internal Vector3 m_Center = Vector3.zero;
-
-        public Vector3 size
-        {
-            get { return m_Size; }
-            set { m_Size = value; }
-        }
-
-        public Vector3 center
-        {
-            get { return m_Center; }
-            set { m_Center = value; }
-        }
 
         internal override float SphereRadius { get { return Math.Max(Math.Abs(m_Size.x), Math.Max(Math.Abs(m_Size.y), Math.Abs(m_Size.z))) * 0.5f; } }
     }
@@ -150,16 +123,10 @@ namespace UnityEngine
     public struct RaycastHit
     {
         internal Collider m_Collider;
-        internal Vector3 m_Point;
-        internal float m_Distance;
 
         public Collider collider { get { return m_Collider; } }
 
         public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
-
-        public Vector3 point { get { return m_Point; } }
-
-        public float distance { get { return m_Distance; } }
     }
 
     public struct LayerMask
@@ -204,17 +171,10 @@ namespace UnityEngine
         {
             return Array.IndexOf(s_Names, layerName);
         }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
-        }
     }
 
     public static class Physics
     {
-        public const int AllLayers = -1;
-
         // Pairs of colliders touching at the last check, keyed by their instance ids.
         static readonly Dictionary<(int, int), (Collider, Collider)> s_Touching = new Dictionary<(int, int), (Collider, Collider)>();
 
@@ -236,11 +196,6 @@ namespace UnityEngine
         static bool InMask(Collider c, int layerMask)
         {
             return (layerMask & (1 << c.m_GameObject.m_Layer)) != 0;
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
-        {
-            return OverlapSphere(position, radius, AllLayers);
         }
 
         public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
@@ -267,11 +222,8 @@ namespace UnityEngine
                 float along = Mathf.Clamp(Vector3.Dot(center - origin, d), 0f, maxDistance);
                 float off = Vector3.Distance(origin + d * along, center);
                 if (off > r) continue;
-                float entry = Math.Max(0f, along - (float)Math.Sqrt(r * r - off * off));
                 RaycastHit hit;
                 hit.m_Collider = c;
-                hit.m_Distance = entry;
-                hit.m_Point = origin + d * entry;
                 hits.Add(hit);
             }
             return hits.ToArray();

@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         internal int m_CullingMask = -1;
         internal float m_FieldOfView = 60f;
-        internal float m_OrthographicSize = 5f;
 
         // The first enabled camera of an active object tagged "MainCamera" or named "Main Camera".
         public static Camera main
@@ -33,12 +32,6 @@ namespace UnityEngine
         {
             get { return m_FieldOfView; }
             set { m_FieldOfView = value; }
-        }
-
-        public float orthographicSize
-        {
-            get { return m_OrthographicSize; }
-            set { m_OrthographicSize = value; }
         }
 
         // No projection here: points pass through unchanged.
@@ -130,12 +123,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { m_Floats[name] = value; }
 
-        public float GetFloat(string name)
-        {
-            float v;
-            return m_Floats.TryGetValue(name, out v) ? v : 0f;
-        }
-
         public void SetColor(string name, Color value) { m_Colors[name] = value; }
 
         internal Color GetColor(string name)
@@ -188,10 +175,6 @@ namespace UnityEngine
         }
     }
 
-    public class MeshRenderer : Renderer
-    {
-    }
-
     public class SkinnedMeshRenderer : Renderer
     {
     }
@@ -203,7 +186,6 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         internal float m_StartSize = 1f;
-        [System.NonSerialized] internal bool m_IsPlaying;
 
         [System.Obsolete("startSize property is deprecated. Use main.startSize instead.")]
         public float startSize
@@ -212,11 +194,7 @@ namespace UnityEngine
             set { m_StartSize = value; }
         }
 
-        public bool isPlaying { get { return m_IsPlaying; } }
-
-        public void Play() { m_IsPlaying = true; }
-
-        public void Stop() { m_IsPlaying = false; }
+        public void Play() { }
 
         public void Clear() { }
     }

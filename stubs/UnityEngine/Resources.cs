@@ -61,8 +61,6 @@ namespace UnityEngine
     {
         internal Object[] m_AllAssets = new Object[0];
 
-        public Object asset { get { return m_AllAssets.Length > 0 ? m_AllAssets[0] : null; } }
-
         public Object[] allAssets { get { return m_AllAssets; } }
     }
 

@@ -42,11 +42,8 @@ namespace UnityEngine.SceneManagement
     {
         internal int m_Handle;
         internal string m_Name;
-        internal int m_BuildIndex;
 
         public string name { get { return m_Name; } }
-
-        public int buildIndex { get { return m_BuildIndex; } }
     }
 
     public static class SceneManager
@@ -54,12 +51,11 @@ namespace UnityEngine.SceneManagement
         sealed class PendingLoad
         {
             public string name;
-            public int index;
             public AsyncOperation operation;
         }
 
         static int s_NextHandle = 1;
-        static Scene s_Active = MakeScene("Main", 0);
+        static Scene s_Active = MakeScene("Main");
         static readonly List<PendingLoad> s_Pending = new List<PendingLoad>();
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -69,39 +65,29 @@ namespace UnityEngine.SceneManagement
         // Build index 0 is "Main", index n "Scene"+n.
         static string NameOf(int index) { return index == 0 ? "Main" : "Scene" + index; }
 
-        static int IndexOf(string name)
-        {
-            if (name == "Main") return 0;
-            int n;
-            if (name.StartsWith("Scene") && int.TryParse(name.Substring(5), out n)) return n;
-            return -1;
-        }
-
-        static Scene MakeScene(string name, int index)
+        static Scene MakeScene(string name)
         {
             Scene s;
             s.m_Handle = s_NextHandle++;
             s.m_Name = name;
-            s.m_BuildIndex = index;
             return s;
         }
 
         public static Scene GetActiveScene() { return s_Active; }
 
-        public static void LoadScene(int sceneBuildIndex) { Queue(NameOf(sceneBuildIndex), sceneBuildIndex); }
+        public static void LoadScene(int sceneBuildIndex) { Queue(NameOf(sceneBuildIndex)); }
 
-        public static void LoadScene(string sceneName) { Queue(sceneName, IndexOf(sceneName)); }
+        public static void LoadScene(string sceneName) { Queue(sceneName); }
 
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return Queue(NameOf(sceneBuildIndex), sceneBuildIndex); }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return Queue(NameOf(sceneBuildIndex)); }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return Queue(sceneName, IndexOf(sceneName)); }
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return Queue(sceneName); }
 
         // The load happens at the start of the next frame, as the engine's does.
-        static AsyncOperation Queue(string name, int index)
+        static AsyncOperation Queue(string name)
         {
             PendingLoad p = new PendingLoad();
             p.name = name;
-            p.index = index;
             p.operation = new AsyncOperation();
             s_Pending.Add(p);
             return p.operation;
@@ -119,7 +105,7 @@ namespace UnityEngine.SceneManagement
                 }
                 s_Pending.RemoveAt(0);
                 Runtime.EndSceneObjects(false);
-                s_Active = MakeScene(p.name, p.index);
+                s_Active = MakeScene(p.name);
                 p.operation.m_Progress = 1f;
                 p.operation.m_IsDone = true;
                 UnityAction<Scene, LoadSceneMode> handlers = sceneLoaded;
@@ -142,7 +128,7 @@ namespace UnityEngine.SceneManagement
         {
             sceneLoaded = null;
             s_Pending.Clear();
-            s_Active = MakeScene("Main", 0);
+            s_Active = MakeScene("Main");
         }
     }
 }

@@ -16,8 +16,6 @@ namespace UnityEngine
 
         public static float deltaTime { get { return s_DeltaTime; } }
 
-        public static float unscaledTime { get { return (float)s_Unscaled; } }
-
         public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
 
         public static float realtimeSinceStartup { get { return (float)s_Unscaled; } }
