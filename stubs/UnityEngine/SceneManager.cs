@@ -77,10 +77,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(int sceneBuildIndex) { Queue(NameOf(sceneBuildIndex)); }
 
-        public static void LoadScene(string sceneName) { Queue(sceneName); }
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return Queue(NameOf(sceneBuildIndex)); }
-
         public static AsyncOperation LoadSceneAsync(string sceneName) { return Queue(sceneName); }
 
         // The load happens at the start of the next frame, as the engine's does.
