@@ -173,7 +173,6 @@ static class HeroScene
         User.updateUnitPower(-1);
     }
 
-    /// <summary>A tap on a button of the interface.</summary>
     public static void SetGold(double gold)
     {
         Data.setUserDataDouble(USER_ROW.GOLD, USER_COLUMN.VALUE, gold, 1);

@@ -304,7 +304,7 @@ public class UIIngamePanel : UIParentPanel
 		for (int i = 0; i < relicCountForListView; i++)
 		{
 			StrRelicInfo _relicInfo = new StrRelicInfo();
-			// Slot RELIC_1 + i holds a 1-based seq, so subtracting 1 gives the 0-based index
+			// Slot CATALOG_RELIC_1 + i holds a 1-based seq, so subtracting 1 gives the 0-based index
 			// GetRelicBuff expects. int.Parse throws if the stored value is not numeric.
 			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).seq;
 			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemIcons;
@@ -464,7 +464,7 @@ public class UIIngamePanel : UIParentPanel
 				_relicInfo._relicName= MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).itemNames;
 				relicInfo [i] = _relicInfo;
 
-				// Stores the chosen seq into RELIC_1.. slots so ClickRelicList can rebuild the
+				// Stores the chosen seq into CATALOG_RELIC_1.. slots so ClickRelicList can rebuild the
 				// same list from user data; slot i holds the seq of relicInfo[i].
 				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString() , 1);
 			}

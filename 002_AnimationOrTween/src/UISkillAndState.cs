@@ -322,7 +322,7 @@ public class UISkillAndState : MonoSingleton<UISkillAndState>
                 _heros = 0;
                 for (int i = 0; i < 12; i++)
                 {
-                    // A hero counts only when its ACTIVE value is "2" and its buff-freeze value is
+                    // A hero counts only when its ACTIVE value is "2" and its HERO_ACT_01 + i value is
                     // not "1".
                     if (MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, i + 1) == "2" && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + i, USER_COLUMN.VALUE, 1) != "1")
                     {

@@ -24,8 +24,6 @@ namespace UnityEngine
 
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 
-        public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-
         public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
@@ -37,11 +35,6 @@ namespace UnityEngine
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
         public Vector3 normalized { get { return Normalize(this); } }
-
-        public void Normalize()
-        {
-            this = Normalize(this);
-        }
 
         public static Vector3 Normalize(Vector3 value)
         {
@@ -317,31 +310,12 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public static readonly float Epsilon = float.Epsilon;
 
         public static float Sin(float f) { return (float)Math.Sin(f); }
 
         public static float Cos(float f) { return (float)Math.Cos(f); }
 
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-
-        public static float Abs(float f) { return Math.Abs(f); }
-
-        public static int Abs(int value) { return Math.Abs(value); }
-
         public static float Min(float a, float b) { return a < b ? a : b; }
-
-        public static int Min(int a, int b) { return a < b ? a : b; }
-
-        public static float Max(float a, float b) { return a > b ? a : b; }
-
-        public static int Max(int a, int b) { return a > b ? a : b; }
-
-        public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-
-        public static float Floor(float f) { return (float)Math.Floor(f); }
 
         // Halves go to the even number, as System.Math.Round does (and the engine with it).
         public static float Round(float f) { return (float)Math.Round(f); }
@@ -353,16 +327,7 @@ namespace UnityEngine
             return value;
         }
 
-        public static int Clamp(int value, int min, int max)
-        {
-            if (value < min) value = min;
-            else if (value > max) value = max;
-            return value;
-        }
-
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
-
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
     public static class Random
@@ -412,8 +377,6 @@ namespace UnityEngine
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 
         public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
-
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
         public static bool operator ==(Color lhs, Color rhs)
         {

@@ -11,17 +11,10 @@ namespace UnityEngine
     {
         internal bool m_IsDone;
         internal float m_Progress;
-        bool m_AllowSceneActivation = true;
 
         public bool isDone { get { return m_IsDone; } }
 
         public float progress { get { return m_Progress; } }
-
-        public bool allowSceneActivation
-        {
-            get { return m_AllowSceneActivation; }
-            set { m_AllowSceneActivation = value; }
-        }
     }
 }
 
@@ -94,11 +87,6 @@ namespace UnityEngine.SceneManagement
             while (s_Pending.Count > 0)
             {
                 PendingLoad p = s_Pending[0];
-                if (!p.operation.allowSceneActivation)
-                {
-                    p.operation.m_Progress = 0.9f;
-                    return;
-                }
                 s_Pending.RemoveAt(0);
                 Runtime.EndSceneObjects(false);
                 s_Active = MakeScene(p.name);

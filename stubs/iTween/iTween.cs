@@ -179,19 +179,9 @@ public class iTween : MonoBehaviour
 
         Vector3 to = from;
 
-        if (args.ContainsKey("x"))
-        {
-            to.x = Convert.ToSingle(args["x"]);
-        }
-
         if (args.ContainsKey("y"))
         {
             to.y = Convert.ToSingle(args["y"]);
-        }
-
-        if (args.ContainsKey("z"))
-        {
-            to.z = Convert.ToSingle(args["z"]);
         }
 
         return to;
