@@ -564,9 +564,9 @@ public class HeroTests : HeroStageTest
         NoErrors();
         Assert.Equal("Lv.1", HeroScene.Text(popup, "basicParent/LabelHeroLv"));
         Assert.Equal(Constant.Constant.GetTextUnit(GameScene.Player._tapDamage), HeroScene.Text(popup, "basicParent/LabelHeroDps"));
-        Assert.Equal("5% ▶ [6EEEC3FF]5.5%", HeroScene.Text(popup, "tabParentPlayer1/#3/#2"));
-        // Its part, under "Etc": 10% of the base 5%.
-        Assert.Equal("0.5%", HeroScene.Text(popup, "tabParentPlayer1/#3/#8/#0"));
+        Assert.Equal("5% ▶ [6EEEC3FF]15.0%", HeroScene.Text(popup, "tabParentPlayer1/#3/#2"));
+        // Its part, under "Etc": the 10 points taps add.
+        Assert.Equal("10.0%", HeroScene.Text(popup, "tabParentPlayer1/#3/#8/#0"));
     }
 
     [Fact]

@@ -52,6 +52,9 @@ public class ShopTests : GameTest
         {
             popup.gameObject.SetActive(false);
         }
+        // The shop's panels closed until its tab opens them.
+        GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelItem").SetActive(false);
+        GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelJewel").SetActive(false);
     }
 
     /// <summary>A shop panel's scroll grid with its cells, each as the cell prefab holds it.</summary>
@@ -75,6 +78,12 @@ public class ShopTests : GameTest
             cell.enable = new[] { go.transform.FindChild("Button/On").GetComponent<UISprite>() };
             cell.disable = new[] { go.transform.FindChild("Button/Off").GetComponent<UISprite>() };
         }
+    }
+
+    /// <summary>The tab buttons at the bottom (the shop tab: ClickItem).</summary>
+    static UIPanelBottomButton BottomButtons
+    {
+        get { return GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelBottomButton").GetComponent<UIPanelBottomButton>(); }
     }
 
     static itemCell Cell(string panel, int index)
@@ -111,7 +120,9 @@ public class ShopTests : GameTest
     public void Shop_topaz_product_bought_credits_its_topaz_only_when_the_store_has_paid()
     {
         Stage();
-        User.ClickBottomMenu(4);
+        BottomButtons.ClickItem();
+        // Its topaz page.
+        BottomButtons.ClickCategoryJewel();
         itemCell first = Cell("PanelJewel", 0);
         Assert.Equal("$0.99", first.cost[0].text);
         Assert.Equal("100 topaz", first.desc[0].text);
@@ -146,7 +157,7 @@ public class ShopTests : GameTest
         Stage();
         User.addJewel(100);
         Assert.Equal(1, GoldFactor(), 6);
-        User.ClickBottomMenu(4);
+        BottomButtons.ClickItem();
         itemCell goldRush = Cell("PanelItem", 5);
         Assert.Equal("Gold Rush", goldRush.name.text);
         Assert.Equal("30", goldRush.cost[0].text);
@@ -285,7 +296,7 @@ public class ShopTests : GameTest
     public void Shop_free_topaz_video_is_off_without_a_ready_ad_and_grants_its_topaz_once_however_often_its_popup_opened()
     {
         Stage();
-        User.ClickBottomMenu(4);
+        BottomButtons.ClickItem();
         itemCell free = Cell("PanelItem", 0);
         Assert.Equal("FREE", free.buttonText[0].text);
         Assert.True(free.disable[0].gameObject.activeSelf);

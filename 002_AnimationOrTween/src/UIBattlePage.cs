@@ -67,19 +67,19 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 
 			// Each band picks the highest step at or below the scaled hp; with max 1000 and hp
 			// 850, 85000 is reached at array[85], so fill is 0.85.
-			SetSlider(99, 80);
+			SetSlider(99, 79);
 		}
 		else if (array[79] > _hp && array[59] < _hp)
 		{
-			SetSlider(79, 60);
+			SetSlider(79, 59);
 		}
 		else if (array[59] > _hp && array[39] < _hp)
 		{
-			SetSlider(59, 40);
+			SetSlider(59, 39);
 		}
 		else if (array[39] > _hp && array[19] < _hp)
 		{
-			SetSlider(39, 20);
+			SetSlider(39, 19);
 		}
 		else if (array[19] > _hp && array[0] <= _hp)
 			SetSlider(19, 0);

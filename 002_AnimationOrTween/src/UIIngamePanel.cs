@@ -221,18 +221,20 @@ public class UIIngamePanel : UIParentPanel
 
 	public void PlayerRebirthDouble()
 	{
-		// Jewels are spent before the rebirth animation starts; the callback only logs, so the
-		// rebirth goes ahead even if nothing was spent.
+		// Jewels are spent before the rebirth animation starts; a zero topaz value means nothing
+		// was spent, so the rebirth does not start.
 		MonoSingleton<UserDataManager>.Instance.useJewel ( MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.FORMULA, 1, 43 ),		
 			( double topaz, itemCellData temp ) =>
 		{
+			if ( topaz == 0 )
+				return;
 			Debug.Log ( "Use Topaz!!" );
-		} );
 
-		MonoSingleton<UIPopUpPlayerRebirth>.Instance.rebirthActive(true);
-		getPopup(0).transform.FindChild("RebirthEffect").GetComponent<Animator>().SetTrigger("rebirth");
-		_unitManager.AllStopBattleWithPlayerRebirth();
-		Invoke("invokeRebirthSceneDouble", 4.2f);
+			MonoSingleton<UIPopUpPlayerRebirth>.Instance.rebirthActive(true);
+			getPopup(0).transform.FindChild("RebirthEffect").GetComponent<Animator>().SetTrigger("rebirth");
+			_unitManager.AllStopBattleWithPlayerRebirth();
+			Invoke("invokeRebirthSceneDouble", 4.2f);
+		} );
 	}
 
 	void invokeRebirthSceneDouble()

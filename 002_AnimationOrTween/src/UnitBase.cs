@@ -729,9 +729,13 @@ public class UnitBase : MonoBehaviour
         }
     }
 
-    // 동료 공격력 증가: time 동안 _attackBuff(%) 적용
+    // 동료 공격력 증가: time 동안 _attackBuff(%) 적용 (남은 시간이 없으면 적용하지 않는다)
     public void SetPartnerDamageBuff(float time)
     {
+        if (time <= 0f)
+        {
+            return;
+        }
         _attribute._attackBuff = _partnerBuffValue;
         _attribute._isAttackBuff = true;
         _partnerBuffTime = time * Constant.Constant.TIME_SCALE;

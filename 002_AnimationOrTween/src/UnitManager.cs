@@ -544,7 +544,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 	
 	/// <summary>
 	/// Picks the wave's enemies. With a rate of 0 to 10000, a rate of 150 gives a 1.5% chance of a
-	/// gold enemy, because the roll is taken from 0 to 9999.
+	/// gold enemy, because the roll is taken from 0 to 9999; a boss wave never brings one.
 	/// </summary>
 	public TroopController[] MakeEnemyUnit(bool waveBack, bool isBossBattle)
 	{
@@ -553,7 +553,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 
 		bool isGoldMonster = false;
 		int goldRand = UnityEngine.Random.Range(0, 10000);
-		isGoldMonster = goldRand < MonoSingleton<BasicCalculator>.Instance.GetGoldEnemyAppearRate();
+		isGoldMonster = !isBossBattle && goldRand < MonoSingleton<BasicCalculator>.Instance.GetGoldEnemyAppearRate();
 		MonoSingleton<UserDataManager>.Instance.stageMan.isGoldMonster = isGoldMonster;
 		
 		// Cleared each wave. Each spawned enemy overwrites it, so the last enemy's name is the one

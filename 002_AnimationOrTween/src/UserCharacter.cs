@@ -729,9 +729,8 @@ public class UserCharacter : UnitBase
     {
         skill4Per = (int)_criticalProbability;
         yield return new WaitForSeconds(time * Constant.Constant.TIME_SCALE);
-        // Only _criticalProbability is cleared here; _isSkill4 is cleared in Skill4TimeOut, which
-        // stops the bonus.
-        _criticalProbability = 0;
+        // _isSkill4 is cleared in Skill4TimeOut, which stops the bonus; the value stays for the
+        // next cast.
         StartCoroutine("Skill4TimeOut");
     }
 

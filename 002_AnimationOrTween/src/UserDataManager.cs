@@ -412,7 +412,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	
 	public bool SetJewelUI()
 	{
-		jewelGrid = MonoSingleton<UIBottomMenu>.Instance.GetJewelPanel().GetComponentInChildren<UIReuseGrid>();
+		jewelGrid = MonoSingleton<UIBottomMenu>.Instance.GetJewelPanel().GetComponentInChildren<UIReuseGrid>(true);
 		((UIReuseGrid)jewelGrid).InitData();
 		
 		// Shop rows map one to one to cells, with Id as the row number starting at 1.

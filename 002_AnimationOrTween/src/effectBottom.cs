@@ -665,6 +665,8 @@ public class effectBottom : MonoBehaviour
 						MonoSingleton<UserDataManager>.Instance.itemGrid.UpdateAllCellData();
 					}
 					this.delete(-1, this.list[i].id, this.list[i].eff, this.list[i].repList, this.list[i].itemList, this.list[i].shopIdList);
+					// The next copy moved into place j: it is visited next.
+					j--;
 				}
 			}
 		}

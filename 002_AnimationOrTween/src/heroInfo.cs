@@ -1176,8 +1176,9 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			
 		if(kind == ADD_KIND.USER_SKILL || kind == ADD_KIND.ALL || kind == ADD_KIND.ALL_EFF){
 			if(state == BUFF_STATE.CRI_RATE && player._isSkill4){
-				// While skill 4 is active, skill4Per already holds whole percentage points.
-				stat += player.skill4Per;
+				// While skill 4 is active, taps add skill4Per whole points to the chance, which is
+				// skill4Per * 100 / per percent of the base rate.
+				stat += player.skill4Per * 100 / per;
 			}
 		}
 

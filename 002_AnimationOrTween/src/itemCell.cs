@@ -173,15 +173,15 @@ public class itemCell : UIReuseScrollViewCell
 				int prev = now - up;
 
 				// The level before (prev) and after (now) this upgrade are compared with each
-				// milestone. For example prev 5 and now 15 passes 10, so slide popup 1 is shown
-				// and the whole grid is refreshed.
-				if(10 >= prev && 10 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 1);}
-				if(25 >= prev && 25 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 2);}
-				if(50 >= prev && 50 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 3);}
-				if(100 >= prev && 100 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 4);}
-				if(200 >= prev && 200 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 5);}
-				if(400 >= prev && 400 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 6);}
-				if(800 >= prev && 800 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 7);}
+				// milestone, passed when prev is below it and now reaches it. For example prev 5
+				// and now 15 passes 10, so slide popup 1 is shown and the whole grid is refreshed.
+				if(10 > prev && 10 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 1);}
+				if(25 > prev && 25 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 2);}
+				if(50 > prev && 50 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 3);}
+				if(100 > prev && 100 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 4);}
+				if(200 > prev && 200 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 5);}
+				if(400 > prev && 400 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 6);}
+				if(800 > prev && 800 <= now) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 7);}
 				// This milestone fires only when the level lands exactly on 1000, not when a bulk
 				// upgrade passes it.
 				if(prev <= 1000 && now == 1000) {update = true; MonoSingleton<HBUtility>.Instance.ShowSlidePopUp(int.Parse(this.item.Id), 8);}
@@ -316,6 +316,7 @@ public class itemCell : UIReuseScrollViewCell
 					{
 						_userList = int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE, int.Parse(cell.item.Id)));
 					}
+					cell.item.name = MonoSingleton<dataScr>.Instance.achieveList[int.Parse(cell.item.Id) - 1].options[_userList]._name_E;
 					cell.item.level = MonoSingleton<dataScr>.Instance.achieveList[int.Parse(cell.item.Id) - 1].options[_userList]._countValue.ToString();
 					cell.item.cost[0] = MonoSingleton<dataScr>.Instance.achieveList[int.Parse(cell.item.Id) - 1].options[_userList]._rwdValue.ToString();
 					cell.item.desc[0] = MonoSingleton<dataScr>.Instance.achieveList[int.Parse(cell.item.Id) - 1].options[_userList]._desc_E;
