@@ -140,6 +140,22 @@ public class BattleTests : GameTest
         Assert.False(GameScene.Units._isBattleStart);
     }
 
+    [Fact]
+    public void The_enemy_hp_bar_fills_to_the_whole_percent_at_or_below_the_hp_left_in_every_band()
+    {
+        GameScene.InGame();
+        UnitBase enemy = Enemy();
+        double hp = enemy._attribute._hp;
+        UISprite bar = GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>();
+
+        // Just under each band's top: 79.5%, 59.5%, 39.5% and 19.5% left.
+        foreach (double left in new[] { 0.795, 0.595, 0.395, 0.195 })
+        {
+            Hit(enemy, enemy._attribute._hp - hp * left);
+            Assert.Equal(Math.Floor(left * 100) / 100, bar.fillAmount, 3);
+        }
+    }
+
     // ---- the player's tap ----
 
     [Fact]
@@ -267,6 +283,24 @@ public class BattleTests : GameTest
         // Stage 2 wave 1: ENEMY_HP n = (2 - 1) * 10 + 1 = 11, scaled by (1 + 2) * 0.03.
         Assert.False(Enemy()._attribute.isBoss);
         Assert.Equal(50 * 11 * Math.Pow(1.03, 11) * 0.09, Enemy()._attribute._hp, 6);
+    }
+
+    [Fact]
+    public void A_boss_wave_never_brings_the_gold_monster_however_certain_its_roll()
+    {
+        GameScene.InGame();
+        // Lucky Coin (relic 7) at level 500: a gold chance of 500 + 100 + 20 * 499 in 10000.
+        MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.RELICS, USER_COLUMN.ACTIVE, "2", 7);
+        MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.RELICS, USER_COLUMN.VALUE, "500", 7);
+        UserDataManager.Instance.buffSet();
+        SetUser(USER_ROW.WAVE, 9);
+        KillWave();
+        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 10, 5f);
+
+        // The Ogre King with the boss HP and coin of wave 10 (see above).
+        UnitBase boss = Enemy();
+        Assert.Equal(50 * 10 * Math.Pow(1.03, 10) * 3 * 0.06, boss._attribute._hp, 6);
+        Assert.Equal(UserDataManager.Instance.getRewardGold(0, 0, false), boss._attribute._CoinValue, 6);
     }
 
     [Fact]

@@ -289,6 +289,10 @@ public class HeroTests : HeroStageTest
         Assert.Equal("27", archer.cost[0].text);
         // Heroes' DPS: Knight 4 * 1.05 = 4.2 plus Archer 12.6.
         Assert.Equal("17", HeroDps().text);
+        // No War Cry running: the Archer hits with no partner buff (its stats).
+        GameObject popup = HeroScene.HeroInfoPopup();
+        GameScene.Ingame.ClickHeroInfo(2);
+        Assert.Equal("13", HeroScene.Text(popup, "basicParent/LabelHeroDps"));
 
         itemCell knight = HeroScene.Row(grid, 0);
         GameScene.Tap(knight.button[0]);
@@ -427,6 +431,7 @@ public class HeroTests : HeroStageTest
     {
         UIReuseGrid grid = Stage();
         HeroScene.SlideNotices();
+        HeroScene.SavedHero(2, 9);
         HeroScene.SavedHero(1, 9);
         HeroScene.SetGold(1e6);
         OpenHeroPanel();
@@ -444,6 +449,13 @@ public class HeroTests : HeroStageTest
         HBSlidePopUpItem notice = GameScene.Path(HeroScene.Ingame, "SlidePopUp/slideInfo0").GetComponent<HBSlidePopUpItem>();
         Assert.Equal("Lv.[6EEEC3FF]10[FFFFFFFF] Own Strength", notice.infoLabel.text);
         Assert.Equal("50% attack of this hero", notice.effectLabel.text);
+
+        // The Archer's Lv.10 brings its notice; the Knight's Lv.11 passes no milestone: two show.
+        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
+        FrameLoop.RunFrames(1);
+        NoErrors();
+        Assert.Equal(2, GameScene.Path(HeroScene.Ingame, "SlidePopUp").GetComponentsInChildren<HBSlidePopUpItem>().Length);
     }
 
     [Fact]

@@ -328,6 +328,25 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void Critical_eye_adds_its_crit_points_to_taps_on_every_cast()
+    {
+        // Critical Eye: the fourth skill, row 4 of the grid; GOLD_UNLOCK 500000, +10 points for 30 s.
+        itemCell criticalEye = PlayerPanelWithGold(500000)[4];
+        GameScene.Tap(criticalEye.button[0]);
+        UIButton button = SkillButton(3).GetComponent<UIButton>();
+
+        // The first use after the start has no cooldown (see below), so it casts again after the hold.
+        GameScene.Tap(button);
+        Assert.Equal(10, GameScene.Player.skill4Per);
+        FrameLoop.RunFor(31);
+        Assert.False(GameScene.Player._isSkill4);
+        GameScene.Tap(button);
+
+        Assert.True(GameScene.Player._isSkill4);
+        Assert.Equal(10, GameScene.Player.skill4Per);
+    }
+
+    [Fact]
     public void Skill_button_stays_closed_for_the_cool_time_after_the_hold_then_opens_again()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];

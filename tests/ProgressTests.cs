@@ -267,13 +267,21 @@ public class ProgressTests : GameTest
     {
         GameScene.InGame();
         RebirthPopup(out GameObject tip);
-        User.addJewel(100);
+        User.addJewel(20);
         Data.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, "10");
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, "50");
         GameScene.Ingame.ClickPlayerRebirth();
         // Stage 10: 10 * (1 + 0.1 * 10 / 10) = 11; level 50 / 10 = 5; hero 1 at level 1: 0.1.
         double total = Math.Round(10 * Formula(21) * (1 + Formula(23) * 10 / Formula(22))) + 50 / Formula(24) + 1 / Formula(25);
 
+        // 20 topaz do not cover the cost: the server refuses and no rebirth starts.
+        GameScene.Ingame.PlayerRebirthDouble();
+        FrameLoop.RunFor(4.3f);
+        Assert.Equal(20, User.GetJewel());
+        Assert.Equal(0, User.getGarnet());
+        Assert.Equal("10", Data.getUserData(USER_ROW.STAGE, USER_COLUMN.VALUE));
+
+        User.addJewel(80);
         ConfirmRebirth(tip, twice: true);
         Assert.Equal(100 - Formula(43), User.GetJewel());
         Assert.Equal((100 - Formula(43)).ToString(), Shown("PanelResource/SpriteJewel/LabelJewel"));
@@ -450,6 +458,7 @@ public class ProgressTests : GameTest
         Assert.Equal(5, User.GetJewel());
         Assert.Equal("5", Shown("PanelResource/SpriteJewel/LabelJewel"));
         // The row moves on to the next tier, not yet reached; a second tap pays nothing.
+        Assert.Equal("Tapper II", tapper.name.text);
         Assert.Equal("(100/500)", tapper.lv.text);
         Assert.Equal("Tap 500 times", tapper.desc[0].text);
         Assert.False(tapper.button[0].GetComponent<BoxCollider>().enabled);

@@ -197,27 +197,27 @@ public class ShopTests : GameTest
         effectBottom strip = User.effBottom;
         double bonus = Data.relicOption._EnemyGold[0];
 
-        // Gold Rush from the Boost Pack (shop slot 6, 10 s left) and from its own cell (slot 2,
-        // 4 s left), stacked on one icon.
-        strip.insert(EFFECT_ITEM.SHOP_GOLD, 10, 6);
+        // Gold Rush from its own cell (slot 2, 4 s left) and from the Boost Pack (shop slot 6,
+        // 10 s left), stacked on one icon.
         strip.insert(EFFECT_ITEM.SHOP_GOLD, 4, 2);
+        strip.insert(EFFECT_ITEM.SHOP_GOLD, 10, 6);
         FrameLoop.RunFrames(1);
         Assert.Single(strip.list);
         Assert.Equal(bonus + 20000, Data.relicOption._EnemyGold[0]);
         Assert.Equal("2", strip.list[0].obj.transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UILabel>().text);
 
-        // The second copy runs out first: its shop id and time go, the first copy's stay together
-        // (effectBottom:661).
-        FrameLoop.RunFor(5.5f);
+        // The first copy runs out first: its shop id and time go, the other copy's stay together
+        // (effectBottom:661), and that second counts for it too: 6 s left.
+        BattleTests.RunUntil(() => strip.list[0].repList.Count == 1, 5f);
+        FrameLoop.RunFrames(1);
         Assert.Single(strip.list);
         Assert.Equal(new[] { 6 }, strip.list[0].shopIdList);
-        Assert.Single(strip.list[0].repList);
-        Assert.InRange(strip.list[0].repList[0], 4, 6);
+        Assert.Equal(6, Assert.Single(strip.list[0].repList));
         Assert.False(User.shopBuy[2]);
         Assert.True(User.shopBuy[6]);
         Assert.Equal(bonus + 10000, Data.relicOption._EnemyGold[0]);
 
-        FrameLoop.RunFor(6f);
+        FrameLoop.RunFor(6.5f);
         Assert.Empty(strip.list);
         Assert.False(User.shopBuy[6]);
         Assert.Equal(bonus, Data.relicOption._EnemyGold[0]);
