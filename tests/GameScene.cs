@@ -99,10 +99,10 @@ public static class GameScene
     /// <summary>
     /// The boot scene's managers and the UI Root with externalScr (which adds dataScr and awsScr),
     /// then frames until awsScr reports the data load done. mainManager stays disabled: its own
-    /// boot (bundles, prologue, title) is not run here. uiRootContent, if given, fills the UI Root
-    /// before it wakes, as the bundle's UI Root comes with its content.
+    /// boot (bundles, prologue, title) is not run here. The UI Root is filled before it wakes, as
+    /// the bundle's UI Root comes with its content.
     /// </summary>
-    public static void LoadData(TEST mode = TEST.RELEASE, System.Action<GameObject> uiRootContent = null)
+    public static void LoadData(TEST mode = TEST.RELEASE)
     {
         // The boot scene names mainManager's object "manager" (UIManager.Start, UITutorialSystem).
         GameObject main = new GameObject("manager");
@@ -119,10 +119,7 @@ public static class GameScene
         UIRoot = new GameObject("UI Root");
         UIRoot.SetActive(false);
         UIRoot.AddComponent<externalScr>().db = "test-db-key";
-        if (uiRootContent != null)
-        {
-            uiRootContent(UIRoot);
-        }
+        UIRootPrefab(UIRoot);
         UIRoot.SetActive(true);
 
         for (int i = 0; i < 10 && !MonoSingleton<awsScr>.Instance.onload; i++)
@@ -201,7 +198,7 @@ public static class GameScene
         "IngamePanel/PanelBottom/PanelBottomButton/#4/#1",
         "IngamePanel/PanelBottom/PanelPlayerUpGrade",
         "IngamePanel/PanelBottom/PanelHeroUpGrade",
-        "IngamePanel/PanelBottom/PanelRelic",
+        "IngamePanel/PanelBottom/PanelRelic/#4:UILabel",
         "IngamePanel/PanelBottom/PanelJewel",
         "IngamePanel/PanelBottom/PanelTrophy",
         "IngamePanel/PanelBottom/PanelItem",
@@ -305,7 +302,7 @@ public static class GameScene
         SceneManager.sceneLoaded += StageScene;
         try
         {
-            LoadData(TEST.RELEASE, UIRootPrefab);
+            LoadData(TEST.RELEASE);
             BootScene();
             Bundles();
 
