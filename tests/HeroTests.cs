@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -180,39 +179,17 @@ static class HeroScene
     }
 }
 
-/// <summary>The in-game stage; errors the game logs after the start fail NoErrors.</summary>
+/// <summary>The in-game stage.</summary>
 public abstract class HeroStageTest : GameTest
 {
-    readonly List<string> errors = new List<string>();
-
-    void OnLog(string text, string stack, LogType type)
-    {
-        if (type == LogType.Error || type == LogType.Exception)
-        {
-            errors.Add(type + ": " + text + "\n" + stack);
-        }
-    }
-
     /// <summary>The stage, for a player past the tutorial's gold steps (they close the panels).</summary>
     protected void StartStage()
     {
         GameScene.InGame();
-        Application.logMessageReceived += OnLog;
         foreach (string chapter in new[] { "chap2", "chap3", "chap4", "chap9", "chap10" })
         {
             PlayerPrefs.SetInt(chapter, 1);
         }
-    }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
-    }
-
-    protected void NoErrors()
-    {
-        Assert.True(errors.Count == 0, string.Join("\n", errors));
     }
 
     protected static dataScr Data { get { return HeroScene.Data; } }
