@@ -50,6 +50,7 @@ namespace UnityEngine
             if (Time.s_DeltaTime > 0f)
             {
                 Runtime.CallEach("FixedUpdate");
+                Physics.MoveBodies();
                 Physics.CheckTriggers();
             }
             Runtime.RunPendingStarts();

@@ -1,7 +1,8 @@
 // Part of the stand-in for the Unity engine: colliders, rigidbodies, layers and the plain
-// geometric queries. No dynamics: every enabled collider of an active object counts as a sphere at
-// its transform position (SphereCollider radius, CapsuleCollider radius, BoxCollider half its
-// largest size); trigger messages are sent once a frame when such spheres start or stop touching.
+// geometric queries. No dynamics beyond a rigidbody's velocity: a non-kinematic rigidbody moves by
+// it on each fixed step. Every enabled collider of an active object counts as a sphere at its
+// transform position (SphereCollider radius, CapsuleCollider radius, BoxCollider half its largest
+// size); trigger messages are sent once a frame when such spheres start or stop touching.
 using System;
 using System.Collections.Generic;
 
@@ -87,7 +88,7 @@ namespace UnityEngine
         FreezeAll = 126
     }
 
-    // Holds its settings; velocity is not integrated.
+    // Holds its settings; the fixed step moves a non-kinematic body by its velocity (Physics.MoveBodies).
     public class Rigidbody : Component
     {
         internal bool m_UseGravity = true;
@@ -227,6 +228,16 @@ namespace UnityEngine
                 hits.Add(hit);
             }
             return hits.ToArray();
+        }
+
+        // Once a fixed step, after FixedUpdate: each non-kinematic rigidbody of an active object
+        // moves its object by velocity times the step. No forces, gravity, constraints or contacts.
+        internal static void MoveBodies()
+        {
+            foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>())
+            {
+                if (!body.m_IsKinematic) body.transform.position += body.m_Velocity * Time.fixedDeltaTime;
+            }
         }
 
         // Once a frame: OnTriggerEnter/OnTriggerExit(Collider) on the behaviours of both objects
