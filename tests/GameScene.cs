@@ -410,11 +410,15 @@ public static class GameScene
             Prefab(label).layer = LayerMask.NameToLayer("UI");
         }
 
-        // The heroes of the HEROES table (PREFAB column) with their mesh and the bone effects hit.
+        // The ranged units' range bound is a trigger sphere.
+        Prefab("UnitRangeBound").GetComponent<SphereCollider>().isTrigger = true;
+
+        // The heroes of the HEROES table (PREFAB column) with their animator, mesh and the bone
+        // effects hit.
         dataScr data = MonoSingleton<dataScr>.Instance;
         for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; row++)
         {
-            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), ":Animator", "Mesh:SkinnedMeshRenderer", "Effect_Body");
         }
 
         // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds.

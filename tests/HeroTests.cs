@@ -280,6 +280,28 @@ public class HeroTests : HeroStageTest
     }
 
     [Fact]
+    public void Hired_archer_walks_into_range_and_its_arrow_hurts_the_enemy()
+    {
+        UIReuseGrid grid = Stage();
+        HeroScene.SetGold(1000);
+        OpenHeroPanel();
+        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        UnitBase archer = GameScene.Units._troopList[0][1]._unit[0];
+        UnitBase enemy = BattleTests.Enemy();
+        Vector3 start = archer.transform.position;
+        // HP for more than one arrow.
+        enemy._attribute._hp = 1000;
+
+        BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 5f);
+
+        // The Archer walked from its start point and shoots from its range; the arrow takes at
+        // least its attack off the enemy (the Knight's is a third of it).
+        Assert.True(Vector3.Distance(start, archer.transform.position) > 1);
+        Assert.Equal(UnitBase.UNIT_STATE.ATTACK, archer._state);
+        Assert.True(1000 - enemy._attribute._hp >= Hero(2)._nowAttackPower);
+    }
+
+    [Fact]
     public void Hero_row_at_the_level_cap_offers_transcend_for_the_trans_cost_once_gold_covers_it()
     {
         UIReuseGrid grid = Stage();
