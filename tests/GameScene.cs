@@ -387,7 +387,10 @@ public static class GameScene
         "Monster_Summon",
         "Hero1004_Start",
         "Hero1004_Skill1",
-        "Test_Hero_1004_skill2",
+        // Shadow Clone: the clone below the root, with its ready and end effects.
+        "Test_Hero_1004_skill2/#0:PlayerSkillManager,Animator",
+        "Test_Hero_1004_skill2/#0/Hero1004_Skill2_ready",
+        "Test_Hero_1004_skill2/#0/Hero1004_Skill2_end",
         "Hit_effect",
         "Skill2_Hit_effect",
         "Hero_Summon",

@@ -328,6 +328,21 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void Shadow_clone_cast_strikes_an_enemy_with_the_tap_damage_raised_by_the_skill_value()
+    {
+        // Shadow Clone: the second skill, row 2 of the grid; GOLD_UNLOCK 5000, VALUE 5000 = +50%.
+        itemCell clone = PlayerPanelWithGold(5000)[2];
+        GameScene.Tap(clone.button[0]);
+        UnitBase enemy = BattleTests.Enemy();
+        enemy._attribute._hp = 1000;
+
+        GameScene.Tap(SkillButton(1).GetComponent<UIButton>());
+        BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 1f);
+
+        Assert.Equal(1000 - TapDamage(1) * 1.5, enemy._attribute._hp, 6);
+    }
+
+    [Fact]
     public void Skill_button_stays_closed_for_the_cool_time_after_the_hold_then_opens_again()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];
