@@ -270,6 +270,25 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void Beating_the_stage_10_boss_changes_the_map_for_stage_11()
+    {
+        FightWave(10, 10);
+        UnitBase boss = Enemy();
+
+        Hit(boss, boss._attribute._hp);
+        RunUntil(() => GameScene.Units._isBattleStart && Text(StageLabel) == "11", 10f);
+        FrameLoop.RunFor(2f);
+
+        // STAGE_MAP row 2: Dark Forest (scene Stage_02, enemy list 600102001), announced by
+        // the stage-start panel.
+        Assert.Equal("Stage_02", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal("Dark Forest 2", Text("PanelResource/PanelStageStart/#0"));
+        Assert.Equal(Animator.StringToHash("StageOn"), GameScene.Path(GameScene.Ingame.gameObject, "PanelResource/PanelStageStart")
+            .GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).shortNameHash);
+        Assert.Contains(Enemy()._attribute._prefabName, new[] { "Enemy_Wolf", "Enemy_Bandit", "Enemy_Skeleton_Archer" });
+    }
+
+    [Fact]
     public void A_lost_boss_fight_steps_back_by_the_stage_back_formula_but_never_below_stage_1()
     {
         FightWave(3, 10);

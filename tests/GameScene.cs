@@ -181,6 +181,7 @@ public static class GameScene
         "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleOn",
         "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleExit/BossWarning:Animator",
         "IngamePanel/PanelResource/Defeated:Animator",
+        "IngamePanel/PanelResource/PanelStageStart:Animator",
         "IngamePanel/PanelResource/PanelStageStart/#0:UILabel",
         "IngamePanel/PanelResource/PanelBossName/#1:UILabel",
         "IngamePanel/PanelResource/PanelBossName/#0:UILabel",
