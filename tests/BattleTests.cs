@@ -239,6 +239,25 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void A_gold_roll_brings_the_gold_monster_alone_as_the_next_wave()
+    {
+        GameScene.InGame();
+        // Lucky Coin (relic 7) opens the roll: GOLD_ENEMY_APPEAR 500 plus its 100, of 10000; seed
+        // 9 rolls under it.
+        PlayerTests.OwnRelic(7);
+        UnityEngine.Random.InitState(9);
+
+        KillWave();
+        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
+
+        // List 600501006 holds ENEMY 2201, the Gold Goblin, one in its wave (wave 2 brings two).
+        UnitBase gold = Assert.Single(GameScene.Units._troopList[1], t => t != null)._unit[0];
+        Assert.Equal("Enemy_Gold_Goblin", gold._attribute._prefabName);
+        Assert.True(UserDataManager.Instance.stageMan.isGoldMonster);
+        Assert.Equal(1, GameScene.Units.EnemyCount);
+    }
+
+    [Fact]
     public void The_tenth_wave_brings_the_stage_boss_and_beating_it_moves_to_the_next_stage()
     {
         FightWave(1, 10);

@@ -425,10 +425,14 @@ public static class GameScene
             Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), ":Animator", "Mesh:SkinnedMeshRenderer", "Effect_Body");
         }
 
-        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds.
+        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds,
+        // but for the gold monster (UnitManager.MakeEnemyUnit's list 600501006): no stage's
+        // instance load brings it, so it is the default bundle's.
+        List<string> gold = data.getGameDataQuery(DATA_TABLE.STAGE_ENEMY_RANDOM, (int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID, "600501006").ConvertAll(listed => listed["Enemy_ID"].ToString());
         for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.ENEMY).Rows.Count; row++)
         {
-            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), true), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+            bool instance = !gold.Contains(data.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ID, row));
+            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), instance), "Mesh:SkinnedMeshRenderer", "Effect_Body");
         }
 
         // Every effect prefab of the effect table.

@@ -276,7 +276,7 @@ public class PlayerTests : GameTest
     // ---- 5. player skills ----
 
     /// <summary>A relic bought, as UIPopUpRelicList.ClickBuyRelic records it.</summary>
-    static void OwnRelic(int seq)
+    internal static void OwnRelic(int seq)
     {
         Data.setUserData(USER_ROW.RELICS, USER_COLUMN.ACTIVE, "2", seq);
         Data.setUserData(USER_ROW.RELICS, USER_COLUMN.VALUE, "1", seq);
