@@ -40,7 +40,10 @@ public abstract class GameTest : IDisposable
         Assert.True(errors.Count == 0, string.Join("\n", errors));
     }
 
-    /// <summary>For a test that expects the game to log an error: its errors do not fail it.</summary>
+    /// <summary>
+    /// For a test that expects the game to log an error (a comment where it is called says why):
+    /// its errors do not fail it.
+    /// </summary>
     protected void ExpectErrors()
     {
         errorsExpected = true;
