@@ -255,6 +255,25 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void A_gold_roll_brings_the_gold_monster_alone_as_the_next_wave()
+    {
+        GameScene.InGame();
+        // Lucky Coin (relic 7) opens the roll: GOLD_ENEMY_APPEAR 500 plus its 100, of 10000; seed
+        // 9 rolls under it.
+        PlayerTests.OwnRelic(7);
+        UnityEngine.Random.InitState(9);
+
+        KillWave();
+        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
+
+        // List 600501006 holds ENEMY 2201, the Gold Goblin, one in its wave (wave 2 brings two).
+        UnitBase gold = Assert.Single(GameScene.Units._troopList[1], t => t != null)._unit[0];
+        Assert.Equal("Enemy_Gold_Goblin", gold._attribute._prefabName);
+        Assert.True(UserDataManager.Instance.stageMan.isGoldMonster);
+        Assert.Equal(1, GameScene.Units.EnemyCount);
+    }
+
+    [Fact]
     public void The_tenth_wave_brings_the_stage_boss_and_beating_it_moves_to_the_next_stage()
     {
         FightWave(1, 10);
@@ -301,6 +320,25 @@ public class BattleTests : GameTest
         UnitBase boss = Enemy();
         Assert.Equal(50 * 10 * Math.Pow(1.03, 10) * 3 * 0.06, boss._attribute._hp, 6);
         Assert.Equal(UserDataManager.Instance.getRewardGold(0, 0, false), boss._attribute._CoinValue, 6);
+    }
+
+    [Fact]
+    public void Beating_the_stage_10_boss_changes_the_map_for_stage_11()
+    {
+        FightWave(10, 10);
+        UnitBase boss = Enemy();
+
+        Hit(boss, boss._attribute._hp);
+        RunUntil(() => GameScene.Units._isBattleStart && Text(StageLabel) == "11", 10f);
+        FrameLoop.RunFor(2f);
+
+        // STAGE_MAP row 2: Dark Forest (scene Stage_02, enemy list 600102001), announced by
+        // the stage-start panel.
+        Assert.Equal("Stage_02", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        Assert.Equal("Dark Forest 2", Text("PanelResource/PanelStageStart/#0"));
+        Assert.Equal(Animator.StringToHash("StageOn"), GameScene.Path(GameScene.Ingame.gameObject, "PanelResource/PanelStageStart")
+            .GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).shortNameHash);
+        Assert.Contains(Enemy()._attribute._prefabName, new[] { "Enemy_Wolf", "Enemy_Bandit", "Enemy_Skeleton_Archer" });
     }
 
     [Fact]

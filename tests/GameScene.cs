@@ -99,10 +99,10 @@ public static class GameScene
     /// <summary>
     /// The boot scene's managers and the UI Root with externalScr (which adds dataScr and awsScr),
     /// then frames until awsScr reports the data load done. mainManager stays disabled: its own
-    /// boot (bundles, prologue, title) is not run here. uiRootContent, if given, fills the UI Root
-    /// before it wakes, as the bundle's UI Root comes with its content.
+    /// boot (bundles, prologue, title) is not run here. The UI Root is filled before it wakes, as
+    /// the bundle's UI Root comes with its content.
     /// </summary>
-    public static void LoadData(TEST mode = TEST.RELEASE, System.Action<GameObject> uiRootContent = null)
+    public static void LoadData(TEST mode = TEST.RELEASE)
     {
         // The boot scene names mainManager's object "manager" (UIManager.Start, UITutorialSystem).
         GameObject main = new GameObject("manager");
@@ -119,10 +119,7 @@ public static class GameScene
         UIRoot = new GameObject("UI Root");
         UIRoot.SetActive(false);
         UIRoot.AddComponent<externalScr>().db = "test-db-key";
-        if (uiRootContent != null)
-        {
-            uiRootContent(UIRoot);
-        }
+        UIRootPrefab(UIRoot);
         UIRoot.SetActive(true);
 
         for (int i = 0; i < 10 && !MonoSingleton<awsScr>.Instance.onload; i++)
@@ -184,6 +181,7 @@ public static class GameScene
         "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleOn",
         "IngamePanel/PanelResource/ToggleBossButton/SpriteBattleExit/BossWarning:Animator",
         "IngamePanel/PanelResource/Defeated:Animator",
+        "IngamePanel/PanelResource/PanelStageStart:Animator",
         "IngamePanel/PanelResource/PanelStageStart/#0:UILabel",
         "IngamePanel/PanelResource/PanelBossName/#1:UILabel",
         "IngamePanel/PanelResource/PanelBossName/#0:UILabel",
@@ -201,7 +199,7 @@ public static class GameScene
         "IngamePanel/PanelBottom/PanelBottomButton/#4/#1",
         "IngamePanel/PanelBottom/PanelPlayerUpGrade",
         "IngamePanel/PanelBottom/PanelHeroUpGrade",
-        "IngamePanel/PanelBottom/PanelRelic",
+        "IngamePanel/PanelBottom/PanelRelic/#4:UILabel",
         "IngamePanel/PanelBottom/PanelJewel",
         "IngamePanel/PanelBottom/PanelTrophy",
         "IngamePanel/PanelBottom/PanelItem",
@@ -305,7 +303,7 @@ public static class GameScene
         SceneManager.sceneLoaded += StageScene;
         try
         {
-            LoadData(TEST.RELEASE, UIRootPrefab);
+            LoadData(TEST.RELEASE);
             BootScene();
             Bundles();
 
@@ -390,7 +388,10 @@ public static class GameScene
         "Monster_Summon",
         "Hero1004_Start",
         "Hero1004_Skill1",
-        "Test_Hero_1004_skill2",
+        // Shadow Clone: the clone below the root, with its ready and end effects.
+        "Test_Hero_1004_skill2/#0:PlayerSkillManager,Animator",
+        "Test_Hero_1004_skill2/#0/Hero1004_Skill2_ready",
+        "Test_Hero_1004_skill2/#0/Hero1004_Skill2_end",
         "Hit_effect",
         "Skill2_Hit_effect",
         "Hero_Summon",
@@ -413,17 +414,25 @@ public static class GameScene
             Prefab(label).layer = LayerMask.NameToLayer("UI");
         }
 
-        // The heroes of the HEROES table (PREFAB column) with their mesh and the bone effects hit.
+        // The ranged units' range bound is a trigger sphere.
+        Prefab("UnitRangeBound").GetComponent<SphereCollider>().isTrigger = true;
+
+        // The heroes of the HEROES table (PREFAB column) with their animator, mesh and the bone
+        // effects hit.
         dataScr data = MonoSingleton<dataScr>.Instance;
         for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; row++)
         {
-            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), ":Animator", "Mesh:SkinnedMeshRenderer", "Effect_Body");
         }
 
-        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds.
+        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds,
+        // but for the gold monster (UnitManager.MakeEnemyUnit's list 600501006): no stage's
+        // instance load brings it, so it is the default bundle's.
+        List<string> gold = data.getGameDataQuery(DATA_TABLE.STAGE_ENEMY_RANDOM, (int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID, "600501006").ConvertAll(listed => listed["Enemy_ID"].ToString());
         for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.ENEMY).Rows.Count; row++)
         {
-            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), true), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+            bool instance = !gold.Contains(data.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ID, row));
+            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), instance), "Mesh:SkinnedMeshRenderer", "Effect_Body");
         }
 
         // Every effect prefab of the effect table.

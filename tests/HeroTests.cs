@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -179,39 +178,17 @@ static class HeroScene
     }
 }
 
-/// <summary>The in-game stage; errors the game logs after the start fail NoErrors.</summary>
+/// <summary>The in-game stage.</summary>
 public abstract class HeroStageTest : GameTest
 {
-    readonly List<string> errors = new List<string>();
-
-    void OnLog(string text, string stack, LogType type)
-    {
-        if (type == LogType.Error || type == LogType.Exception)
-        {
-            errors.Add(type + ": " + text + "\n" + stack);
-        }
-    }
-
     /// <summary>The stage, for a player past the tutorial's gold steps (they close the panels).</summary>
     protected void StartStage()
     {
         GameScene.InGame();
-        Application.logMessageReceived += OnLog;
         foreach (string chapter in new[] { "chap2", "chap3", "chap4", "chap9", "chap10" })
         {
             PlayerPrefs.SetInt(chapter, 1);
         }
-    }
-
-    public override void Dispose()
-    {
-        Application.logMessageReceived -= OnLog;
-        base.Dispose();
-    }
-
-    protected void NoErrors()
-    {
-        Assert.True(errors.Count == 0, string.Join("\n", errors));
     }
 
     protected static dataScr Data { get { return HeroScene.Data; } }
@@ -303,6 +280,28 @@ public class HeroTests : HeroStageTest
         Assert.Equal("Lv.2", knight.lv.text);
         Assert.Equal("9", knight.desc[0].text);
         Assert.Equal("21", HeroDps().text);
+    }
+
+    [Fact]
+    public void Hired_archer_walks_into_range_and_its_arrow_hurts_the_enemy()
+    {
+        UIReuseGrid grid = Stage();
+        HeroScene.SetGold(1000);
+        OpenHeroPanel();
+        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        UnitBase archer = GameScene.Units._troopList[0][1]._unit[0];
+        UnitBase enemy = BattleTests.Enemy();
+        Vector3 start = archer.transform.position;
+        // HP for more than one arrow.
+        enemy._attribute._hp = 1000;
+
+        BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 5f);
+
+        // The Archer walked from its start point and shoots from its range; the arrow takes at
+        // least its attack off the enemy (the Knight's is a third of it).
+        Assert.True(Vector3.Distance(start, archer.transform.position) > 1);
+        Assert.Equal(UnitBase.UNIT_STATE.ATTACK, archer._state);
+        Assert.True(1000 - enemy._attribute._hp >= Hero(2)._nowAttackPower);
     }
 
     [Fact]

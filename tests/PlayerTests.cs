@@ -276,7 +276,7 @@ public class PlayerTests : GameTest
     // ---- 5. player skills ----
 
     /// <summary>A relic bought, as UIPopUpRelicList.ClickBuyRelic records it.</summary>
-    static void OwnRelic(int seq)
+    internal static void OwnRelic(int seq)
     {
         Data.setUserData(USER_ROW.RELICS, USER_COLUMN.ACTIVE, "2", seq);
         Data.setUserData(USER_ROW.RELICS, USER_COLUMN.VALUE, "1", seq);
@@ -344,6 +344,21 @@ public class PlayerTests : GameTest
 
         Assert.True(GameScene.Player._isSkill4);
         Assert.Equal(10, GameScene.Player.skill4Per);
+    }
+
+    [Fact]
+    public void Shadow_clone_cast_strikes_an_enemy_with_the_tap_damage_raised_by_the_skill_value()
+    {
+        // Shadow Clone: the second skill, row 2 of the grid; GOLD_UNLOCK 5000, VALUE 5000 = +50%.
+        itemCell clone = PlayerPanelWithGold(5000)[2];
+        GameScene.Tap(clone.button[0]);
+        UnitBase enemy = BattleTests.Enemy();
+        enemy._attribute._hp = 1000;
+
+        GameScene.Tap(SkillButton(1).GetComponent<UIButton>());
+        BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 1f);
+
+        Assert.Equal(1000 - TapDamage(1) * 1.5, enemy._attribute._hp, 6);
     }
 
     [Fact]
