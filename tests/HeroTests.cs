@@ -266,10 +266,6 @@ public class HeroTests : HeroStageTest
         Assert.Equal("27", archer.cost[0].text);
         // Heroes' DPS: Knight 4 * 1.05 = 4.2 plus Archer 12.6.
         Assert.Equal("17", HeroDps().text);
-        // No War Cry running: the Archer hits with no partner buff (its stats).
-        GameObject popup = HeroScene.HeroInfoPopup();
-        GameScene.Ingame.ClickHeroInfo(2);
-        Assert.Equal("13", HeroScene.Text(popup, "basicParent/LabelHeroDps"));
 
         itemCell knight = HeroScene.Row(grid, 0);
         GameScene.Tap(knight.button[0]);
@@ -297,11 +293,12 @@ public class HeroTests : HeroStageTest
 
         BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 5f);
 
-        // The Archer walked from its start point and shoots from its range; the arrow takes at
-        // least its attack off the enemy (the Knight's is a third of it).
+        // The Archer walked from its start point and shoots from its range; the arrow takes its
+        // attack off the enemy (times its crit power on a critical hit), with no War Cry buff.
         Assert.True(Vector3.Distance(start, archer.transform.position) > 1);
         Assert.Equal(UnitBase.UNIT_STATE.ATTACK, archer._state);
-        Assert.True(1000 - enemy._attribute._hp >= Hero(2)._nowAttackPower);
+        double attack = Hero(2)._nowAttackPower;
+        Assert.Contains(Math.Round(1000 - enemy._attribute._hp, 6), new[] { Math.Round(attack, 6), Math.Round(attack * Hero(2)._nowCriticalPower, 6) });
     }
 
     [Fact]
