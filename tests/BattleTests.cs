@@ -309,9 +309,7 @@ public class BattleTests : GameTest
     {
         GameScene.InGame();
         // Lucky Coin (relic 7) at level 500: a gold chance of 500 + 100 + 20 * 499 in 10000.
-        MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.RELICS, USER_COLUMN.ACTIVE, "2", 7);
-        MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.RELICS, USER_COLUMN.VALUE, "500", 7);
-        UserDataManager.Instance.buffSet();
+        RelicTests.SavedRelics(500, 7);
         SetUser(USER_ROW.WAVE, 9);
         KillWave();
         RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 10, 5f);

@@ -284,46 +284,26 @@ public static class GameScene
     /// <summary>
     /// The boot as far as the stage: the data load with the UI Root of the bundle, the boot scene's
     /// loading panels, the bundles' prefabs and sounds the code loads by name, then the game's own
-    /// mainManager.sceneInit, run until the in-game panel has started and the first wave fights.
-    /// Throws when an error or exception is logged on the way.
+    /// mainManager.sceneInit, run until the in-game panel has started and the first wave fights
+    /// (an error logged on the way fails the test, as any does: GameTest).
     /// </summary>
     public static void InGame()
     {
-        List<string> errors = new List<string>();
-        Application.LogCallback onLog = (text, stack, type) =>
-        {
-            if (type == LogType.Error || type == LogType.Exception)
-            {
-                errors.Add(type + ": " + text + "\n" + stack);
-            }
-        };
-        Application.logMessageReceived += onLog;
         // Before LoadData, so that on every load of a stage the scene's objects are there before
         // externalScr hears of it (the subscription ends with the test's FrameLoop.Reset).
         SceneManager.sceneLoaded += StageScene;
-        try
-        {
-            LoadData(TEST.RELEASE);
-            BootScene();
-            Bundles();
+        LoadData(TEST.RELEASE);
+        BootScene();
+        Bundles();
 
-            Main.StartCoroutine(Main.sceneInit());
-            for (int i = 0; i < 500 && !Started(); i++)
-            {
-                FrameLoop.RunFrames(1);
-            }
-            if (!Started())
-            {
-                errors.Add("The stage did not start within 500 frames.");
-            }
-        }
-        finally
+        Main.StartCoroutine(Main.sceneInit());
+        for (int i = 0; i < 500 && !Started(); i++)
         {
-            Application.logMessageReceived -= onLog;
+            FrameLoop.RunFrames(1);
         }
-        if (errors.Count > 0)
+        if (!Started())
         {
-            throw new InvalidOperationException("The in-game start logged errors:\n" + string.Join("\n", errors));
+            throw new InvalidOperationException("The stage did not start within 500 frames.");
         }
         Ingame = UserDataManager.Instance.GetUIIngamePanel();
         Units = UnitManager.Instance;

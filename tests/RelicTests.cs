@@ -42,7 +42,7 @@ public class RelicTests : HeroStageTest
     }
 
     /// <summary>Relics owned at a level in the save, rebuilt as the load rebuilds relic buffs.</summary>
-    static void SavedRelics(int level, params int[] seqs)
+    internal static void SavedRelics(int level, params int[] seqs)
     {
         foreach (int seq in seqs)
         {

@@ -80,12 +80,6 @@ public class ShopTests : GameTest
         }
     }
 
-    /// <summary>The tab buttons at the bottom (the shop tab: ClickItem).</summary>
-    static UIPanelBottomButton BottomButtons
-    {
-        get { return GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelBottomButton").GetComponent<UIPanelBottomButton>(); }
-    }
-
     static itemCell Cell(string panel, int index)
     {
         return GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/" + panel + "/Scroll/Grid/Cell" + index).GetComponent<itemCell>();
@@ -120,9 +114,9 @@ public class ShopTests : GameTest
     public void Shop_topaz_product_bought_credits_its_topaz_only_when_the_store_has_paid()
     {
         Stage();
-        BottomButtons.ClickItem();
+        MonoSingleton<UIPanelBottomButton>.Instance.ClickItem();
         // Its topaz page.
-        BottomButtons.ClickCategoryJewel();
+        MonoSingleton<UIPanelBottomButton>.Instance.ClickCategoryJewel();
         itemCell first = Cell("PanelJewel", 0);
         Assert.Equal("$0.99", first.cost[0].text);
         Assert.Equal("100 topaz", first.desc[0].text);
@@ -157,7 +151,7 @@ public class ShopTests : GameTest
         Stage();
         User.addJewel(100);
         Assert.Equal(1, GoldFactor(), 6);
-        BottomButtons.ClickItem();
+        MonoSingleton<UIPanelBottomButton>.Instance.ClickItem();
         itemCell goldRush = Cell("PanelItem", 5);
         Assert.Equal("Gold Rush", goldRush.name.text);
         Assert.Equal("30", goldRush.cost[0].text);
@@ -296,7 +290,7 @@ public class ShopTests : GameTest
     public void Shop_free_topaz_video_is_off_without_a_ready_ad_and_grants_its_topaz_once_however_often_its_popup_opened()
     {
         Stage();
-        BottomButtons.ClickItem();
+        MonoSingleton<UIPanelBottomButton>.Instance.ClickItem();
         itemCell free = Cell("PanelItem", 0);
         Assert.Equal("FREE", free.buttonText[0].text);
         Assert.True(free.disable[0].gameObject.activeSelf);
