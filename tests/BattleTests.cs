@@ -14,12 +14,12 @@ public class BattleTests : GameTest
 
     internal static UnitBase Enemy(int slot = 0)
     {
-        return GameScene.Units._troopList[1][slot]._unit[0];
+        return TestScene.Units._troopList[1][slot]._unit[0];
     }
 
     internal static UnitBase Hero()
     {
-        return GameScene.Units._troopList[0][0]._unit[0];
+        return TestScene.Units._troopList[0][0]._unit[0];
     }
 
     /// <summary>A hit as a unit's attack lands it (UnitBase.HitTarget): with a damage label.</summary>
@@ -30,7 +30,7 @@ public class BattleTests : GameTest
 
     internal static void KillWave()
     {
-        foreach (TroopController troop in GameScene.Units._troopList[1].Where(t => t != null && t._unit[0].gameObject.activeSelf))
+        foreach (TroopController troop in TestScene.Units._troopList[1].Where(t => t != null && t._unit[0].gameObject.activeSelf))
         {
             Hit(troop._unit[0], troop._unit[0]._attribute._hp);
         }
@@ -58,16 +58,16 @@ public class BattleTests : GameTest
     /// <summary>The stage starts, the save is put at the wave before, that wave is won and the given wave fights.</summary>
     internal static void FightWave(int stage, int wave)
     {
-        GameScene.InGame();
+        TestScene.InGame();
         SetUser(USER_ROW.STAGE, stage);
         SetUser(USER_ROW.WAVE, wave - 1);
         KillWave();
-        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == wave, 5f);
+        RunUntil(() => TestScene.Units._isBattleStart && User(USER_ROW.WAVE) == wave, 5f);
     }
 
     static string Text(string path)
     {
-        return GameScene.Label(GameScene.Ingame.gameObject, path).text;
+        return TestScene.Label(TestScene.Ingame.gameObject, path).text;
     }
 
     const string StageLabel = "PanelResource/stageUIParent/stageWaveBack/LabelStage";
@@ -77,7 +77,7 @@ public class BattleTests : GameTest
 
     static UILabel[] DamageLabels()
     {
-        return GameScene.Ingame.transform.FindChild("PanelDamageBundle").GetComponentsInChildren<UILabel>()
+        return TestScene.Ingame.transform.FindChild("PanelDamageBundle").GetComponentsInChildren<UILabel>()
             .Where(label => label.gameObject.activeInHierarchy).ToArray();
     }
 
@@ -97,7 +97,7 @@ public class BattleTests : GameTest
     // it, so the tap tests call it as the scene does.
     static void SceneUnlocksTaps()
     {
-        GameScene.Units.UnLockPlayerTap();
+        TestScene.Units.UnLockPlayerTap();
     }
 
     // ---- units (issue 6) ----
@@ -105,7 +105,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_hit_lowers_the_enemy_hp_kills_it_at_zero_and_the_kill_pays_its_coin_value_once()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         UnitBase enemy = Enemy();
         double hp = enemy._attribute._hp;
         double gold = User(USER_ROW.GOLD);
@@ -116,7 +116,7 @@ public class BattleTests : GameTest
 
         Assert.Equal(hp - 1, enemy._attribute._hp, 6);
         Assert.Equal(Constant.Constant.GetTextUnit(hp - 1, false), Text(BossHpLabel));
-        Assert.Equal(Math.Floor((hp - 1) / hp * 100) / 100, GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>().fillAmount, 3);
+        Assert.Equal(Math.Floor((hp - 1) / hp * 100) / 100, TestScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>().fillAmount, 3);
         Assert.False(enemy._attribute.isDie);
 
         Hit(enemy, 100);
@@ -127,7 +127,7 @@ public class BattleTests : GameTest
         // Stage 1 wave 1 pays ENEMY_REWARD: (VAL1 * 0 * VAL2 + 1) * VAL3^1 = 1.03 gold.
         Assert.Equal(1.03, enemy._attribute._CoinValue, 6);
         Assert.Equal(gold + 1.03, User(USER_ROW.GOLD), 6);
-        Assert.Equal(Constant.Constant.GetTextUnit(gold + 1.03, false), GameScene.Ingame._goldLabel.text);
+        Assert.Equal(Constant.Constant.GetTextUnit(gold + 1.03, false), TestScene.Ingame._goldLabel.text);
 
         // A dead unit takes no more damage and pays no second reward.
         Hit(enemy, 100);
@@ -136,17 +136,17 @@ public class BattleTests : GameTest
         // After the death animation it is gone from the field and from the wave's count.
         FrameLoop.RunFor(1.1f);
         Assert.False(enemy.gameObject.activeSelf);
-        Assert.Equal(0, GameScene.Units.EnemyCount);
-        Assert.False(GameScene.Units._isBattleStart);
+        Assert.Equal(0, TestScene.Units.EnemyCount);
+        Assert.False(TestScene.Units._isBattleStart);
     }
 
     [Fact]
     public void The_enemy_hp_bar_fills_to_the_whole_percent_at_or_below_the_hp_left_in_every_band()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         UnitBase enemy = Enemy();
         double hp = enemy._attribute._hp;
-        UISprite bar = GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>();
+        UISprite bar = TestScene.UIRoot.transform.FindChild("IngamePanel/PanelBattleBar/SpriteHp").GetComponent<UISprite>();
 
         // Just under each band's top: 79.5%, 59.5%, 39.5% and 19.5% left.
         foreach (double left in new[] { 0.795, 0.595, 0.395, 0.195 })
@@ -227,17 +227,17 @@ public class BattleTests : GameTest
     [Fact]
     public void A_cleared_wave_brings_the_next_wave_of_the_stage_map_enemies()
     {
-        GameScene.InGame();
+        TestScene.InGame();
 
         KillWave();
-        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
+        RunUntil(() => TestScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
 
         Assert.Equal(2, User(USER_ROW.WAVE));
         Assert.Equal("-2", Text(WaveLabel));
         Assert.Equal("1", Text(StageLabel));
         // Wave 2 brings two enemies of STAGE_MAP row 1's list 600101001 (ENEMY 2001-2003), at 0.9
         // scale, each with ENEMY_HP (50 * 2 * 1.03^2) scaled below stage 30 by (1 + 1) * 0.03.
-        Assert.Equal(2, GameScene.Units.EnemyCount);
+        Assert.Equal(2, TestScene.Units.EnemyCount);
         foreach (UnitBase enemy in new[] { Enemy(0), Enemy(1) })
         {
             Assert.Contains(enemy._attribute._prefabName, new[] { "Enemy_Goblin", "Enemy_Orc", "Enemy_Skeleton_Archer" });
@@ -249,28 +249,28 @@ public class BattleTests : GameTest
         // The wave is won only when both are down.
         Hit(Enemy(0), 100);
         FrameLoop.RunFor(1.1f);
-        Assert.Equal(1, GameScene.Units.EnemyCount);
-        Assert.True(GameScene.Units._isBattleStart);
+        Assert.Equal(1, TestScene.Units.EnemyCount);
+        Assert.True(TestScene.Units._isBattleStart);
         Assert.Equal(2, User(USER_ROW.WAVE));
     }
 
     [Fact]
     public void A_gold_roll_brings_the_gold_monster_alone_as_the_next_wave()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         // Lucky Coin (relic 7) opens the roll: GOLD_ENEMY_APPEAR 500 plus its 100, of 10000; seed
         // 9 rolls under it.
         PlayerTests.OwnRelic(7);
         UnityEngine.Random.InitState(9);
 
         KillWave();
-        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
+        RunUntil(() => TestScene.Units._isBattleStart && User(USER_ROW.WAVE) == 2, 3f);
 
         // List 600501006 holds ENEMY 2201, the Gold Goblin, one in its wave (wave 2 brings two).
-        UnitBase gold = Assert.Single(GameScene.Units._troopList[1], t => t != null)._unit[0];
+        UnitBase gold = Assert.Single(TestScene.Units._troopList[1], t => t != null)._unit[0];
         Assert.Equal("Enemy_Gold_Goblin", gold._attribute._prefabName);
         Assert.True(UserDataManager.Instance.stageMan.isGoldMonster);
-        Assert.Equal(1, GameScene.Units.EnemyCount);
+        Assert.Equal(1, TestScene.Units.EnemyCount);
     }
 
     [Fact]
@@ -280,7 +280,7 @@ public class BattleTests : GameTest
 
         Assert.Equal("-10", Text(WaveLabel));
         // STAGE_MAP row 1's boss list 600101002 holds ENEMY 2101, the Ogre King.
-        UnitBase boss = Assert.Single(GameScene.Units._troopList[1], t => t != null)._unit[0];
+        UnitBase boss = Assert.Single(TestScene.Units._troopList[1], t => t != null)._unit[0];
         Assert.Equal("Boss_1044", boss._attribute._prefabName);
         Assert.True(boss._attribute.isBoss);
         Assert.Equal(1.2f, boss.transform.localScale.x, 3);
@@ -294,7 +294,7 @@ public class BattleTests : GameTest
         Assert.Equal(2, UserDataManager.Instance.stageMan.m_value);
 
         Hit(boss, boss._attribute._hp);
-        RunUntil(() => GameScene.Units._isBattleStart && Text(StageLabel) == "2", 5f);
+        RunUntil(() => TestScene.Units._isBattleStart && Text(StageLabel) == "2", 5f);
 
         Assert.Equal(2, User(USER_ROW.STAGE));
         Assert.Equal(1, User(USER_ROW.WAVE));
@@ -307,12 +307,12 @@ public class BattleTests : GameTest
     [Fact]
     public void A_boss_wave_never_brings_the_gold_monster_however_certain_its_roll()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         // Lucky Coin (relic 7) at level 500: a gold chance of 500 + 100 + 20 * 499 in 10000.
         RelicTests.SavedRelics(500, 7);
         SetUser(USER_ROW.WAVE, 9);
         KillWave();
-        RunUntil(() => GameScene.Units._isBattleStart && User(USER_ROW.WAVE) == 10, 5f);
+        RunUntil(() => TestScene.Units._isBattleStart && User(USER_ROW.WAVE) == 10, 5f);
 
         // The Ogre King with the boss HP and coin of wave 10 (see above).
         UnitBase boss = Enemy();
@@ -327,14 +327,14 @@ public class BattleTests : GameTest
         UnitBase boss = Enemy();
 
         Hit(boss, boss._attribute._hp);
-        RunUntil(() => GameScene.Units._isBattleStart && Text(StageLabel) == "11", 10f);
+        RunUntil(() => TestScene.Units._isBattleStart && Text(StageLabel) == "11", 10f);
         FrameLoop.RunFor(2f);
 
         // STAGE_MAP row 2: Dark Forest (scene Stage_02, enemy list 600102001), announced by
         // the stage-start panel.
         Assert.Equal("Stage_02", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         Assert.Equal("Dark Forest 2", Text("PanelResource/PanelStageStart/#0"));
-        Assert.Equal(Animator.StringToHash("StageOn"), GameScene.Path(GameScene.Ingame.gameObject, "PanelResource/PanelStageStart")
+        Assert.Equal(Animator.StringToHash("StageOn"), GameScene.Path(TestScene.Ingame.gameObject, "PanelResource/PanelStageStart")
             .GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).shortNameHash);
         Assert.Contains(Enemy()._attribute._prefabName, new[] { "Enemy_Wolf", "Enemy_Bandit", "Enemy_Skeleton_Archer" });
     }

@@ -6,7 +6,7 @@ public class DataLoadTests : GameTest
     [Fact]
     public void The_game_and_save_data_load_at_start_and_a_saved_value_survives_a_reload()
     {
-        GameScene.LoadData();
+        TestScene.LoadData();
         dataScr data = MonoSingleton<dataScr>.Instance;
 
         Assert.True(MonoSingleton<awsScr>.Instance.onload);
@@ -28,7 +28,7 @@ public class DataLoadTests : GameTest
         FrameLoop.SendApplicationQuit();
         FrameLoop.Reset();
 
-        GameScene.LoadData();
+        TestScene.LoadData();
         Assert.Equal("12345", MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.GOLD, USER_COLUMN.VALUE));
     }
 }

@@ -12,7 +12,7 @@ static class HeroScene
     public static dataScr Data { get { return MonoSingleton<dataScr>.Instance; } }
     public static UserDataManager User { get { return MonoSingleton<UserDataManager>.Instance; } }
 
-    public static GameObject Ingame { get { return GameScene.Ingame.gameObject; } }
+    public static GameObject Ingame { get { return TestScene.Ingame.gameObject; } }
 
     /// <summary>A (closed) bottom panel's grid of four cells, given their widgets before they wake.</summary>
     public static UIReuseGrid Grid(string panel, ITEM_TYPE type)
@@ -35,15 +35,15 @@ static class HeroScene
         cell.type = type;
         cell.icon = GameScene.Add<UISprite>(GameScene.Path(go, "Icon"));
         GameScene.Add<UIButton>(cell.icon.gameObject);
-        cell.name = GameScene.Label(go, "Name");
-        cell.lv = GameScene.Label(go, "Lv");
+        cell.name = TestScene.Label(go, "Name");
+        cell.lv = TestScene.Label(go, "Lv");
         cell.cost = Widgets<UILabel>(go, "Cost", 3);
         cell.desc = Widgets<UILabel>(go, "Desc", 6);
         cell.buttonText = Widgets<UILabel>(go, "ButtonText", 4);
         cell.weapon = Widgets<UISprite>(go, "Weapon", 3);
         foreach (UISprite weapon in cell.weapon)
         {
-            GameScene.Label(weapon.gameObject, "Count");
+            TestScene.Label(weapon.gameObject, "Count");
         }
         cell.disable = Widgets<UISprite>(go, "Disable", 3);
         cell.enable = Widgets<UISprite>(go, "Enable", 4);
@@ -95,8 +95,8 @@ static class HeroScene
         HBSlidePopUpItem item = GameScene.Add<HBSlidePopUpItem>(prefab);
         item.heroIcon = GameScene.Add<UISprite>(GameScene.Path(prefab, "Hero"));
         item.skillIcon = GameScene.Add<UISprite>(GameScene.Path(prefab, "Skill"));
-        item.infoLabel = GameScene.Label(prefab, "Info");
-        item.effectLabel = GameScene.Label(prefab, "Effect");
+        item.infoLabel = TestScene.Label(prefab, "Info");
+        item.effectLabel = TestScene.Label(prefab, "Effect");
         GameObject go = GameScene.Path(Ingame, "SlidePopUp");
         HBSlidePopUpManager notices = go.AddComponent<HBSlidePopUpManager>();
         notices.slideInfoPrefab = prefab;
@@ -153,7 +153,7 @@ static class HeroScene
     /// <summary>The text of the label at path below root.</summary>
     public static string Text(GameObject root, string path)
     {
-        return GameScene.Label(root, path).text;
+        return TestScene.Label(root, path).text;
     }
 
     /// <summary>Equipment row owned at a level, applied as the equipment box applies a piece.</summary>
@@ -184,7 +184,7 @@ public abstract class HeroStageTest : GameTest
     /// <summary>The stage, for a player past the tutorial's gold steps (they close the panels).</summary>
     protected void StartStage()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         foreach (string chapter in new[] { "chap2", "chap3", "chap4", "chap9", "chap10" })
         {
             PlayerPrefs.SetInt(chapter, 1);
@@ -196,7 +196,7 @@ public abstract class HeroStageTest : GameTest
 
     protected static UnitAttribute Hero(int seq)
     {
-        return GameScene.Units._troopList[0][seq - 1]._unit[0]._attribute;
+        return TestScene.Units._troopList[0][seq - 1]._unit[0]._attribute;
     }
 }
 
@@ -219,7 +219,7 @@ public class HeroTests : HeroStageTest
 
     static UILabel HeroDps()
     {
-        return GameScene.Label(HeroScene.Ingame, "PanelBottom/PanelSkill_State/PanelState/#1");
+        return TestScene.Label(HeroScene.Ingame, "PanelBottom/PanelSkill_State/PanelState/#1");
     }
 
     static double Pow(double b, int e)
@@ -247,13 +247,13 @@ public class HeroTests : HeroStageTest
         Assert.Equal("Unlock", archer.buttonText[0].text);
         Assert.Equal("250", archer.cost[0].text);
 
-        GameScene.Tap(archer.button[0]);
+        TestScene.Tap(archer.button[0]);
 
         NoErrors();
         Assert.Equal(750, User.GetGold());
         Assert.Equal("2", Data.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, 2));
         Assert.Equal("1", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 2));
-        Assert.True(GameScene.Units._troopList[0][1]._unit[0].gameObject.activeSelf);
+        Assert.True(TestScene.Units._troopList[0][1]._unit[0].gameObject.activeSelf);
         Assert.True(GameScene.Path(HeroScene.Ingame, "HeroesEffect/EnableEffect").activeSelf);
         Assert.Equal("Archer", HeroScene.Text(HeroScene.Ingame, "HeroesEffect/EnableEffect/#0"));
         // The Healer becomes the next to hire.
@@ -268,7 +268,7 @@ public class HeroTests : HeroStageTest
         Assert.Equal("17", HeroDps().text);
 
         itemCell knight = HeroScene.Row(grid, 0);
-        GameScene.Tap(knight.button[0]);
+        TestScene.Tap(knight.button[0]);
 
         NoErrors();
         // Knight Lv.1 to Lv.2 costs 5 * 1 * 1.07 = 5.35; Lv.2 attacks 4 * 2 * 1.05^2 = 8.82.
@@ -284,8 +284,8 @@ public class HeroTests : HeroStageTest
         UIReuseGrid grid = Stage();
         HeroScene.SetGold(1000);
         OpenHeroPanel();
-        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
-        UnitBase archer = GameScene.Units._troopList[0][1]._unit[0];
+        TestScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        UnitBase archer = TestScene.Units._troopList[0][1]._unit[0];
         UnitBase enemy = BattleTests.Enemy();
         Vector3 start = archer.transform.position;
         // HP for more than one arrow.
@@ -314,11 +314,11 @@ public class HeroTests : HeroStageTest
         Assert.Equal("TRANSCEND", knight.buttonText[0].text);
         Assert.Equal("11.30K", knight.cost[0].text);
         Assert.False(knight.button[0].GetComponent<BoxCollider>().enabled);
-        GameScene.Tap(knight.button[0]);
+        TestScene.Tap(knight.button[0]);
         Assert.Equal("0", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, 1));
 
         User.SetGold(2e34);
-        GameScene.Tap(knight.button[0]);
+        TestScene.Tap(knight.button[0]);
 
         NoErrors();
         Assert.Equal("1", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, 1));
@@ -345,7 +345,7 @@ public class HeroTests : HeroStageTest
         OpenHeroPanel();
 
         // The Archer row's info button, then the popup's transcend button.
-        GameScene.Tap(HeroScene.Row(grid, 1).button[3]);
+        TestScene.Tap(HeroScene.Row(grid, 1).button[3]);
         MonoSingleton<UIPopUpHeroInfo>.Instance.ClickTrancsButton();
 
         NoErrors();
@@ -361,7 +361,7 @@ public class HeroTests : HeroStageTest
     [Fact]
     public void Hero_cost_and_attack_take_the_unlock_and_transcend_values_at_each_thousand_levels()
     {
-        GameScene.LoadData();
+        TestScene.LoadData();
         BasicCalculator calc = MonoSingleton<BasicCalculator>.Instance;
         FrameLoop.RunFrames(1);
 
@@ -389,10 +389,10 @@ public class HeroTests : HeroStageTest
         // The bulk buttons show from the fifth tap within three seconds: Lv.1 to Lv.6.
         for (int i = 0; i < 4; i++)
         {
-            GameScene.Tap(knight.button[0]);
+            TestScene.Tap(knight.button[0]);
         }
         Assert.False(knight.multiObj.activeSelf);
-        GameScene.Tap(knight.button[0]);
+        TestScene.Tap(knight.button[0]);
         Assert.True(knight.multiObj.activeSelf);
 
         // No shipped skill or equipment gives a hero a level-gold bonus of its own (THE,
@@ -416,7 +416,7 @@ public class HeroTests : HeroStageTest
         Assert.False(knight.button[2].GetComponent<BoxCollider>().enabled);
 
         double gold = User.GetGold();
-        GameScene.Tap(knight.button[1]);
+        TestScene.Tap(knight.button[1]);
         NoErrors();
         Assert.Equal("16", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 1));
         Assert.Equal(gold - Math.Round(ten / 1.25), User.GetGold(), 2);
@@ -434,7 +434,7 @@ public class HeroTests : HeroStageTest
         Assert.Equal(0, User.GetHeroBuff(0).buffValues[(int)BUFF_STATE.ATK]);
         Assert.Equal(4 * 9 * Pow(1.05, 9), Hero(1)._nowAttackPower, 9);
 
-        GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
+        TestScene.Tap(HeroScene.Row(grid, 0).button[0]);
 
         // The Knight's first passive (UNLOCK_LV 10): "Own Strength", THE ATK 5000 = +50%.
         NoErrors();
@@ -447,8 +447,8 @@ public class HeroTests : HeroStageTest
         Assert.Equal("50% attack of this hero", notice.effectLabel.text);
 
         // The Archer's Lv.10 brings its notice; the Knight's Lv.11 passes no milestone: two show.
-        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
-        GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
+        TestScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        TestScene.Tap(HeroScene.Row(grid, 0).button[0]);
         FrameLoop.RunFrames(1);
         NoErrors();
         Assert.Equal(2, GameScene.Path(HeroScene.Ingame, "SlidePopUp").GetComponentsInChildren<HBSlidePopUpItem>().Length);
@@ -478,7 +478,7 @@ public class HeroTests : HeroStageTest
     public void Hero_passives_of_tap_and_enemy_gold_types_raise_the_players_tap_and_the_gold_enemies_give()
     {
         Stage();
-        double tap = GameScene.Player._tapDamage, critical = GameScene.Player._criticalDamage, gold = User.getRewardGold();
+        double tap = TestScene.Player._tapDamage, critical = TestScene.Player._criticalDamage, gold = User.getRewardGold();
         Assert.True(gold > 0);
 
         // Knight Lv.800: Sharp Blade (tap ATK 1000), Deep Cut (tap CRI 1000), Treasure Hunter
@@ -486,8 +486,8 @@ public class HeroTests : HeroStageTest
         HeroScene.SavedHero(1, 800);
 
         NoErrors();
-        Assert.Equal(tap * 1.1, GameScene.Player._tapDamage, 9);
-        Assert.Equal(critical * 1.1, GameScene.Player._criticalDamage, 9);
+        Assert.Equal(tap * 1.1, TestScene.Player._tapDamage, 9);
+        Assert.Equal(critical * 1.1, TestScene.Player._criticalDamage, 9);
         Assert.Equal(gold * 1.2, User.getRewardGold(), 9);
     }
 
@@ -500,7 +500,7 @@ public class HeroTests : HeroStageTest
         HeroScene.SetGold(1000);
         OpenHeroPanel();
 
-        GameScene.Tap(HeroScene.Row(grid, 1).button[0]);
+        TestScene.Tap(HeroScene.Row(grid, 1).button[0]);
 
         NoErrors();
         Assert.Equal("4", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 2));
@@ -519,10 +519,10 @@ public class HeroTests : HeroStageTest
         HeroScene.OwnEquipment(1, 10);
         HeroScene.OwnEquipment(3, 10);
         // No stats for a hero not hired yet.
-        GameScene.Ingame.ClickHeroInfo(2);
+        TestScene.Ingame.ClickHeroInfo(2);
         Assert.False(popup.activeSelf);
 
-        GameScene.Ingame.ClickHeroInfo(1);
+        TestScene.Ingame.ClickHeroInfo(1);
 
         NoErrors();
         Assert.True(popup.activeSelf);
@@ -558,20 +558,20 @@ public class HeroTests : HeroStageTest
         Stage();
         GameObject popup = HeroScene.HeroInfoPopup();
         // The popup's right arrow goes from the last hired hero round to the player.
-        GameScene.Ingame.ClickHeroInfo(1);
+        TestScene.Ingame.ClickHeroInfo(1);
         MonoSingleton<heroInfo>.Instance.setRight();
         Assert.Equal("PLAYER", HeroScene.Text(popup, "tab1/#0"));
         Assert.Equal("5% ▶ [6EEEC3FF]5.0%", HeroScene.Text(popup, "tabParentPlayer1/#3/#2"));
 
         // Critical Eye Lv.1 (10 points) cast.
         Data.setUserData(USER_ROW.SKILL4, USER_COLUMN.VALUE, "1", 1);
-        GameScene.Units.LevelUpPlayer(4, 1);
-        GameScene.Player.SetUserSkill(3, 30);
-        GameScene.Ingame.ClickHeroInfo(0);
+        TestScene.Units.LevelUpPlayer(4, 1);
+        TestScene.Player.SetUserSkill(3, 30);
+        TestScene.Ingame.ClickHeroInfo(0);
 
         NoErrors();
         Assert.Equal("Lv.1", HeroScene.Text(popup, "basicParent/LabelHeroLv"));
-        Assert.Equal(Constant.Constant.GetTextUnit(GameScene.Player._tapDamage), HeroScene.Text(popup, "basicParent/LabelHeroDps"));
+        Assert.Equal(Constant.Constant.GetTextUnit(TestScene.Player._tapDamage), HeroScene.Text(popup, "basicParent/LabelHeroDps"));
         Assert.Equal("5% ▶ [6EEEC3FF]15.0%", HeroScene.Text(popup, "tabParentPlayer1/#3/#2"));
         // Its part, under "Etc": the 10 points taps add.
         Assert.Equal("10.0%", HeroScene.Text(popup, "tabParentPlayer1/#3/#8/#0"));
@@ -582,11 +582,11 @@ public class HeroTests : HeroStageTest
     {
         Stage();
         GameObject popup = HeroScene.HeroInfoPopup();
-        GameScene.Ingame.ClickHeroInfo(0);
+        TestScene.Ingame.ClickHeroInfo(0);
         Data.startTimeRebirth = 90 * 60;
         Data.startTime = 25 * 3600 + 61;
 
-        GameScene.Tap(popup.transform.FindChild("tab3").GetComponent<UIButton>());
+        TestScene.Tap(popup.transform.FindChild("tab3").GetComponent<UIButton>());
 
         NoErrors();
         Assert.True(GameScene.Path(popup, "tabParentPlayer3").activeSelf);

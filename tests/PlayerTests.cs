@@ -33,7 +33,7 @@ public class PlayerTests : GameTest
 
     static GameObject Bottom(string path)
     {
-        return GameScene.UIRoot.transform.FindChild("IngamePanel/PanelBottom/" + path).gameObject;
+        return TestScene.UIRoot.transform.FindChild("IngamePanel/PanelBottom/" + path).gameObject;
     }
 
     static GameObject SkillButton(int skill)
@@ -54,7 +54,7 @@ public class PlayerTests : GameTest
     static itemCell[] PlayerPanel()
     {
         PastTheTutorial();
-        GameScene.InGame();
+        TestScene.InGame();
         foreach (string panel in new[] { "PanelPlayerUpGrade", "PanelHeroUpGrade", "PanelRelic", "PanelJewel", "PanelTrophy", "PanelItem" })
         {
             Bottom(panel).SetActive(false);
@@ -69,12 +69,12 @@ public class PlayerTests : GameTest
             cell.type = ITEM_TYPE.PLAYER;
             cell.icon = GameScene.Add<UISprite>(GameScene.Path(row, "Icon"));
             GameScene.Add<UIButton>(cell.icon.gameObject);
-            cell.name = GameScene.Label(row, "Name");
-            cell.lv = GameScene.Label(row, "Lv");
+            cell.name = TestScene.Label(row, "Name");
+            cell.lv = TestScene.Label(row, "Lv");
             cell.desc = new UILabel[5];
-            for (int d = 0; d < 5; d++) cell.desc[d] = GameScene.Label(row, "Desc" + d);
+            for (int d = 0; d < 5; d++) cell.desc[d] = TestScene.Label(row, "Desc" + d);
             cell.multiObj = GameScene.Path(row, "Multi");
-            GameScene.Label(cell.multiObj, "#5");
+            TestScene.Label(cell.multiObj, "#5");
             cell.cost = new UILabel[3];
             cell.buttonText = new UILabel[3];
             cell.enable = new UISprite[3];
@@ -87,8 +87,8 @@ public class PlayerTests : GameTest
                 cell.button[b] = GameScene.Add<UIButton>(button);
                 GameScene.Add<BoxCollider>(button);
                 if (b == 3) continue;
-                cell.cost[b] = GameScene.Label(button, "Cost");
-                cell.buttonText[b] = GameScene.Label(button, "Text");
+                cell.cost[b] = TestScene.Label(button, "Cost");
+                cell.buttonText[b] = TestScene.Label(button, "Text");
                 cell.enable[b] = GameScene.Add<UISprite>(GameScene.Path(button, "Enable"));
                 cell.disable[b] = GameScene.Add<UISprite>(GameScene.Path(button, "Disable"));
             }
@@ -130,36 +130,36 @@ public class PlayerTests : GameTest
         Assert.Equal("5", player.cost[0].text);
         Assert.StartsWith("Lv.1/1000", player.lv.text);
 
-        GameScene.Tap(player.button[0]);
+        TestScene.Tap(player.button[0]);
 
         AssertGold(1000 - LevelCost(1));
         Assert.Equal(2, Level);
         Assert.StartsWith("Lv.2/1000", player.lv.text);
-        Assert.Equal(TapDamage(2), GameScene.Player._tapDamage, 6);
+        Assert.Equal(TapDamage(2), TestScene.Player._tapDamage, 6);
         Assert.Equal("11", player.desc[0].text);
 
         // Four more taps (five within the tap window) open the +10/+100 panel.
-        for (int i = 0; i < 4; i++) GameScene.Tap(player.button[0]);
+        for (int i = 0; i < 4; i++) TestScene.Tap(player.button[0]);
         Assert.Equal(6, Level);
         Assert.True(player.multiObj.activeSelf);
         User.SetGold(10000);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(6, 10)), player.cost[1].text);
 
-        GameScene.Tap(player.button[1]);
+        TestScene.Tap(player.button[1]);
 
         AssertGold(10000 - Math.Round(LevelCosts(6, 10)));
         Assert.Equal(16, Level);
-        Assert.Equal(TapDamage(16), GameScene.Player._tapDamage, 6);
+        Assert.Equal(TapDamage(16), TestScene.Player._tapDamage, 6);
 
         User.SetGold(1e8);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(16, 100)), player.cost[2].text);
 
-        GameScene.Tap(player.button[2]);
+        TestScene.Tap(player.button[2]);
 
         AssertGold(1e8 - Math.Round(LevelCosts(16, 100)));
         Assert.Equal(116, Level);
         Assert.StartsWith("Lv.116/1000", player.lv.text);
-        Assert.Equal(TapDamage(116), GameScene.Player._tapDamage, 6);
+        Assert.Equal(TapDamage(116), TestScene.Player._tapDamage, 6);
         Assert.Equal(Constant.Constant.GetTextUnit(TapDamage(116)), player.desc[0].text);
     }
 
@@ -167,7 +167,7 @@ public class PlayerTests : GameTest
     public void Player_level_up_buttons_close_when_the_gold_does_not_cover_the_price_and_a_tap_then_changes_nothing()
     {
         itemCell player = PlayerPanelWithGold(1000)[0];
-        for (int i = 0; i < 5; i++) GameScene.Tap(player.button[0]);
+        for (int i = 0; i < 5; i++) TestScene.Tap(player.button[0]);
         double gold = Gold;
 
         // +10 from level 6 costs the levels 6-15 together, more than the gold left.
@@ -175,8 +175,8 @@ public class PlayerTests : GameTest
         Assert.False(player.button[1].GetComponent<BoxCollider>().enabled);
         Assert.True(player.disable[1].gameObject.activeSelf);
         Assert.False(player.button[2].GetComponent<BoxCollider>().enabled);
-        GameScene.Tap(player.button[1]);
-        GameScene.Tap(player.button[2]);
+        TestScene.Tap(player.button[1]);
+        TestScene.Tap(player.button[2]);
         Assert.Equal(6, Level);
         Assert.Equal(gold, Gold);
 
@@ -184,10 +184,10 @@ public class PlayerTests : GameTest
         Assert.False(player.button[0].GetComponent<BoxCollider>().enabled);
         Assert.True(player.disable[0].gameObject.activeSelf);
         Assert.False(player.enable[0].gameObject.activeSelf);
-        GameScene.Tap(player.button[0]);
+        TestScene.Tap(player.button[0]);
         Assert.Equal(6, Level);
         Assert.Equal(Math.Floor(LevelCost(6)), Gold);
-        Assert.Equal(TapDamage(6), GameScene.Player._tapDamage, 6);
+        Assert.Equal(TapDamage(6), TestScene.Player._tapDamage, 6);
     }
 
     [Fact]
@@ -205,13 +205,13 @@ public class PlayerTests : GameTest
         double spent = 0;
         for (int level = 1; level <= 5; level++)
         {
-            GameScene.Tap(player.button[0]);
+            TestScene.Tap(player.button[0]);
             spent += LevelCost(level) / 1.25;
         }
         AssertGold(1000 - spent);
 
         User.SetGold(10000);
-        GameScene.Tap(player.button[1]);
+        TestScene.Tap(player.button[1]);
         AssertGold(10000 - Math.Round(LevelCosts(6, 10) / 1.25));
         Assert.Equal(16, Level);
 
@@ -219,7 +219,7 @@ public class PlayerTests : GameTest
         // the +10 price apart from that sum).
         User.SetGold(5e7);
         Assert.Equal(Constant.Constant.GetTextUnit(LevelCosts(16, 100) / 1.25), player.cost[2].text);
-        GameScene.Tap(player.button[2]);
+        TestScene.Tap(player.button[2]);
         AssertGold(5e7 - Math.Round(LevelCosts(16, 100) / 1.25));
         Assert.Equal(116, Level);
     }
@@ -230,12 +230,12 @@ public class PlayerTests : GameTest
         itemCell player = PlayerPanelWithGold(10000)[0];
         for (int i = 0; i < 4; i++)
         {
-            GameScene.Tap(player.button[0]);
+            TestScene.Tap(player.button[0]);
             FrameLoop.RunFor(2);
         }
         Assert.False(player.multiObj.activeSelf);
 
-        GameScene.Tap(player.button[0]);
+        TestScene.Tap(player.button[0]);
         Assert.True(player.multiObj.activeSelf);
         Assert.Equal("+10", player.buttonText[1].text);
         Assert.Equal("+100", player.buttonText[2].text);
@@ -243,7 +243,7 @@ public class PlayerTests : GameTest
         FrameLoop.RunFor(3.1f);
         Assert.False(player.multiObj.activeSelf);
         // The tap count starts again.
-        GameScene.Tap(player.button[0]);
+        TestScene.Tap(player.button[0]);
         Assert.False(player.multiObj.activeSelf);
         Assert.Equal(7, Level);
     }
@@ -252,23 +252,23 @@ public class PlayerTests : GameTest
     public void Player_level_stops_at_the_cap_of_1000_and_the_bulk_buttons_close_when_they_would_pass_it()
     {
         itemCell player = PlayerPanelWithGold(1e40)[0];
-        for (int i = 0; i < 5; i++) GameScene.Tap(player.button[0]);
-        for (int i = 0; i < 9; i++) GameScene.Tap(player.button[2]);
-        for (int i = 0; i < 9; i++) GameScene.Tap(player.button[1]);
+        for (int i = 0; i < 5; i++) TestScene.Tap(player.button[0]);
+        for (int i = 0; i < 9; i++) TestScene.Tap(player.button[2]);
+        for (int i = 0; i < 9; i++) TestScene.Tap(player.button[1]);
         Assert.Equal(996, Level);
         Assert.Equal("MaxLv", player.buttonText[1].text);
         Assert.False(player.button[1].GetComponent<BoxCollider>().enabled);
         Assert.Equal("MaxLv", player.buttonText[2].text);
         Assert.False(player.button[2].GetComponent<BoxCollider>().enabled);
 
-        for (int i = 0; i < 4; i++) GameScene.Tap(player.button[0]);
+        for (int i = 0; i < 4; i++) TestScene.Tap(player.button[0]);
         Assert.Equal(1000, Level);
         Assert.StartsWith("Lv.1000/1000", player.lv.text);
         Assert.Equal("MaxLv", player.buttonText[0].text);
         Assert.False(player.button[0].GetComponent<BoxCollider>().enabled);
         Assert.False(player.multiObj.activeSelf);
         double gold = Gold;
-        GameScene.Tap(player.button[0]);
+        TestScene.Tap(player.button[0]);
         Assert.Equal(1000, Level);
         Assert.Equal(gold, Gold);
     }
@@ -299,7 +299,7 @@ public class PlayerTests : GameTest
         Assert.Equal("Unlock", powerUp.buttonText[0].text);
         Assert.False(button.activeSelf);
 
-        GameScene.Tap(powerUp.button[0]);
+        TestScene.Tap(powerUp.button[0]);
 
         AssertGold(10000);
         Assert.Equal("1", Data.getUserData(USER_ROW.SKILL3, USER_COLUMN.VALUE));
@@ -308,22 +308,22 @@ public class PlayerTests : GameTest
         Assert.True(button.activeSelf);
         Assert.Equal("5", TapDpsLabel().text);
 
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
 
         UILabel timer = button.transform.GetChild(2).GetComponent<UILabel>();
         Assert.False(Open(button));
         Assert.True(timer.gameObject.activeSelf);
         Assert.Equal("00:30", timer.text);
         Assert.Equal(1f, button.transform.GetChild(1).GetComponent<UISprite>().fillAmount);
-        Assert.True(GameScene.Player._isSkill3);
+        Assert.True(TestScene.Player._isSkill3);
         Assert.Equal(Constant.Constant.GetTextUnit(TapDamage(1) * 1.5), TapDpsLabel().text);
 
         FrameLoop.RunFor(29.5f);
-        Assert.True(GameScene.Player._isSkill3);
+        Assert.True(TestScene.Player._isSkill3);
         Assert.False(Open(button));
 
         FrameLoop.RunFor(1);
-        Assert.False(GameScene.Player._isSkill3);
+        Assert.False(TestScene.Player._isSkill3);
         Assert.Equal("5", TapDpsLabel().text);
     }
 
@@ -332,18 +332,18 @@ public class PlayerTests : GameTest
     {
         // Critical Eye: the fourth skill, row 4 of the grid; GOLD_UNLOCK 500000, +10 points for 30 s.
         itemCell criticalEye = PlayerPanelWithGold(500000)[4];
-        GameScene.Tap(criticalEye.button[0]);
+        TestScene.Tap(criticalEye.button[0]);
         UIButton button = SkillButton(3).GetComponent<UIButton>();
 
         // The first use after the start has no cooldown (see below), so it casts again after the hold.
-        GameScene.Tap(button);
-        Assert.Equal(10, GameScene.Player.skill4Per);
+        TestScene.Tap(button);
+        Assert.Equal(10, TestScene.Player.skill4Per);
         FrameLoop.RunFor(31);
-        Assert.False(GameScene.Player._isSkill4);
-        GameScene.Tap(button);
+        Assert.False(TestScene.Player._isSkill4);
+        TestScene.Tap(button);
 
-        Assert.True(GameScene.Player._isSkill4);
-        Assert.Equal(10, GameScene.Player.skill4Per);
+        Assert.True(TestScene.Player._isSkill4);
+        Assert.Equal(10, TestScene.Player.skill4Per);
     }
 
     [Fact]
@@ -351,11 +351,11 @@ public class PlayerTests : GameTest
     {
         // Shadow Clone: the second skill, row 2 of the grid; GOLD_UNLOCK 5000, VALUE 5000 = +50%.
         itemCell clone = PlayerPanelWithGold(5000)[2];
-        GameScene.Tap(clone.button[0]);
+        TestScene.Tap(clone.button[0]);
         UnitBase enemy = BattleTests.Enemy();
         enemy._attribute._hp = 1000;
 
-        GameScene.Tap(SkillButton(1).GetComponent<UIButton>());
+        TestScene.Tap(SkillButton(1).GetComponent<UIButton>());
         BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 1f);
 
         Assert.Equal(1000 - TapDamage(1) * 1.5, enemy._attribute._hp, 6);
@@ -365,19 +365,19 @@ public class PlayerTests : GameTest
     public void Skill_button_stays_closed_for_the_cool_time_after_the_hold_then_opens_again()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];
-        GameScene.Tap(strike.button[0]);
+        TestScene.Tap(strike.button[0]);
         GameObject button = SkillButton(0);
         UILabel timer = button.transform.GetChild(2).GetComponent<UILabel>();
 
         // The start (mainManager.sceneInit) marks every cooldown -1 through
         // UISkillManager.ReStartSkillTime(false), so the first use after it has no cooldown;
         // Heavy Strike holds 1 s.
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
         Assert.True(Open(button));
 
         // From the next use on, COOL_TIME (60 s) follows the hold.
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
         Assert.False(Open(button));
         Assert.Equal("01:00", timer.text);
@@ -397,12 +397,12 @@ public class PlayerTests : GameTest
     public void Skill_cooldown_counts_the_time_the_game_was_away()
     {
         itemCell strike = PlayerPanelWithGold(500)[1];
-        GameScene.Tap(strike.button[0]);
+        TestScene.Tap(strike.button[0]);
         GameObject button = SkillButton(0);
         // The first use after the start is free (see above); the second starts the 60 s cooldown.
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(1.2f);
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         FrameLoop.RunFor(11.2f);
 
         // About 50 s left; 30 s away leave about 20.
@@ -422,17 +422,17 @@ public class PlayerTests : GameTest
         itemCell strike = PlayerPanelWithGold(500)[1];
         GameObject button = SkillButton(0);
         Assert.False(button.activeSelf);
-        GameScene.Tap(strike.button[0]);
+        TestScene.Tap(strike.button[0]);
         Assert.True(button.activeSelf);
 
         // UnitManager closes the skills when a battle stops (restart, defeat).
         MonoSingleton<UISkillManager>.Instance.DisableSkillButton();
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         Assert.True(Open(button));
         Assert.False(button.transform.GetChild(2).gameObject.activeSelf);
 
         MonoSingleton<UISkillManager>.Instance.EnableSkillButton();
-        GameScene.Tap(button.GetComponent<UIButton>());
+        TestScene.Tap(button.GetComponent<UIButton>());
         Assert.False(Open(button));
     }
 
@@ -444,7 +444,7 @@ public class PlayerTests : GameTest
         OwnRelic(12);
         User.SetGold(10000);
         OpenPlayerPanel();
-        GameScene.Tap(strike.button[0]);
+        TestScene.Tap(strike.button[0]);
         AssertGold(10000 - 500);
 
         // +1 at level L: round(1.1^L · 500 · L) / 1.03, rounded (itemCell:640).
@@ -452,7 +452,7 @@ public class PlayerTests : GameTest
         for (int level = 1; level <= 4; level++)
         {
             Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(Math.Round(SkillStepCost(level, 500)) / 1.03)), strike.cost[0].text);
-            GameScene.Tap(strike.button[0]);
+            TestScene.Tap(strike.button[0]);
             spent += Math.Round(Math.Round(SkillStepCost(level, 500)) / 1.03);
         }
         AssertGold(10000 - spent);
@@ -467,13 +467,13 @@ public class PlayerTests : GameTest
         }
         User.SetGold(1e6);
         Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(ten / 1.03)), strike.cost[1].text);
-        GameScene.Tap(strike.button[1]);
+        TestScene.Tap(strike.button[1]);
         AssertGold(1e6 - Math.Round(ten / 1.03));
         Assert.Equal("15", Data.getUserData(USER_ROW.SKILL1, USER_COLUMN.VALUE));
 
         User.SetGold(1e11);
         Assert.Equal(Constant.Constant.GetTextUnit(Math.Round(hundred / 1.03)), strike.cost[2].text);
-        GameScene.Tap(strike.button[2]);
+        TestScene.Tap(strike.button[2]);
         AssertGold(1e11 - Math.Round(hundred / 1.03));
         Assert.Equal("115", Data.getUserData(USER_ROW.SKILL1, USER_COLUMN.VALUE));
     }
@@ -488,11 +488,11 @@ public class PlayerTests : GameTest
     static GameObject InGameWithSleepPopup()
     {
         PastTheTutorial();
-        GameScene.InGame();
+        TestScene.InGame();
         GameScene.Main.test = TEST.FLIGHT;
-        GameObject popup = GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp/#26");
-        GameScene.Label(popup, "#2");
-        GameScene.Label(popup, "#3");
+        GameObject popup = GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp/#26");
+        TestScene.Label(popup, "#2");
+        TestScene.Label(popup, "#3");
         GameScene.Add<UISleepGold>(popup);
         popup.SetActive(false);
         return popup;

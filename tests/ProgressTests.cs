@@ -13,7 +13,7 @@ public class ProgressTests : GameTest
     static BasicCalculator Calc => BasicCalculator.Instance;
 
     static double Formula(int row) => Data.getGameDataDouble(DATA_TABLE.FORMULA, 1, row);
-    static string Shown(string path) => GameScene.Label(GameScene.Ingame.gameObject, path).text;
+    static string Shown(string path) => TestScene.Label(TestScene.Ingame.gameObject, path).text;
     static void Frames(Func<bool> until, int max = 1000)
     {
         for (int i = 0; i < max && !until(); i++)
@@ -28,16 +28,16 @@ public class ProgressTests : GameTest
     /// <summary>The rebirth popup (popup child 0, closed) and the boot scene's rebirth tip.</summary>
     static GameObject RebirthPopup(out GameObject tip)
     {
-        GameObject popup = GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp/#0");
+        GameObject popup = GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp/#0");
         GameScene.Build(popup, "LabelInfo:UILabel", "LabelPlayerLv:UILabel", "LabelHeroLv:UILabel", "LabelStage:UILabel", "LabelTotal:UILabel", "RebirthEffect:Animator");
         GameScene.Add<UIPopUpPlayerRebirth>(popup);
         popup.SetActive(false);
 
         tip = GameScene.Path(HBUtility.Instance.gameObject, "RebirthTip");
         HBPoUpManager tipPopUp = GameScene.Add<HBPoUpManager>(tip);
-        tipPopUp.title = GameScene.Label(tip, "Title");
-        tipPopUp.content = GameScene.Label(tip, "Content");
-        tipPopUp.buttonLabel = GameScene.Label(tip, "Button");
+        tipPopUp.title = TestScene.Label(tip, "Title");
+        tipPopUp.content = TestScene.Label(tip, "Content");
+        tipPopUp.buttonLabel = TestScene.Label(tip, "Button");
         tip.SetActive(false);
         HBUtility.Instance.rebirthTipPopUp = tipPopUp;
         return popup;
@@ -62,10 +62,10 @@ public class ProgressTests : GameTest
         cell.type = type;
         GameScene.Build(go, "Icon:UISprite,UIButton", "Bar:UISlider", "Desc2/Sprite:UILabel", "Disable0/Label:UILabel", "Disable1/Label:UILabel", "Disable2/Label:UILabel");
         cell.icon = go.transform.FindChild("Icon").GetComponent<UISprite>();
-        cell.name = GameScene.Label(go, "Name");
-        cell.lv = GameScene.Label(go, "Lv");
+        cell.name = TestScene.Label(go, "Name");
+        cell.lv = TestScene.Label(go, "Lv");
         cell.cost = Widgets<UILabel>(go, "Cost", 3);
-        cell.desc = new[] { GameScene.Label(go, "Desc0"), GameScene.Label(go, "Bar/Desc1"), GameScene.Label(go, "Desc2"), GameScene.Label(go, "Desc3"), GameScene.Label(go, "Desc4") };
+        cell.desc = new[] { TestScene.Label(go, "Desc0"), TestScene.Label(go, "Bar/Desc1"), TestScene.Label(go, "Desc2"), TestScene.Label(go, "Desc3"), TestScene.Label(go, "Desc4") };
         cell.buttonText = Widgets<UILabel>(go, "ButtonText", 4);
         cell.weapon = Widgets<UISprite>(go, "Weapon", 2);
         cell.enable = Widgets<UISprite>(go, "Enable", 3);
@@ -99,19 +99,19 @@ public class ProgressTests : GameTest
         HBAutoQuestManager offer = auto.AddComponent<HBAutoQuestManager>();
         offer.questIcon = auto.transform.FindChild("QuestIcon").GetComponent<UISprite>();
         offer.rewardIcon = auto.transform.FindChild("RewardIcon").GetComponent<UISprite>();
-        offer.labelTitle = GameScene.Label(auto, "Title");
-        offer.labelQuestName = GameScene.Label(auto, "QuestName");
-        offer.labelRewardValue = GameScene.Label(auto, "Cost");
+        offer.labelTitle = TestScene.Label(auto, "Title");
+        offer.labelQuestName = TestScene.Label(auto, "QuestName");
+        offer.labelRewardValue = TestScene.Label(auto, "Cost");
         offer.button = new[] { GameScene.Path(auto, "Buy"), GameScene.Path(auto, "Buy/On"), GameScene.Path(auto, "Buy/Off") };
         offer.enableObj = new[] { GameScene.Path(auto, "Offer") };
         offer.diableObj = GameScene.Path(auto, "Info");
         offer.questInfo = new QuestInfo
         {
-            totalLv = GameScene.Label(auto, "Info/Lv"),
-            unlockQuestNum = GameScene.Label(auto, "Info/Unlocked"),
-            totalGold = GameScene.Label(auto, "Info/Gold"),
-            totalGarnet = GameScene.Label(auto, "Info/Garnet"),
-            totalJewel = GameScene.Label(auto, "Info/Jewel"),
+            totalLv = TestScene.Label(auto, "Info/Lv"),
+            unlockQuestNum = TestScene.Label(auto, "Info/Unlocked"),
+            totalGold = TestScene.Label(auto, "Info/Gold"),
+            totalGarnet = TestScene.Label(auto, "Info/Garnet"),
+            totalJewel = TestScene.Label(auto, "Info/Jewel"),
         };
         auto.SetActive(true);
         return cells;
@@ -126,7 +126,7 @@ public class ProgressTests : GameTest
     /// <summary>A list popup (closed) of rows of one kind under its list component T.</summary>
     static itemCell[] ListPopup<T>(string path, int rows, ITEM_TYPE type) where T : Component
     {
-        GameObject popup = GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp/" + path);
+        GameObject popup = GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp/" + path);
         popup.SetActive(false);
         GameObject grid = GameScene.Path(popup, "Scroll/Grid");
         GameScene.Add<UIReuseGrid>(grid);
@@ -150,11 +150,11 @@ public class ProgressTests : GameTest
     {
         if (twice)
         {
-            GameScene.Ingame.PlayerRebirthDouble();
+            TestScene.Ingame.PlayerRebirthDouble();
         }
         else
         {
-            GameScene.Ingame.PlayerRebirth();
+            TestScene.Ingame.PlayerRebirth();
         }
         FrameLoop.RunFor(4.3f);
         Frames(() => tip.activeSelf);
@@ -163,7 +163,7 @@ public class ProgressTests : GameTest
     [Fact]
     public void Rebirth_pays_garnets_for_stage_player_and_hero_levels_and_starts_again_from_stage_1()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         GameObject popup = RebirthPopup(out GameObject tip);
         Data.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, "25");
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, "70");
@@ -177,7 +177,7 @@ public class ProgressTests : GameTest
         Calc.QuestLvUp(1, 1);
         Calc.EnableAutoQuest(1);
 
-        GameScene.Ingame.ClickPlayerRebirth();
+        TestScene.Ingame.ClickPlayerRebirth();
 
         // Stage 25: 25 * row 21 * (1 + row 23 * 25 / row 22), rounded; the player level divided
         // by row 24 (REBIRTH_POINT_PLAYER_LV_WEIGHT), the hero levels by row 25 (…_HERO_LV_WEIGHT).
@@ -185,11 +185,11 @@ public class ProgressTests : GameTest
         double playerPart = 70 / Formula(24);
         double heroPart = (9 + 7 + 4) / Formula(25);
         Assert.True(popup.activeSelf);
-        Assert.Equal("Rebirth: start again from stage 1 and get garnets.", GameScene.Label(popup, "LabelInfo").text);
-        Assert.Equal(playerPart.ToString("#0"), GameScene.Label(popup, "LabelPlayerLv").text);
-        Assert.Equal(heroPart.ToString("#0"), GameScene.Label(popup, "LabelHeroLv").text);
-        Assert.Equal(stagePart.ToString("#0"), GameScene.Label(popup, "LabelStage").text);
-        Assert.Equal((stagePart + playerPart + heroPart).ToString("#0"), GameScene.Label(popup, "LabelTotal").text);
+        Assert.Equal("Rebirth: start again from stage 1 and get garnets.", TestScene.Label(popup, "LabelInfo").text);
+        Assert.Equal(playerPart.ToString("#0"), TestScene.Label(popup, "LabelPlayerLv").text);
+        Assert.Equal(heroPart.ToString("#0"), TestScene.Label(popup, "LabelHeroLv").text);
+        Assert.Equal(stagePart.ToString("#0"), TestScene.Label(popup, "LabelStage").text);
+        Assert.Equal((stagePart + playerPart + heroPart).ToString("#0"), TestScene.Label(popup, "LabelTotal").text);
 
         ConfirmRebirth(tip);
         Assert.False(popup.activeSelf);
@@ -198,8 +198,8 @@ public class ProgressTests : GameTest
         Assert.Equal("Rebirth tip", tip.GetComponent<HBPoUpManager>().title.text);
         Assert.Equal("1", Shown("PanelResource/stageUIParent/stageWaveBack/LabelStage"));
         Assert.Equal("-1", Shown("PanelResource/stageUIParent/stageWaveBack/LabelWave"));
-        Assert.Equal("0", GameScene.Ingame._goldLabel.text);
-        Assert.True(GameScene.Units._isBattleStart);
+        Assert.Equal("0", TestScene.Ingame._goldLabel.text);
+        Assert.True(TestScene.Units._isBattleStart);
         // Level 1, no skill, no quest, only the first hero active (at its base level + 1) and
         // the second one for hire.
         Assert.Equal("1", Data.getUserData(USER_ROW.LV, USER_COLUMN.VALUE));
@@ -212,13 +212,13 @@ public class ProgressTests : GameTest
         Assert.Equal("0", Data.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, 3));
         // The first rebirth reaches the rebirth trophy's first tier.
         Assert.Equal("1", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE2, (int)TROPHY_LIST.REBIRTH + 1));
-        Assert.True(GameScene.Path(GameScene.Ingame.gameObject, "PanelResource/TrophyButton/#1").activeSelf);
+        Assert.True(GameScene.Path(TestScene.Ingame.gameObject, "PanelResource/TrophyButton/#1").activeSelf);
     }
 
     [Fact]
     public void Rebirth_ends_every_running_boost_and_its_rows_in_the_boost_list()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         RebirthPopup(out GameObject tip);
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, "50");
         // Two boosts, the gold boost twice (from two shop items), with the boost list open.
@@ -233,7 +233,7 @@ public class ProgressTests : GameTest
         Assert.Equal(3, Array.FindAll(boostRows, row => row.gameObject.activeSelf).Length);
         Assert.True(Data.relicOption._EnemyGold[0] > 0);
 
-        GameScene.Ingame.ClickPlayerRebirth();
+        TestScene.Ingame.ClickPlayerRebirth();
         ConfirmRebirth(tip);
 
         // No icon on the strip, no row in the list, the shop items for sale again, no bonus.
@@ -247,17 +247,17 @@ public class ProgressTests : GameTest
     [Fact]
     public void Rebirth_opens_only_from_the_level_in_FORMULA_REBIRTH_MIN_LEVEL()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         GameObject popup = RebirthPopup(out _);
         double minLevel = Data.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_MIN_LEVEL);
         Assert.Equal(50, minLevel);
 
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, (minLevel - 1).ToString());
-        GameScene.Ingame.ClickPlayerRebirth();
+        TestScene.Ingame.ClickPlayerRebirth();
         Assert.False(popup.activeSelf);
 
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, minLevel.ToString());
-        GameScene.Ingame.ClickPlayerRebirth();
+        TestScene.Ingame.ClickPlayerRebirth();
         Assert.True(popup.activeSelf);
         Assert.Equal("0", Data.getUserData(USER_ROW.PRESTIGE, USER_COLUMN.VALUE));
     }
@@ -265,17 +265,17 @@ public class ProgressTests : GameTest
     [Fact]
     public void Double_rebirth_spends_its_topaz_and_pays_twice_the_garnets_but_counts_them_once()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         RebirthPopup(out GameObject tip);
         User.addJewel(20);
         Data.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, "10");
         Data.setUserData(USER_ROW.LV, USER_COLUMN.VALUE, "50");
-        GameScene.Ingame.ClickPlayerRebirth();
+        TestScene.Ingame.ClickPlayerRebirth();
         // Stage 10: 10 * (1 + 0.1 * 10 / 10) = 11; level 50 / 10 = 5; hero 1 at level 1: 0.1.
         double total = Math.Round(10 * Formula(21) * (1 + Formula(23) * 10 / Formula(22))) + 50 / Formula(24) + 1 / Formula(25);
 
         // 20 topaz do not cover the cost: the server refuses and no rebirth starts.
-        GameScene.Ingame.PlayerRebirthDouble();
+        TestScene.Ingame.PlayerRebirthDouble();
         FrameLoop.RunFor(4.3f);
         Assert.Equal(20, User.GetJewel());
         Assert.Equal(0, User.getGarnet());
@@ -296,7 +296,7 @@ public class ProgressTests : GameTest
     [Fact]
     public void Quest_1_opens_with_hero_1_levels_up_runs_its_timer_and_pays_its_own_gold_reward()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = QuestPanel(3);
         User.SetGold(100);
         QuestTab();
@@ -310,7 +310,7 @@ public class ProgressTests : GameTest
         double price = Calc.GetQuestIncreaseValue(1, 0);
         Assert.Equal(Constant.Constant.GetTextUnit(price), quest.cost[0].text);
 
-        GameScene.Tap(quest.button[0]);
+        TestScene.Tap(quest.button[0]);
         Assert.Equal("Lv. 1", quest.lv.text);
         Assert.Equal(100 - price, User.GetGold(), 5);
         Assert.Equal(1, PlayerPrefs.GetInt("QuestLV_0"));
@@ -321,7 +321,7 @@ public class ProgressTests : GameTest
         // TAP starts the timer; a gold quest pays its reward for its level (QUEST row 1:
         // INCREASE_VALUE times hero 1's cost at level 0), not the stage's kill reward.
         Assert.Equal("TAP", quest.buttonText[3].text);
-        GameScene.Tap(quest.button[3]);
+        TestScene.Tap(quest.button[3]);
         Assert.True(Calc.GetIsStartQuest(1));
         FrameLoop.RunFor(2f);
         Assert.Equal("00:00:03", quest.desc[1].text);
@@ -338,7 +338,7 @@ public class ProgressTests : GameTest
             return true;
         });
         Assert.Equal(before + reward, User.GetGold(), 5);
-        Assert.Equal(Constant.Constant.GetTextUnit(User.GetGold(), false), GameScene.Ingame._goldLabel.text);
+        Assert.Equal(Constant.Constant.GetTextUnit(User.GetGold(), false), TestScene.Ingame._goldLabel.text);
         // Without auto-quest it waits for the next TAP with a full timer.
         FrameLoop.RunFor(1f);
         Assert.False(Calc.GetIsStartQuest(1));
@@ -349,11 +349,11 @@ public class ProgressTests : GameTest
     [Fact]
     public void Auto_quest_is_refused_without_the_gold_then_bought_restarts_its_quest_and_survives_a_restart()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell quest = QuestPanel(1)[0];
         User.SetGold(Calc.GetQuestIncreaseValue(1, 0));
         QuestTab();
-        GameScene.Tap(quest.button[0]);
+        TestScene.Tap(quest.button[0]);
         // Quest 1 unlocked: the offer is its auto-quest, for the QUEST row's price.
         HBAutoQuestManager offer = MonoSingleton<HBAutoQuestManager>.Instance;
         double price = Calc.GetAutoQuestCost(1);
@@ -383,7 +383,7 @@ public class ProgressTests : GameTest
 
         FrameLoop.SendApplicationQuit();
         FrameLoop.Reset();
-        GameScene.InGame();
+        TestScene.InGame();
         Assert.Equal(1, Calc.GetCurrentQuestLV(1));
         Assert.Equal(1, Calc.GetEnabledAutoQuest(1));
         Assert.True(Calc.GetIsStartQuest(1));
@@ -392,7 +392,7 @@ public class ProgressTests : GameTest
     [Fact]
     public void A_new_hero_opens_its_quest_in_the_quest_tab()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = QuestPanel(3);
         QuestTab();
         Assert.False(cells[1].gameObject.activeSelf);
@@ -416,7 +416,7 @@ public class ProgressTests : GameTest
         PlayerPrefs.SetInt("QuestLV_11", 359);
         PlayerPrefs.SetString("ProgressTimeQuest_11", "3");
         PlayerPrefs.Save();
-        GameScene.InGame();
+        TestScene.InGame();
         Assert.True(Calc.GetIsStartQuest(11));
         Assert.True(Calc.GetIsStartQuest(12));
 
@@ -437,16 +437,16 @@ public class ProgressTests : GameTest
     [Fact]
     public void Trophy_tier_passed_by_taps_shows_the_notice_and_its_topaz_is_claimed_once()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = TrophyPopup();
-        GameObject notice = GameScene.Path(GameScene.Ingame.gameObject, "PanelResource/TrophyButton/#1");
+        GameObject notice = GameScene.Path(TestScene.Ingame.gameObject, "PanelResource/TrophyButton/#1");
         notice.SetActive(false);
         Data.setUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, "99", (int)TROPHY_LIST.TAP_COUNT + 1);
 
-        GameScene.Units.ClickUserTap();
+        TestScene.Units.ClickUserTap();
         Assert.True(notice.activeSelf);
 
-        GameScene.Ingame.ClickTrophyList();
+        TestScene.Ingame.ClickTrophyList();
         Assert.False(notice.activeSelf);
         itemCell tapper = cells[(int)TROPHY_LIST.TAP_COUNT];
         Assert.Equal("Tapper I", tapper.name.text);
@@ -454,7 +454,7 @@ public class ProgressTests : GameTest
         Assert.Equal("5", tapper.cost[0].text);
         Assert.True(tapper.button[0].GetComponent<BoxCollider>().enabled);
 
-        GameScene.Tap(tapper.button[0]);
+        TestScene.Tap(tapper.button[0]);
         Assert.Equal(5, User.GetJewel());
         Assert.Equal("5", Shown("PanelResource/SpriteJewel/LabelJewel"));
         // The row moves on to the next tier, not yet reached; a second tap pays nothing.
@@ -462,7 +462,7 @@ public class ProgressTests : GameTest
         Assert.Equal("(100/500)", tapper.lv.text);
         Assert.Equal("Tap 500 times", tapper.desc[0].text);
         Assert.False(tapper.button[0].GetComponent<BoxCollider>().enabled);
-        GameScene.Tap(tapper.button[0]);
+        TestScene.Tap(tapper.button[0]);
         Assert.Equal(5, User.GetJewel());
         Assert.Equal("1", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE, (int)TROPHY_LIST.TAP_COUNT + 1));
     }
@@ -470,18 +470,18 @@ public class ProgressTests : GameTest
     [Fact]
     public void A_claimed_trophy_counts_toward_the_collector_trophy_and_claiming_that_one_does_not()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = TrophyPopup();
         User.CheckTrophyCount(TROPHY_LIST.GOLD, 100);
-        GameScene.Ingame.ClickTrophyList();
+        TestScene.Ingame.ClickTrophyList();
         itemCell collector = cells[(int)TROPHY_LIST.ACHIEVEMENT];
         Assert.False(collector.button[0].GetComponent<BoxCollider>().enabled);
 
-        GameScene.Tap(cells[(int)TROPHY_LIST.GOLD].button[0]);
+        TestScene.Tap(cells[(int)TROPHY_LIST.GOLD].button[0]);
         Assert.Equal("(1/1)", collector.lv.text);
         Assert.True(collector.button[0].GetComponent<BoxCollider>().enabled);
 
-        GameScene.Tap(collector.button[0]);
+        TestScene.Tap(collector.button[0]);
         Assert.Equal(5 + 5, User.GetJewel());
         Assert.Equal("1", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.ACHIEVEMENT + 1));
         Assert.Equal("(1/3)", collector.lv.text);
@@ -490,17 +490,17 @@ public class ProgressTests : GameTest
     [Fact]
     public void Trophy_tiers_passed_at_once_are_claimed_in_turn_until_all_are_done()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = TrophyPopup();
         User.CheckTrophyCount(TROPHY_LIST.REBIRTH, 100);
-        GameScene.Ingame.ClickTrophyList();
+        TestScene.Ingame.ClickTrophyList();
 
         itemCell reborn = cells[(int)TROPHY_LIST.REBIRTH];
         double paid = 0;
         foreach (AchieveOption tier in Data.achieveList[(int)TROPHY_LIST.REBIRTH].options)
         {
             Assert.Equal(tier._rwdValue.ToString(), reborn.cost[0].text);
-            GameScene.Tap(reborn.button[0]);
+            TestScene.Tap(reborn.button[0]);
             paid += tier._rwdValue;
         }
         Assert.Equal(paid, User.GetJewel());
@@ -513,7 +513,7 @@ public class ProgressTests : GameTest
     [Fact]
     public void Gold_trophy_keeps_the_tier_of_its_biggest_gain_after_a_smaller_one()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         itemCell[] cells = TrophyPopup();
         int row = (int)TROPHY_LIST.GOLD + 1;
         // 1,000 gold at once (tier II), then a gain of 150 (tier I only).
@@ -522,9 +522,9 @@ public class ProgressTests : GameTest
         Assert.Equal("1000", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, row));
         Assert.Equal("2", Data.getUserData(USER_ROW.ACHIEVE, USER_COLUMN.VALUE2, row));
 
-        GameScene.Ingame.ClickTrophyList();
+        TestScene.Ingame.ClickTrophyList();
         itemCell rich = cells[(int)TROPHY_LIST.GOLD];
-        GameScene.Tap(rich.button[0]);
+        TestScene.Tap(rich.button[0]);
         Assert.Equal("(1.00A/1.00A)", rich.lv.text);
         Assert.True(rich.button[0].GetComponent<BoxCollider>().enabled);
     }

@@ -71,7 +71,7 @@ public class RelicTests : HeroStageTest
         Assert.True(GameScene.Path(panel, "#0/#0").activeSelf);
         Assert.Equal("20", HeroScene.Text(panel, "#4"));
 
-        GameScene.Ingame.ClickRelicList();
+        TestScene.Ingame.ClickRelicList();
 
         // Twelve relics to find, four shown from the saved catalogue (relics 1-4).
         NoErrors();
@@ -88,7 +88,7 @@ public class RelicTests : HeroStageTest
         double power0 = Hero(1).power0;
         Assert.Equal(power0, Hero(1)._nowAttackPower, 9);
 
-        GameScene.Tap(BuyButton(1));
+        TestScene.Tap(BuyButton(1));
 
         NoErrors();
         Assert.Equal(5, User.getGarnet());
@@ -124,7 +124,7 @@ public class RelicTests : HeroStageTest
         // War Drum Lv.1 to Lv.2: 60 * 1.1 * 1 = 66 garnets, one step of 200 on both options.
         itemCell drum = HeroScene.Row(grid, 1);
         Assert.Equal("66", drum.cost[0].text);
-        GameScene.Tap(drum.button[0]);
+        TestScene.Tap(drum.button[0]);
 
         NoErrors();
         Assert.Equal(3000 - 66, User.getGarnet(), 6);
@@ -137,7 +137,7 @@ public class RelicTests : HeroStageTest
         // Sword of Dawn Lv.49 to Lv.50: 10 * 5.9 * 25 = 1475 garnets; then it is at its cap.
         itemCell sword = HeroScene.Row(grid, 0);
         Assert.Equal("Level Up", sword.buttonText[0].text);
-        GameScene.Tap(sword.button[0]);
+        TestScene.Tap(sword.button[0]);
 
         NoErrors();
         Assert.Equal(3000 - 66 - 1475, User.getGarnet(), 6);
@@ -157,7 +157,7 @@ public class RelicTests : HeroStageTest
         OpenRelicPanel();
         for (int i = 0; i < 3; i++)
         {
-            GameScene.Tap(HeroScene.Row(grid, 0).button[0]);
+            TestScene.Tap(HeroScene.Row(grid, 0).button[0]);
         }
         double added = Data.relicOption._Attack[1];
         double attack = Hero(2)._nowAttackPower;
@@ -178,12 +178,12 @@ public class RelicTests : HeroStageTest
         Stage(100);
         HeroScene.SavedHero(2, 1);
         OpenRelicPanel();
-        GameScene.Ingame.ClickRelicList();
+        TestScene.Ingame.ClickRelicList();
         double knight = Hero(1)._nowAttackPower, archer = Hero(2)._nowAttackPower;
         double knightCost = Hero(1)._nextLvUpCost, archerCost = Hero(2)._nextLvUpCost;
 
         // Crown of Men: +10% attack of human heroes, 3% lower hero level-up cost.
-        GameScene.Tap(BuyButton(2));
+        TestScene.Tap(BuyButton(2));
 
         NoErrors();
         Assert.Equal(knight * 1.1, Hero(1)._nowAttackPower, 9);
@@ -197,7 +197,7 @@ public class RelicTests : HeroStageTest
     {
         Stage(0);
         SavedRelics(1, 1, 2, 3, 4, 5, 6, 7, 8);
-        GameScene.Ingame.ClickRelicList();
+        TestScene.Ingame.ClickRelicList();
 
         NoErrors();
         Assert.Equal("8/12", HeroScene.Text(catalogue, "LabelRelicCount"));
@@ -209,7 +209,7 @@ public class RelicTests : HeroStageTest
         Assert.Equal(new List<string> { "Phoenix Feather", "Sage Stone", "Treasure Map", "War Drum" }, shown);
 
         SavedRelics(1, 9, 10, 11, 12);
-        GameScene.Ingame.ClickRelicList();
+        TestScene.Ingame.ClickRelicList();
 
         NoErrors();
         Assert.Equal("12/12", HeroScene.Text(catalogue, "LabelRelicCount"));
@@ -220,10 +220,10 @@ public class RelicTests : HeroStageTest
     public void Relic_catalogue_refresh_is_free_when_its_timer_is_out_and_costs_topaz_while_it_runs()
     {
         Stage(0);
-        GameScene.Ingame.ClickRelicList();
+        TestScene.Ingame.ClickRelicList();
         Assert.Equal("FREE", HeroScene.Text(catalogue, "ButtonRefresh/#1"));
 
-        GameScene.Ingame.RefreshRelicList();
+        TestScene.Ingame.RefreshRelicList();
 
         // Free: the timer restarts at 600 s and the next refresh costs 20 topaz.
         NoErrors();
@@ -234,11 +234,11 @@ public class RelicTests : HeroStageTest
 
         // While the timer runs a refresh costs 20 topaz, refused without them.
         User.addJewel(30);
-        GameScene.Ingame.RefreshRelicList();
+        TestScene.Ingame.RefreshRelicList();
         NoErrors();
         Assert.Equal(10, User.GetJewel());
         drawn = Shown();
-        GameScene.Ingame.RefreshRelicList();
+        TestScene.Ingame.RefreshRelicList();
         Assert.Equal(10, User.GetJewel());
         Assert.Equal(drawn, Shown());
     }

@@ -11,7 +11,7 @@ public class ServiceTests : GameTest
 {
     static dataScr Data { get { return MonoSingleton<dataScr>.Instance; } }
     static UserDataManager User { get { return MonoSingleton<UserDataManager>.Instance; } }
-    static GameObject Popups { get { return GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp"); } }
+    static GameObject Popups { get { return GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp"); } }
 
     public override void Dispose()
     {
@@ -26,7 +26,7 @@ public class ServiceTests : GameTest
         {
             PlayerPrefs.SetInt("chap" + chap, 1);
         }
-        GameScene.InGame();
+        TestScene.InGame();
     }
 
     static readonly int[] AllChapters = { 2, 3, 4, 5, 7, 8, 9, 10 };
@@ -38,12 +38,12 @@ public class ServiceTests : GameTest
     static UICouPon CouponPopups()
     {
         GameObject coupon = GameScene.Child(Popups, 21);
-        GameScene.Label(coupon, "#2");
+        TestScene.Label(coupon, "#2");
         UIInput input = GameScene.Add<UIInput>(GameScene.Child(coupon, 4));
-        input.label = GameScene.Label(input.gameObject, "Label");
-        GameScene.Label(GameScene.Child(Popups, 23), "#2");
+        input.label = TestScene.Label(input.gameObject, "Label");
+        TestScene.Label(GameScene.Child(Popups, 23), "#2");
         GameScene.Add<UICouponButton>(GameScene.Child(Popups, 23));
-        GameScene.Label(GameScene.Child(Popups, 24), "#2");
+        TestScene.Label(GameScene.Child(Popups, 24), "#2");
         foreach (int i in new[] { 21, 23, 24 })
         {
             GameScene.Child(Popups, i).SetActive(false);
@@ -59,7 +59,7 @@ public class ServiceTests : GameTest
     /// <summary>The player opens the coupon popup, types the code and sends it.</summary>
     static void SendCoupon(UICouPon coupon, string code)
     {
-        GameScene.Ingame.ClickCoupon();
+        TestScene.Ingame.ClickCoupon();
         coupon.transform.GetChild(4).GetComponent<UIInput>().label.text = code;
         coupon.ClickButton();
         FrameLoop.RunFor(0.3f);
@@ -81,7 +81,7 @@ public class ServiceTests : GameTest
         Assert.True(GameScene.Child(Popups, 23).activeSelf);
         Assert.Equal("You've got 30 Topaz", Message(23));
         Assert.Equal(30, User.GetJewel());
-        Assert.Equal("30", GameScene.Label(GameScene.Ingame.gameObject, "PanelResource/SpriteJewel/LabelJewel").text);
+        Assert.Equal("30", TestScene.Label(TestScene.Ingame.gameObject, "PanelResource/SpriteJewel/LabelJewel").text);
         Assert.False(GameScene.Child(Popups, 24).activeSelf);
 
         SendCoupon(coupon, "CODE");
@@ -101,7 +101,7 @@ public class ServiceTests : GameTest
         List<string> log = new List<string>();
         Application.logMessageReceived += (text, stack, type) => log.Add(text);
 
-        GameScene.Ingame.ClickMailList();
+        TestScene.Ingame.ClickMailList();
         Assert.Empty(MonoSingleton<awsScr>.Instance.mDic);
         Assert.Equal(new[] { "click mail list", "0" }, log);
 
@@ -130,16 +130,16 @@ public class ServiceTests : GameTest
         {
             GameScene.Build(pop, "tab2Parent/ranking" + i + "/rewardText:UILabel");
         }
-        rankingManager ranking = GameScene.UIRoot.AddComponent<rankingManager>();
+        rankingManager ranking = TestScene.UIRoot.AddComponent<rankingManager>();
         ranking.pop = pop;
 
         ranking.init();
-        Assert.Equal("Ranking", GameScene.Label(pop, "back/title").text);
-        Assert.Equal("Ranking text in progress and not attend 1", GameScene.Label(pop, "back/timeLimitText").text);
+        Assert.Equal("Ranking", TestScene.Label(pop, "back/title").text);
+        Assert.Equal("Ranking text in progress and not attend 1", TestScene.Label(pop, "back/timeLimitText").text);
         Assert.True(pop.transform.FindChild("tab1Parent").gameObject.activeSelf);
         Assert.False(pop.transform.FindChild("tab2Parent").gameObject.activeSelf);
-        Assert.Equal("Ranking tab rules", GameScene.Label(pop, "tab1Parent/info").text);
-        Assert.Equal("Ranking tab rules reward", GameScene.Label(pop, "tab1Parent/ranking1/rewardText").text);
+        Assert.Equal("Ranking tab rules", TestScene.Label(pop, "tab1Parent/info").text);
+        Assert.Equal("Ranking tab rules reward", TestScene.Label(pop, "tab1Parent/ranking1/rewardText").text);
 
         // A tap on tab 2 through NGUI runs the handler init wired (once, after a second init).
         ranking.init();
@@ -148,8 +148,8 @@ public class ServiceTests : GameTest
         Assert.False(pop.transform.FindChild("tab1Parent").gameObject.activeSelf);
         Assert.True(pop.transform.FindChild("tab2").GetChild(1).gameObject.activeSelf);
         Assert.False(pop.transform.FindChild("tab1").GetChild(1).gameObject.activeSelf);
-        Assert.Equal("Ranking tab reward text1", GameScene.Label(pop, "tab2Parent/info").text);
-        Assert.Equal("Ranking tab reward text2", GameScene.Label(pop, "tab2Parent/ranking6/rewardText").text);
+        Assert.Equal("Ranking tab reward text1", TestScene.Label(pop, "tab2Parent/info").text);
+        Assert.Equal("Ranking tab reward text2", TestScene.Label(pop, "tab2Parent/ranking6/rewardText").text);
         Assert.Single(pop.transform.FindChild("tab2").GetComponent<UIButton>().onClick);
     }
 
@@ -206,9 +206,9 @@ public class ServiceTests : GameTest
     [Fact]
     public void Language_texts_follow_IS_KOREA_column_by_column_and_so_does_the_font()
     {
-        GameScene.LoadData();
+        TestScene.LoadData();
         GameObject root = new GameObject("labels");
-        UILabel label = GameScene.Label(root, "a/b");
+        UILabel label = TestScene.Label(root, "a/b");
         label.gameObject.SetActive(false);
 
         // SHOP_TOPAZ COST_VALUE_K (column 11) and COST_VALUE_E (column 12) differ in the shipped data.

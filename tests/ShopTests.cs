@@ -12,7 +12,7 @@ public class ShopTests : GameTest
     static UserDataManager User { get { return MonoSingleton<UserDataManager>.Instance; } }
 
     static double Topaz { get { return User.GetJewel(); } }
-    static string JewelLabel { get { return GameScene.Label(GameScene.Ingame.gameObject, "PanelResource/SpriteJewel/LabelJewel").text; } }
+    static string JewelLabel { get { return TestScene.Label(TestScene.Ingame.gameObject, "PanelResource/SpriteJewel/LabelJewel").text; } }
     static double UserValue(USER_ROW row) { return Data.getUserDataDouble(row, USER_COLUMN.VALUE, 1); }
 
     // The gold of a kill against the stage's base reward (the stage moves on while a boost runs).
@@ -37,12 +37,12 @@ public class ShopTests : GameTest
         {
             PlayerPrefs.SetInt(chap, 1);
         }
-        GameScene.InGame();
+        TestScene.InGame();
         ShopGrid("PanelJewel", ITEM_TYPE.JEWEL, 5);
         ShopGrid("PanelItem", ITEM_TYPE.ITEM, 9);
-        GameObject popups = GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp");
+        GameObject popups = GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp");
         // Popup 20: the reward notice with its label (child 3) and its button (child 2).
-        GameScene.Label(GameScene.Child(popups, 20), "#3");
+        TestScene.Label(GameScene.Child(popups, 20), "#3");
         GameScene.Add<UIButton>(GameScene.Child(GameScene.Child(popups, 20), 2));
         foreach (string box in new[] { "PanelPPLBox2", "PanelPPLReward2" })
         {
@@ -53,14 +53,14 @@ public class ShopTests : GameTest
             popup.gameObject.SetActive(false);
         }
         // The shop's panels closed until its tab opens them.
-        GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelItem").SetActive(false);
-        GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/PanelJewel").SetActive(false);
+        GameScene.Path(TestScene.Ingame.gameObject, "PanelBottom/PanelItem").SetActive(false);
+        GameScene.Path(TestScene.Ingame.gameObject, "PanelBottom/PanelJewel").SetActive(false);
     }
 
     /// <summary>A shop panel's scroll grid with its cells, each as the cell prefab holds it.</summary>
     static void ShopGrid(string panel, ITEM_TYPE type, int cells)
     {
-        GameObject grid = GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/" + panel + "/Scroll/Grid");
+        GameObject grid = GameScene.Path(TestScene.Ingame.gameObject, "PanelBottom/" + panel + "/Scroll/Grid");
         GameScene.Add<UIReuseGrid>(grid);
         for (int i = 0; i < cells; i++)
         {
@@ -70,10 +70,10 @@ public class ShopTests : GameTest
             cell.type = type;
             GameScene.Build(go, "Icon:UISprite,UIButton", "Button:UIButton,BoxCollider", "Button2:UIButton", "Button/On:UISprite", "Button/Off:UISprite");
             cell.icon = go.transform.FindChild("Icon").GetComponent<UISprite>();
-            cell.name = GameScene.Label(go, "Name");
-            cell.cost = new[] { GameScene.Label(go, "Cost") };
-            cell.desc = new[] { GameScene.Label(go, "Desc") };
-            cell.buttonText = new[] { GameScene.Label(go, "Button/Text") };
+            cell.name = TestScene.Label(go, "Name");
+            cell.cost = new[] { TestScene.Label(go, "Cost") };
+            cell.desc = new[] { TestScene.Label(go, "Desc") };
+            cell.buttonText = new[] { TestScene.Label(go, "Button/Text") };
             cell.button = new[] { go.transform.FindChild("Button").GetComponent<UIButton>(), go.transform.FindChild("Button2").GetComponent<UIButton>() };
             cell.enable = new[] { go.transform.FindChild("Button/On").GetComponent<UISprite>() };
             cell.disable = new[] { go.transform.FindChild("Button/Off").GetComponent<UISprite>() };
@@ -82,7 +82,7 @@ public class ShopTests : GameTest
 
     static itemCell Cell(string panel, int index)
     {
-        return GameScene.Path(GameScene.Ingame.gameObject, "PanelBottom/" + panel + "/Scroll/Grid/Cell" + index).GetComponent<itemCell>();
+        return GameScene.Path(TestScene.Ingame.gameObject, "PanelBottom/" + panel + "/Scroll/Grid/Cell" + index).GetComponent<itemCell>();
     }
 
     static void Press(UIButton button)
@@ -92,7 +92,7 @@ public class ShopTests : GameTest
 
     static GameObject Popup(string name)
     {
-        return GameScene.Ingame.getPopup(0, name);
+        return TestScene.Ingame.getPopup(0, name);
     }
 
     /// <summary>Runs the frame loop for a span of game time in frames of one second.</summary>
@@ -222,7 +222,7 @@ public class ShopTests : GameTest
     {
         Stage();
         // The boost list popup with its grid of EFFECT cells (scene content).
-        GameObject list = GameScene.Path(GameScene.Ingame.gameObject, "PanelPopUp/PanelEffectList");
+        GameObject list = GameScene.Path(TestScene.Ingame.gameObject, "PanelPopUp/PanelEffectList");
         list.SetActive(false);
         list.AddComponent<UIPopUpEffectList>();
         GameObject grid = GameScene.Path(list, "Scroll/Grid");
@@ -231,8 +231,8 @@ public class ShopTests : GameTest
         go.SetActive(false);
         itemCell cell = go.AddComponent<itemCell>();
         cell.type = ITEM_TYPE.EFFECT;
-        cell.name = GameScene.Label(go, "Name");
-        cell.desc = new[] { GameScene.Label(go, "Time"), GameScene.Label(go, "Effect") };
+        cell.name = TestScene.Label(go, "Name");
+        cell.desc = new[] { TestScene.Label(go, "Time"), TestScene.Label(go, "Effect") };
 
         // 90 min 30 s of Tap Fury; the player taps its icon on the strip.
         User.effBottom.insert(EFFECT_ITEM.SHOP_TAP_ATTACK, 5430, 1);
@@ -254,7 +254,7 @@ public class ShopTests : GameTest
     public void Shop_ad_box_shows_only_when_an_ad_is_ready_and_its_video_opens_the_reward()
     {
         Stage();
-        GameObject box = GameScene.Ingame.getResource("PPLBoxButton2");
+        GameObject box = TestScene.Ingame.getResource("PPLBoxButton2");
         // The box waits hidden in the scene until the game shows it.
         box.SetActive(false);
 
@@ -269,7 +269,7 @@ public class ShopTests : GameTest
 
         // The player opens the box (the Gold ad) and plays its video.
         User.currentAD = AD_ROW.GOLD_INCREASE;
-        GameScene.Ingame.ClickPPIBox2();
+        TestScene.Ingame.ClickPPIBox2();
         Assert.True(Popup("PanelPPLBox2").activeSelf);
         Assert.Equal("100% more gold,\n300 sec", Popup("PanelPPLBox2").transform.FindChild("effectDesc").GetComponent<UILabel>().text);
         Press(Popup("PanelPPLBox2").transform.FindChild("Image Button").GetComponent<UIButton>());
@@ -295,7 +295,7 @@ public class ShopTests : GameTest
         Assert.Equal("FREE", free.buttonText[0].text);
         Assert.True(free.disable[0].gameObject.activeSelf);
         Press(free.button[0]);
-        Assert.False(GameScene.Ingame.getPopup(20).activeSelf);
+        Assert.False(TestScene.Ingame.getPopup(20).activeSelf);
 
         Advertisement.SetReady("rewardedVideo", true);
         User.ClickBottomMenu(4);
@@ -305,7 +305,7 @@ public class ShopTests : GameTest
         Press(free.button[0]);
         Advertisement.SetReady("rewardedVideo", true);
         Press(free.button[0]);
-        GameObject popup = GameScene.Ingame.getPopup(20);
+        GameObject popup = TestScene.Ingame.getPopup(20);
         Assert.True(popup.activeSelf);
         Assert.Equal("5 Topaz", popup.transform.GetChild(3).GetComponent<UILabel>().text);
 

@@ -43,7 +43,7 @@ public class UnitTests : GameTest
     [Fact]
     public void SetEnemyHp_gives_boss_hp_on_wave_10_scales_hp_below_stage_30_and_sets_the_reward()
     {
-        GameScene.InGame();
+        TestScene.InGame();
 
         // Below stage 30 the HP is scaled by (1 + stage) * 0.03.
         UnitAttribute normal = EnemyAt(1, 1);
@@ -69,7 +69,7 @@ public class UnitTests : GameTest
     [Fact]
     public void Enemy_hp_debuffs_of_relics_and_heroes_divide_the_hp_each_on_its_own_kind_of_enemy()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         RelicOption relic = MonoSingleton<dataScr>.Instance.relicOption;
         double normal = HpFormula(1, 1) * 0.06;
         double boss = HpFormula(1, 10) * 0.06;
@@ -117,7 +117,7 @@ public class UnitTests : GameTest
     [Fact]
     public void SetDamage_knockback_pushes_the_enemy_away_groggy_and_down_hold_it_then_it_fights_on()
     {
-        GameScene.InGame();
+        TestScene.InGame();
         UnitBase enemy = Enemy();
         double hp = enemy._attribute._hp;
 
@@ -155,13 +155,13 @@ public class UnitTests : GameTest
     [Fact]
     public void The_players_attack_effect_is_the_DATA_EFFECT_row_named_by_PLAYER_column_4()
     {
-        GameScene.InGame();
+        TestScene.InGame();
 
         // PLAYER column 4 (ATTACK_EFFECT) names FX_PLAYER, whose DATA_EFFECT row finishes with
         // Effect_Player_Hit on the DAMAGE bone.
         Assert.Equal("FX_PLAYER", MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.ATTACK_EFFECT, 1));
         EffectAttribute effect = (EffectAttribute)typeof(UnitBase)
-            .GetField("_nomal1_EffectAttribute", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameScene.Player);
+            .GetField("_nomal1_EffectAttribute", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TestScene.Player);
         Assert.Equal("Effect_Player_Hit", effect._finishEffectPrefab);
         Assert.Equal("DAMAGE", effect._finishEffectPosition);
     }
@@ -169,20 +169,20 @@ public class UnitTests : GameTest
     [Fact]
     public void A_troop_looks_for_its_nearest_enemy_on_the_other_side()
     {
-        GameScene.InGame();
-        TroopController heroes = GameScene.Units._troopList[0][0];
-        TroopController enemies = GameScene.Units._troopList[1][0];
+        TestScene.InGame();
+        TroopController heroes = TestScene.Units._troopList[0][0];
+        TroopController enemies = TestScene.Units._troopList[1][0];
 
         Assert.Equal(Enemy().transform.position, heroes.GetNearestEnemyPosition());
         Assert.Equal(Hero().transform.position, enemies.GetNearestEnemyPosition());
-        Assert.Same(Enemy(), GameScene.Units.playerUnit.GetNearestEnemyTarget());
+        Assert.Same(Enemy(), TestScene.Units.playerUnit.GetNearestEnemyTarget());
     }
 
     [Fact]
     public void Stacked_auto_tap_boosts_multiply_each_auto_tap_by_the_number_of_copies()
     {
         FightWave(1, 4);
-        GameScene.Units.UnLockPlayerTap(); // scene content, as in BattleTests
+        TestScene.Units.UnLockPlayerTap(); // scene content, as in BattleTests
         UnitBase enemy = Enemy();
         double hp = enemy._attribute._hp;
 

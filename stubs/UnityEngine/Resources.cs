@@ -51,6 +51,18 @@ namespace UnityEngine
             return asset;
         }
 
+        // The live placeholders of the type kept at "<folder>/<name>" (a bundle's content).
+        internal static List<Object> InFolder(string folder, Type type)
+        {
+            List<Object> found = new List<Object>();
+            foreach (KeyValuePair<string, Object> pair in s_Loaded)
+            {
+                string path = pair.Key.Substring(pair.Key.IndexOf('|') + 1);
+                if (path == folder + "/" + LastPart(path) && type.IsInstanceOfType(pair.Value) && Object.IsAlive(pair.Value)) found.Add(pair.Value);
+            }
+            return found;
+        }
+
         internal static void Reset()
         {
             s_Loaded.Clear();
@@ -81,10 +93,12 @@ namespace UnityEngine
             return asset;
         }
 
-        // The bundle's content is not here: the request is done at once and holds nothing.
+        // The bundle's content: the assets of type T kept at "<bundle>/<name>", handed out at once.
         public AssetBundleRequest LoadAllAssetsAsync<T>()
         {
             AssetBundleRequest request = new AssetBundleRequest();
+            request.m_AllAssets = Resources.InFolder(m_Name, typeof(T)).ToArray();
+            m_Loaded.AddRange(request.m_AllAssets);
             request.m_IsDone = true;
             request.m_Progress = 1f;
             return request;

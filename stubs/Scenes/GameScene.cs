@@ -1,3 +1,5 @@
+// Stand-in for the engine's scenes and the asset bundles' prefabs: what the start scene and the
+// stage scenes hold and what the bundles bring, built from code where the engine would load them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,14 +9,13 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Builds what the game's scenes would hold and the code names (objects by name or path, with the
-/// game's own components), and loads the shipped data as the boot does. The asset bundles are not
-/// here: the prefabs the code loads by name are blank placeholders put where the bundle load puts
-/// them, carrying the components the code reads from them.
+/// game's own components). The asset bundles are not here: the prefabs the code loads by name are
+/// blank placeholders kept where the bundle stand-in hands them out ("bundle/name"), carrying the
+/// components the code reads from them.
 /// </summary>
 public static class GameScene
 {
     public static mainManager Main;
-    public static GameObject UIRoot;
 
     /// <summary>
     /// The object at path ("a/b/c") below parent, made where it is missing; a part "#n" is the
@@ -52,12 +53,6 @@ public static class GameScene
         return parent.transform.GetChild(index).gameObject;
     }
 
-    /// <summary>A tap on a button, as NGUI delivers it.</summary>
-    public static void Tap(Component button)
-    {
-        button.gameObject.SendMessage("OnClick");
-    }
-
     public static T Add<T>(GameObject go) where T : Component
     {
         T component = go.GetComponent<T>();
@@ -90,70 +85,28 @@ public static class GameScene
         }
     }
 
-    /// <summary>A label at path below parent.</summary>
-    public static UILabel Label(GameObject parent, string path)
+    /// <summary>
+    /// The placeholder prefab of that name in the default bundle (or the stage's instance bundle):
+    /// the bundle stand-in hands out the placeholder kept at "bundle/name".
+    /// </summary>
+    static GameObject Prefab(string name, bool stageInstance = false)
     {
-        return Add<UILabel>(Path(parent, path));
+        return Resources.Load<GameObject>((stageInstance ? "bundleinstance/" : "bundledef/") + name);
     }
 
     /// <summary>
-    /// The boot scene's managers and the UI Root with externalScr (which adds dataScr and awsScr),
-    /// then frames until awsScr reports the data load done. mainManager stays disabled: its own
-    /// boot (bundles, prologue, title) is not run here. The UI Root is filled before it wakes, as
-    /// the bundle's UI Root comes with its content.
+    /// A default bundle's prefab made after the bundle load (named by the data), put where the load
+    /// puts the bundle's prefabs.
     /// </summary>
-    public static void LoadData(TEST mode = TEST.RELEASE)
+    static GameObject Loaded(GameObject prefab)
     {
-        // The boot scene names mainManager's object "manager" (UIManager.Start, UITutorialSystem).
-        GameObject main = new GameObject("manager");
-        main.AddComponent<AudioSource>();
-        Main = main.AddComponent<mainManager>();
-        Main.enabled = false;
-        Main.test = mode;
-        Main.fonts = new Font[] { Resources.Load<Font>("Font/GodoB"), Resources.Load<Font>("Font/NotoSansB") };
-        if (!PlayerPrefs.HasKey(Constant.Constant.IS_KOREA))
-        {
-            PlayerPrefs.SetInt(Constant.Constant.IS_KOREA, 1);
-        }
-
-        UIRoot = new GameObject("UI Root");
-        UIRoot.SetActive(false);
-        UIRoot.AddComponent<externalScr>().db = "test-db-key";
-        UIRootPrefab(UIRoot);
-        UIRoot.SetActive(true);
-
-        for (int i = 0; i < 10 && !MonoSingleton<awsScr>.Instance.onload; i++)
-        {
-            FrameLoop.RunFrames(1);
-        }
-    }
-
-    /// <summary>Puts a placeholder prefab where the bundle load would put the asset of that name.</summary>
-    public static GameObject Prefab(string name, bool stageInstance = false)
-    {
-        // The bundle stand-in hands out the placeholder kept at "<bundle>/<name>".
-        GameObject prefab = Resources.Load<GameObject>((stageInstance ? "bundleinstance/" : "bundledef/") + name);
-        string field = stageInstance ? "gameInstanceObj" : "gameObj";
         Dictionary<string, GameObject> assets = (Dictionary<string, GameObject>)typeof(mainManager)
-            .GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
-        assets[name] = prefab;
+            .GetField("gameObj", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
+        assets[prefab.name] = prefab;
         return prefab;
     }
 
-    /// <summary>A placeholder sound clip where the sound bundle load would put it.</summary>
-    public static void Sound(string name)
-    {
-        Dictionary<string, AudioClip> clips = (Dictionary<string, AudioClip>)typeof(mainManager)
-            .GetField("audioObj", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
-        clips[name] = Resources.Load<AudioClip>("Sound/" + name);
-    }
-
-    // ---- the in-game scene ----
-
-    // Set by InGame(): the open in-game panel, the battle's UnitManager and the player's avatar.
-    public static UIIngamePanel Ingame;
-    public static UnitManager Units;
-    public static UserCharacter Player;
+    // ---- the UI Root of the default bundle ----
 
     /// <summary>What the UI Root prefab holds that the code names.</summary>
     static readonly string[] UIRootContent =
@@ -248,7 +201,7 @@ public static class GameScene
     /// the in-game panel closed until the stage opens it, the managers and the Inspector
     /// references the code reads.
     /// </summary>
-    static void UIRootPrefab(GameObject root)
+    public static void UIRootPrefab(GameObject root)
     {
         Build(root, UIRootContent);
         Build(root, new List<string>(SkillButtons()).ToArray());
@@ -281,44 +234,22 @@ public static class GameScene
         root.transform.GetChild(0).GetComponent<Camera>().cullingMask = 1 << LayerMask.NameToLayer("UI");
     }
 
+    // ---- the start scene ----
+
     /// <summary>
-    /// The boot as far as the stage: the data load with the UI Root of the bundle, the boot scene's
-    /// loading panels, the bundles' prefabs and sounds the code loads by name, then the game's own
-    /// mainManager.sceneInit, run until the in-game panel has started and the first wave fights
-    /// (an error logged on the way fails the test, as any does: GameTest).
+    /// The start scene: mainManager (on "manager", with its AudioSource) in the given mode, its
+    /// panels below loadUI, closed until it opens each, and HBUtility; then what the bundles hold,
+    /// and what each stage scene holds as it loads (subscribed before the UI Root's externalScr, so
+    /// that the scene's objects are there before it hears of the load).
     /// </summary>
-    public static void InGame()
+    public static mainManager StartScene(TEST mode)
     {
-        // Before LoadData, so that on every load of a stage the scene's objects are there before
-        // externalScr hears of it (the subscription ends with the test's FrameLoop.Reset).
         SceneManager.sceneLoaded += StageScene;
-        LoadData(TEST.RELEASE);
-        BootScene();
-        Bundles();
+        GameObject main = new GameObject("manager");
+        main.AddComponent<AudioSource>();
+        Main = main.AddComponent<mainManager>();
+        Main.test = mode;
 
-        Main.StartCoroutine(Main.sceneInit());
-        for (int i = 0; i < 500 && !Started(); i++)
-        {
-            FrameLoop.RunFrames(1);
-        }
-        if (!Started())
-        {
-            throw new InvalidOperationException("The stage did not start within 500 frames.");
-        }
-        Ingame = UserDataManager.Instance.GetUIIngamePanel();
-        Units = UnitManager.Instance;
-        Player = (UserCharacter)Units.playerUnit._unit[0];
-    }
-
-    // sceneInit ran to its end (firstStart, onLoad) and UnitManager started the first wave.
-    static bool Started()
-    {
-        return Main.onLoad && UnitManager.Instance != null && UnitManager.Instance._isBattleStart;
-    }
-
-    /// <summary>The boot scene's objects that mainManager keeps across scene loads (mainManager.Start).</summary>
-    static void BootScene()
-    {
         GameObject loadUI = new GameObject("loadUI");
         Main.loadUI = loadUI;
         Main.logoPanel = Child(loadUI, 0);
@@ -327,15 +258,31 @@ public static class GameScene
         Main.loadingPanel = Child(loadUI, 3);
         Main.prologuePanel = Child(loadUI, 4);
         Main.systemPopPanel = Child(loadUI, 5);
+        foreach (Transform panel in loadUI.transform)
+        {
+            panel.gameObject.SetActive(false);
+        }
         Build(Main.titlePanel, "#2:UISprite", "#4:UILabel");
         Build(Main.loadingPanel, "#1:UISprite");
-        GameObject utility = new GameObject("HBUtility");
-        utility.AddComponent<HBUtility>();
+        // The prologue's blank widgets, which showPrologue turns off but for those of the chapter it
+        // shows: children 0-7, the two languages' roots at 6 and 7 with children 0-2, child 0 tweened
+        // in and holding the four chapters' pages.
+        for (int child = 0; child < 8; child++)
+        {
+            Build(Main.prologuePanel, "#" + child + ":UISprite");
+        }
+        foreach (string language in new[] { "#6/", "#7/" })
+        {
+            Build(Main.prologuePanel, language + "#0:TweenPosition", language + "#1:UISprite", language + "#2:UISprite");
+            for (int page = 0; page < 4; page++)
+            {
+                Build(Main.prologuePanel, language + "#0/#" + page + ":UISprite");
+            }
+        }
+        new GameObject("HBUtility").AddComponent<HBUtility>();
 
-        dontDestroyManager.donDestroyObj(Main.gameObject);
-        dontDestroyManager.donDestroyObj(loadUI);
-        dontDestroyManager.donDestroyObj(utility);
-        dontDestroyManager.donDestroyObj(UIRoot);
+        Bundles();
+        return Main;
     }
 
     /// <summary>
@@ -381,6 +328,11 @@ public static class GameScene
     /// <summary>The prefabs and sounds of the bundles that the start loads by name.</summary>
     static void Bundles()
     {
+        // The UI Root, which the boot instantiates from the default bundle.
+        GameObject uiRoot = Prefab("UI Root");
+        uiRoot.AddComponent<externalScr>().db = "ui-root-db-key";
+        UIRootPrefab(uiRoot);
+
         foreach (string entry in BundlePrefabs)
         {
             int slash = entry.IndexOfAny(new[] { '/', ':' });
@@ -397,24 +349,6 @@ public static class GameScene
         // The ranged units' range bound is a trigger sphere.
         Prefab("UnitRangeBound").GetComponent<SphereCollider>().isTrigger = true;
 
-        // The heroes of the HEROES table (PREFAB column) with their animator, mesh and the bone
-        // effects hit.
-        dataScr data = MonoSingleton<dataScr>.Instance;
-        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; row++)
-        {
-            Build(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row)), ":Animator", "Mesh:SkinnedMeshRenderer", "Effect_Body");
-        }
-
-        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds,
-        // but for the gold monster (UnitManager.MakeEnemyUnit's list 600501006): no stage's
-        // instance load brings it, so it is the default bundle's.
-        List<string> gold = data.getGameDataQuery(DATA_TABLE.STAGE_ENEMY_RANDOM, (int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID, "600501006").ConvertAll(listed => listed["Enemy_ID"].ToString());
-        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.ENEMY).Rows.Count; row++)
-        {
-            bool instance = !gold.Contains(data.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ID, row));
-            Build(Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), instance), "Mesh:SkinnedMeshRenderer", "Effect_Body");
-        }
-
         // Every effect prefab of the effect table.
         string[] effects = File.ReadAllLines(System.IO.Path.Combine(Application.streamingAssetsPath, "DATA_EFFECT.csv"));
         string[] columns = effects[0].Split(',');
@@ -430,27 +364,14 @@ public static class GameScene
             }
         }
 
-        // The start points of the troops (children "player"+row, "enemy"0-5, "userPosition"),
-        // inside the path-finding grid (centre 31, 0, 28), the heroes facing the enemies.
-        GameObject startPoint = Prefab("StartPoint");
-        for (int i = 0; i < data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-        {
-            Path(startPoint, "player" + i).transform.position = new Vector3(25 + (i % 4) * 4, 0, 14 + (i / 4) * 4);
-        }
-        for (int i = 0; i < 6; i++)
-        {
-            Path(startPoint, "enemy" + i).transform.position = new Vector3(27 + (i % 3) * 4, 0, 36 + (i / 3) * 4);
-        }
-        Path(startPoint, "userPosition").transform.position = new Vector3(31, 0, 10);
-
         // The sounds by the names SoundManager plays.
         foreach (FieldInfo field in typeof(SoundManager.SoundList).GetFields())
         {
-            Sound((string)field.GetValue(new SoundManager.SoundList()));
+            Resources.Load<AudioClip>("bundlesound/" + field.GetValue(new SoundManager.SoundList()));
         }
         for (int skill = 1; skill <= 5; skill++)
         {
-            Sound(new SoundManager.SoundList()._startSkill + skill);
+            Resources.Load<AudioClip>("bundlesound/" + new SoundManager.SoundList()._startSkill + skill);
         }
     }
 
@@ -462,5 +383,45 @@ public static class GameScene
         camera.AddComponent<Camera>();
         new GameObject("StartPoint");
         new GameObject("DummyStartPoint");
+        DataPrefabs();
+    }
+
+    /// <summary>
+    /// The prefabs that the data names, put in place once the data is loaded: the heroes, the
+    /// enemies and the troops' start points.
+    /// </summary>
+    static void DataPrefabs()
+    {
+        // The heroes of the HEROES table (PREFAB column) with their animator, mesh and the bone
+        // effects hit.
+        dataScr data = MonoSingleton<dataScr>.Instance;
+        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; row++)
+        {
+            Build(Loaded(Prefab(data.getGameData(DATA_TABLE.HEROES, 2, row))), ":Animator", "Mesh:SkinnedMeshRenderer", "Effect_Body");
+        }
+
+        // The enemies of the ENEMY table (PREFAB column), which the stage's instance bundle holds,
+        // but for the gold monster (UnitManager.MakeEnemyUnit's list 600501006): no stage's
+        // instance load brings it, so it is the default bundle's.
+        List<string> gold = data.getGameDataQuery(DATA_TABLE.STAGE_ENEMY_RANDOM, (int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID, "600501006").ConvertAll(listed => listed["Enemy_ID"].ToString());
+        for (int row = 1; row <= data.getGameDataTable(DATA_TABLE.ENEMY).Rows.Count; row++)
+        {
+            bool instance = !gold.Contains(data.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ID, row));
+            GameObject enemy = Prefab(data.getGameData(DATA_TABLE.ENEMY, 2, row), instance);
+            Build(instance ? enemy : Loaded(enemy), "Mesh:SkinnedMeshRenderer", "Effect_Body");
+        }
+
+        // The start points of the troops (children "player"+row, "enemy"0-5, "userPosition"),
+        // inside the path-finding grid (centre 31, 0, 28), the heroes facing the enemies.
+        GameObject startPoint = Loaded(Prefab("StartPoint"));
+        for (int i = 0; i < data.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
+        {
+            Path(startPoint, "player" + i).transform.position = new Vector3(25 + (i % 4) * 4, 0, 14 + (i / 4) * 4);
+        }
+        for (int i = 0; i < 6; i++)
+        {
+            Path(startPoint, "enemy" + i).transform.position = new Vector3(27 + (i % 3) * 4, 0, 36 + (i / 3) * 4);
+        }
+        Path(startPoint, "userPosition").transform.position = new Vector3(31, 0, 10);
     }
 }
