@@ -96,7 +96,7 @@ public static class TestScene
     }
 
     // sceneInit ran to its end (firstStart, onLoad) and UnitManager started the first wave.
-    public static bool Started()
+    static bool Started()
     {
         return GameScene.Main.onLoad && UnitManager.Instance != null && UnitManager.Instance._isBattleStart;
     }
