@@ -17,7 +17,7 @@ partial class testcs : MonoBehaviour
     public string GetString(string key)
     {
         string pass = dataPassword;
-        MD5 md5 = MD5.Create();  // md5
+        using MD5 md5 = MD5.Create();  // md5
 
         System.Byte[] md5key = md5.ComputeHash(Encoding.UTF8.GetBytes(key)); // key인코드 결과값 굽기 md5 이용
         string evenKey = Encoding.UTF8.GetString(md5key); // 일반 Key를 인식하지 못하게 변경된 key
@@ -36,10 +36,10 @@ partial class testcs : MonoBehaviour
         System.Byte[] inputvalue = Convert.FromBase64String(value);
 
         //triple des solution
-        TripleDES crypt = new TripleDESCryptoServiceProvider();
+        using TripleDES crypt = new TripleDESCryptoServiceProvider();
         crypt.Key = arrKey;
         crypt.Mode = CipherMode.ECB;
-        ICryptoTransform cipher = crypt.CreateDecryptor();
+        using ICryptoTransform cipher = crypt.CreateDecryptor();
         System.Byte[] arrBytValue = cipher.TransformFinalBlock(inputvalue, 0, inputvalue.Length);
 
         string resultData = Encoding.UTF8.GetString(arrBytValue);

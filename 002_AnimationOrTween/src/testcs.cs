@@ -12,7 +12,7 @@ partial class testcs : MonoBehaviour
 		{
 		    string password = dataPassword;
 		
-		    MD5 md5 = new MD5CryptoServiceProvider();
+		    using MD5 md5 = new MD5CryptoServiceProvider();
 		    Byte[] temp = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
 		    string test = UTF8Encoding.UTF8.GetString(temp);
 			
@@ -26,10 +26,10 @@ partial class testcs : MonoBehaviour
 			
 			Byte[] data = System.Text.UTF8Encoding.UTF8.GetBytes(value);
 			
-		    TripleDES tripDes = new TripleDESCryptoServiceProvider(); // setup our encryptor
+		    using TripleDES tripDes = new TripleDESCryptoServiceProvider(); // setup our encryptor
 		    tripDes.Key = key_data; // set our key
 		    tripDes.Mode = CipherMode.ECB;
-		    ICryptoTransform transform = tripDes.CreateEncryptor(); // create an encryptor for our symmetric algorithm (key)
+		    using ICryptoTransform transform = tripDes.CreateEncryptor(); // create an encryptor for our symmetric algorithm (key)
 		
 		    byte[] encryptedData = transform.TransformFinalBlock (data, 0, data.Length);
 		    string base64String = System.Convert.ToBase64String(encryptedData);
