@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -141,6 +143,27 @@ public class BattleTests : GameTest
     }
 
     [Fact]
+    public void A_ranged_enemy_out_of_reach_gets_its_path_from_the_grid_and_can_ask_for_the_next()
+    {
+        UnityEngine.Random.InitState(3); // a ranged enemy (ENEMY CLASS 2) comes in the first waves
+        TestScene.InGame();
+        RangeEnemyController ranged;
+        for (int wave = 1; (ranged = TestScene.Units._troopList[1].Where(t => t != null && t._unit[0].gameObject.activeSelf)
+            .Select(t => t._unit[0]).OfType<RangeEnemyController>().FirstOrDefault()) == null; wave++)
+        {
+            Assert.True(wave < 9, "no ranged enemy before the boss wave");
+            KillWave();
+            RunUntil(() => TestScene.Units._isBattleStart && User(USER_ROW.WAVE) == wave + 1, 5f);
+        }
+        Func<string, object> field = name => typeof(UnitBase).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ranged);
+
+        // It walks on the heroes and repaths on the way (UnitBase.PathMoveUpdate): the Seeker's
+        // answer brings the path and clears the request.
+        RunUntil(() => ((List<Vector3>)field("_vectorPath")).Count > 0, 3f);
+        Assert.False((bool)field("_pathRequest"));
+    }
+
+    [Fact]
     public void The_enemy_hp_bar_fills_to_the_whole_percent_at_or_below_the_hp_left_in_every_band()
     {
         TestScene.InGame();
@@ -194,7 +217,7 @@ public class BattleTests : GameTest
         Assert.Equal(hp - critical, enemy._attribute._hp, 6);
         UILabel label = Assert.Single(DamageLabels());
         Assert.Equal(Constant.Constant.GetTextUnit(critical), label.text);
-        Assert.Equal(25, label.fontSize); // the critical style
+        Assert.Equal(50, label.fontSize); // the critical style, larger than a normal hit
         Assert.Equal(0.3f, GameObject.Find("Main Camera Parent").GetComponent<CameraShake2>().shakeDuration, 2);
     }
 

@@ -299,6 +299,16 @@ public class HeroTests : HeroStageTest
         Assert.Equal(UnitBase.UNIT_STATE.ATTACK, archer._state);
         double attack = Hero(2)._nowAttackPower;
         Assert.Contains(Math.Round(1000 - enemy._attribute._hp, 6), new[] { Math.Round(attack, 6), Math.Round(attack * Hero(2)._nowCriticalPower, 6) });
+
+        // The enemy out of the Archer's range is no longer its target; back in range, it is
+        // listed once.
+        Vector3 inRange = enemy.transform.position;
+        enemy.transform.position = inRange + Vector3.forward * 40;
+        FrameLoop.RunFrames(1);
+        Assert.DoesNotContain(enemy, archer._unitRangeBound._contactUnit);
+        enemy.transform.position = inRange;
+        FrameLoop.RunFrames(1);
+        Assert.Single(archer._unitRangeBound._contactUnit, enemy);
     }
 
     [Fact]

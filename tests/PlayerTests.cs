@@ -347,6 +347,29 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
+    public void War_cry_adds_its_value_to_a_heros_hit_once_even_when_the_hero_levels_up_during_it()
+    {
+        // War Cry: the fifth skill, row 5 of the grid; GOLD_UNLOCK 5000000, VALUE 5000 = +50% hero attack.
+        itemCell warCry = PlayerPanelWithGold(5000100)[5];
+        UIReuseGrid heroes = HeroScene.Grid("PanelHeroUpGrade", ITEM_TYPE.HERO);
+        TestScene.Tap(warCry.button[0]);
+        TestScene.Tap(SkillButton(4).GetComponent<UIButton>());
+
+        // The Knight levels up on the hero panel while it lasts.
+        MonoSingleton<UIPanelBottomButton>.Instance.ClickHero();
+        TestScene.Tap(HeroScene.Row(heroes, 0).button[0]);
+        Assert.Equal("2", Data.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, 1));
+        UnitAttribute knight = BattleTests.Hero()._attribute;
+        UnitBase enemy = BattleTests.Enemy();
+        enemy._attribute._hp = 1000;
+        BattleTests.RunUntil(() => enemy._attribute._hp < 1000, 5f);
+
+        // Lv.2 attacks 4 * 2 * 1.05^2 = 8.82, and 50% more (times its crit power on a critical hit).
+        double attack = 8.82 * 1.5;
+        Assert.Contains(Math.Round(1000 - enemy._attribute._hp, 6), new[] { Math.Round(attack, 6), Math.Round(attack * knight._nowCriticalPower, 6) });
+    }
+
+    [Fact]
     public void Shadow_clone_cast_strikes_an_enemy_with_the_tap_damage_raised_by_the_skill_value()
     {
         // Shadow Clone: the second skill, row 2 of the grid; GOLD_UNLOCK 5000, VALUE 5000 = +50%.

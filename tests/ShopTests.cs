@@ -251,7 +251,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Shop_ad_box_shows_only_when_an_ad_is_ready_and_its_video_opens_the_reward()
+    public void Shop_ad_box_shows_only_when_an_ad_is_ready_and_its_video_opens_the_reward_whose_boost_keeps_its_time_over_a_restart()
     {
         Stage();
         GameObject box = TestScene.Ingame.getResource("PPLBoxButton2");
@@ -284,6 +284,16 @@ public class ShopTests : GameTest
         Press(Popup("PanelPPLReward2").transform.FindChild("Image Button").GetComponent<UIButton>());
         FrameLoop.RunFrames(1);
         Assert.Equal(EFFECT_ITEM.AD_GOLD, Assert.Single(User.effBottom.list).eff);
+
+        // 100 of its 300 s run; the game leaves (the pause saves the boost) and starts again.
+        RunSeconds(100);
+        FrameLoop.SendApplicationPause(true);
+        FrameLoop.SendApplicationQuit();
+        FrameLoop.Reset();
+        TestScene.InGame();
+        effectBottom.effectItem boost = Assert.Single(User.effBottom.list);
+        Assert.Equal(EFFECT_ITEM.AD_GOLD, boost.eff);
+        Assert.Equal(200, Assert.Single(boost.repList));
     }
 
     [Fact]

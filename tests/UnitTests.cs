@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -109,6 +110,12 @@ public class UnitTests : GameTest
         AssertClose(total / 1.5, Enemy(1)._attribute._totalHp);
         AssertClose(total / 1.5, enemy._attribute._totalHp);
         AssertClose(total / 1.5 / 2, enemy._attribute._hp);
+
+        // A second copy (5000 more) divides the stage's HP by 2, not the lowered HP once more.
+        UserDataManager.Instance.effBottom.insert(EFFECT_ITEM.AD_ENEMY_HP);
+        FrameLoop.RunFrames(1);
+        AssertClose(total / 2, enemy._attribute._totalHp);
+        AssertClose(total / 2 / 2, enemy._attribute._hp);
     }
 
     // Back in the fight: moving on the enemy (melee directly, ranged by path) or attacking it.
@@ -164,6 +171,21 @@ public class UnitTests : GameTest
             .GetField("_nomal1_EffectAttribute", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TestScene.Player);
         Assert.Equal("Effect_Player_Hit", effect._finishEffectPrefab);
         Assert.Equal("DAMAGE", effect._finishEffectPosition);
+    }
+
+    [Fact]
+    public void Unit_effects_pool_by_their_DATA_EFFECT_equip_type_and_a_heal_finish_thirty_times()
+    {
+        TestScene.InGame();
+        MakeUnit makeUnit = (MakeUnit)typeof(UnitManager).GetField("_makeUnit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TestScene.Units);
+
+        // The Healer's FX_HEAL fires Effect_Heal (HEAL) and the Sorcerer's FX_MAGIC_FIELD fires
+        // Effect_Magic_Field (DURATION_MASIC): both play as duration effects. FX_HEAL finishes
+        // with Effect_Heal_Hit, which the pool holds 30 times.
+        Assert.Equal("DurationDamage", makeUnit._effectSaveData["Effect_Heal"]._scriptName);
+        Assert.Equal("DurationDamage", makeUnit._effectSaveData["Effect_Magic_Field"]._scriptName);
+        Assert.Equal(30, GameObject.Find("ObjectPool(Clone)").GetComponentsInChildren<MarchingBytes.PoolObject>(true)
+            .Count(pooled => pooled.poolName == "Effect_Heal_Hit"));
     }
 
     [Fact]

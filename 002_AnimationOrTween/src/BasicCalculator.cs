@@ -929,8 +929,8 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
         // 계산된 결과 Lv
         int resultValue = currentLv + lvUpNum;
 
-        // The level is clamped to maxLV. The topaz timer below is still reduced by the full
-        // lvUpNum, so a clamped level-up reduces it more than the actual gain in level.
+        // The level is clamped to maxLV, and the topaz timer below is reduced by the levels
+        // actually gained.
         if (resultValue > maxLv)
         {
             resultValue = maxLv;
@@ -944,7 +944,7 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
         {
             // This shortens the current cycle immediately, not only the next one. The timer can go
             // to zero or below, which triggers a payout on the next update.
-            currentProgressTime[questID - 1, 1] -= lvUpNum * progressTimeReduction;
+            currentProgressTime[questID - 1, 1] -= (resultValue - currentLv) * progressTimeReduction;
         }
     }
 

@@ -58,8 +58,6 @@ public class BuffController : MonoBehaviour {
 			break;
 		
 		case (int)SkillEffect.EFFECT_TYPE.SKILL_TERM_PLUS:
-			// Unlike SKILL_TERM_MINUS, OnDestroy has no undo for this type, so the added cooldown
-			// stays after expiry.
 			_UnitBase._skillAttribute._cool += _value;	//중첩 가능
 			break;
 		}
@@ -107,6 +105,7 @@ public class BuffController : MonoBehaviour {
 			break;
 		
 		case (int)SkillEffect.EFFECT_TYPE.SKILL_TERM_PLUS:
+			_UnitBase._skillAttribute._cool -= _value;
 			break;
 		}
 	}

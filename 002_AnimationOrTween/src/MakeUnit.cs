@@ -407,8 +407,7 @@ public class MakeUnit
 
     private void MakeEffectPoolData(EffectAttribute effectAttribute)
     {
-        // Mirrors the pooling rules in MakeEffect but without the index checks. Only "True" and
-        // "TRUE" count as enabled.
+        // Mirrors the pooling rules in MakeEffect. Only "True" and "TRUE" count as enabled.
         if (effectAttribute != null)
         {
             if (effectAttribute._readyIsPlay == "True" || effectAttribute._readyIsPlay == "TRUE")
@@ -534,13 +533,11 @@ public class MakeUnit
                 effectAttrList[i]._firingEffectPosition = effectManual.GetString(effectName, "FIRING_EFFECT_POSITION");
                 effectAttrList[i]._firingAudioClip = effectManual.GetString(effectName, "FIRING_AUDIOCLIP");
 
-                // The radial and duration branches need i > 1. With only two slots, index 0 never
-                // meets this, so those effects pool as arrow or effectOne here.
-                if (i > 1 && effectAttrList[i]._firingMovingType == "RADIAL")
+                if (effectAttrList[i]._firingMovingType == "RADIAL")
                 {
                     EasyPoolSkillData(effectAttrList[i]._firingEffectPrefab, 10, true);
                 }
-                else if (i > 1 && effectAttrList[i]._firingEffectEquipType == "HEAL" || i > 1 && effectAttrList[i]._firingEffectEquipType == "DURATION_MASIC")
+                else if (effectAttrList[i]._firingEffectEquipType == "HEAL" || effectAttrList[i]._firingEffectEquipType == "DURATION_MASIC")
                 {
                     EasyPoolData(effectAttrList[i]._firingEffectPrefab, "duration");
                 }
@@ -577,9 +574,8 @@ public class MakeUnit
                 effectAttrList[i]._finishEffectPosition = effectManual.GetString(effectName, "FINISH_EFFECT_POSITION");
                 effectAttrList[i]._finishAudioClip = effectManual.GetString(effectName, "FINISH_AUDIOCLIP");
 
-                // Same index guard as above, so a HEAL finish at index 0 is pooled as effectOne
-                // with count 1, not 30.
-                if (i > 1 && effectAttrList[i]._firingEffectEquipType == "HEAL")
+                // A heal finish effect is set to 30 copies.
+                if (effectAttrList[i]._firingEffectEquipType == "HEAL")
                 {
                     EasyPoolSkillData(effectAttrList[i]._finishEffectPrefab, 30, false);
                 }

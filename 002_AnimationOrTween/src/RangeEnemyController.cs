@@ -199,10 +199,10 @@ public class RangeEnemyController : UnitBase {
             _endPosition = _troop.GetNearestEnemyPosition(_myTransform.position).position;
         }
         
-        // The nested call finds _pathRequest already set, so it only repeats the target choice.
+        // Only one path request runs at a time; OnFindCompleted clears _pathRequest.
         if (_pathRequest.Equals(false)) {
             _pathRequest = true;
-			Repath(true);
+			GetComponent<Seeker>().StartPath(_myTransform.position, _endPosition, OnFindCompleted);
 		}
 	}
 
@@ -243,7 +243,6 @@ public class RangeEnemyController : UnitBase {
 			// Skipped while a path request is pending.
 			if (!_pathRequest) {
 				_endPosition = _troop.GetNearestEnemyPosition(_myTransform.position).position;
-                _pathRequest = true;
                 Repath(true);
 			}
 			return; 

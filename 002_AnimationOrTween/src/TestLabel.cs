@@ -53,7 +53,7 @@ public class TestLabel : MonoBehaviour
 		{
 			GetComponent<UILabel>().text = "Death";
 		}
-		else if (isCritical == true && who != DAMAGE_ENUM.SHADOW)
+		else if (isCritical == true && who == DAMAGE_ENUM.HERO)
 		{
 			GetComponent<UILabel>().depth = 35;
 			GetComponent<UILabel>().fontSize = 25;

@@ -1195,13 +1195,12 @@ public class UIIngamePanel : UIParentPanel
 	public void PopUpAllClose()
 	{
 		getPopup(9).transform.localScale = Vector3.one;
-		// Scales down popups in child order but stops completely at index 9; children after 9 are
-		// never reached. Child 9 itself is kept at scale one.
+		// Scales down every popup in child order except child 9, which is kept at scale one.
 		for (int i=0; i<_inGameUiPanelBundle._panelPopUp.transform.childCount; i++)
 		{
 			if (i == 9)
 			{
-				return;
+				continue;
 			}
 			
 			if (getPopup(i).transform.localScale != Vector3.zero)

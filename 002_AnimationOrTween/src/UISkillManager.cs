@@ -99,7 +99,8 @@ public class UISkillManager : MonoSingleton<UISkillManager>
             MonoSingleton<dataScr>.Instance.setUserData((USER_ROW.COOLTIME_SKILL1 + i), USER_COLUMN.VALUE2, _actionTime[i].ToString("#0"));
         }
         // The format is Y-M-D-h-m-s with no padding, and it is read back by GetTransTimeSplit.
-        string getTime = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Day.ToString() + "-" + DateTime.Now.Hour.ToString() + "-" + DateTime.Now.Minute.ToString() + "-" + DateTime.Now.Second.ToString();
+        DateTime now = DateTime.Now;
+        string getTime = now.Year.ToString() + "-" + now.Month.ToString() + "-" + now.Day.ToString() + "-" + now.Hour.ToString() + "-" + now.Minute.ToString() + "-" + now.Second.ToString();
         MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TIME_QUIT, USER_COLUMN.VALUE, getTime);
     }
     public void SetUnitManager(UnitManager unitMG)

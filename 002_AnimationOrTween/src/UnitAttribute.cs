@@ -158,7 +158,7 @@ public class UnitAttribute
         NowAtk = NowHp = NowCri = NowCriRate = NowLvUpCost = 0;
 
         // 전체 부가참조
-        int currentRace = 0;
+        int currentRace = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).race;
         for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
         {
             // The scan stops at the first hero whose active flag is not "2", so only a leading run
@@ -234,12 +234,7 @@ public class UnitAttribute
 
         if (_isHero)  // IS_HERO
         {
-            if (_isAttackBuff)
-            {
-                // An active attack buff is scaled by 100 so it joins the other buffs in hundredths
-                // of a percent.
-                NowAtk += _attackBuff * 100;
-            }
+            // An active attack buff is not counted here: GetAttackPower adds it while it lasts.
             // Buff totals are in units of 0.01%: with power0 = 200 and a total of 1500, attack is
             // 200 + 1500 * 200 * 0.0001 = 230.
             _nowAttackPower = power0 + (NowAtk + theAtk) * power0 * 0.0001;
@@ -342,7 +337,7 @@ public class UnitAttribute
         // Keeps the current HP fraction so a buff change mid-fight keeps the enemy's relative
         // health.
         double nowHpFloat = _hp/_totalHp;
-        // setReEnemyHp reuses enemyHp and doubleWave left by SetEnemyHp, so SetEnemyHp must run
+        // setReEnemyHp reuses doubleStage and doubleWave left by SetEnemyHp, so SetEnemyHp must run
         // first on this object.
         double totalDebuffSheepTap = 0;
         for (int i = 0; i < dataScr.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
@@ -371,7 +366,10 @@ public class UnitAttribute
             isBoss = false;
         }
         //적체력감소
-        enemyHp = enemyHp / (1 + (totalDebuffSheepTap) * 0.0001);
+        enemyHp = (UserDataManager.Instance.stageMan.isGoldMonster ? BasicCalculator.Instance.GetGoldEnemyHP(doubleStage, doubleWave) : BasicCalculator.Instance.GetEnemyHP(doubleStage, doubleWave)) / (1 + (totalDebuffSheepTap) * 0.0001);
+        if (doubleStage < 30) {
+            enemyHp *= (1 + doubleStage) * 0.03;
+        }
         // The enemy keeps its share of the new maximum: the drop in current HP is shown as
         // damage; a rise is treated as zero.
         double dmg = _hp - enemyHp * nowHpFloat;

@@ -49,6 +49,11 @@ public class UnitRangeBound : MonoBehaviour
         }
     }
 
+    void OnTriggerExit(Collider col)
+    {
+        RemoveUnit(col.GetComponent<UnitBase>());
+    }
+
     IEnumerator AttackStartCoroutine()
     {
         // A zero-second wait defers the attack call to a later frame instead of running it inside

@@ -679,7 +679,7 @@ public class UserCharacter : UnitBase
                 SetTapDamage(time);
                 _isSkill3 = true;
                 _skill3Ready.SetActive(true);
-                _skill3Loop.SetActive(true);
+                _skill3Loop.SetActive(_skinnedMesh.activeSelf);
 
                 MonoSingleton<UISkillAndState>.Instance.SetDpsLabel(0, _tapDamage + (_tapDamage * _tapDamageIncrease * 0.01), 1); // 탭데미 지
                 break;
@@ -690,7 +690,7 @@ public class UserCharacter : UnitBase
                 _isSkill4 = true;
                 SetCriticalChance(time);
                 _skill4Ready.SetActive(true);
-                _skill4Loop.SetActive(true);
+                _skill4Loop.SetActive(_skinnedMesh.activeSelf);
                 break;
             case 4:
                 StopCoroutine("DelayTapAttack");

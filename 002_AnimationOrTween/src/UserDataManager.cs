@@ -175,9 +175,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 			_skillDataBundle[i] = new PlayerSkillTable();
 
-			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 7, 1), out _skillDataBundle[i]._holdTime))
+			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 7, i + 1), out _skillDataBundle[i]._holdTime))
 				Debug.LogError("player skill holdtime not found");
-			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 8, 1), out _skillDataBundle[i]._coolTime))
+			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 8, i + 1), out _skillDataBundle[i]._coolTime))
 				Debug.LogError("player skill cooltime not found");
 
 			_skillDataBundle[i]._skillValue = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 5, i + 1) / 100d;

@@ -464,7 +464,7 @@ public class dataScr : MonoSingleton<dataScr>
     public float getRowDataFloat(List<DataRow> rows, DATA_TABLE table, int column, int idx = 1)
     {
         float result = 0;
-        if (!float.TryParse(getRowData(rows, table, idx, 1).ToString(), out result))
+        if (!float.TryParse(getRowData(rows, table, column, idx).ToString(), out result))
         {
             Debug.LogError("table=" + table + " column=" + getGameDataTable(table).Columns[column] + " float not found");
             return result;

@@ -186,9 +186,9 @@ public class effectBottom : MonoBehaviour
 				// and 200 shows as "200".
 				gameObject2.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, 7, (int)eff - 4);
 				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, 2, (int)eff - 4);
-				// Ad boosts take their duration from the table and ignore _sec. A nonzero test
-				// overrides every duration.
-				gameObject2.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : ((double)this.test)));
+				// A new ad boost (_sec 0) takes its duration from the table; a restored one keeps its
+				// saved seconds. A nonzero test overrides every duration.
+				gameObject2.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : _sec) : ((double)this.test)));
 				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
 			else
@@ -211,7 +211,7 @@ public class effectBottom : MonoBehaviour
 			gameObject.GetComponent<effectBottom>().shopList.Add(shopId);
 			if ((int)eff > 4)
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : ((double)this.test)));
+				gameObject.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : _sec) : ((double)this.test)));
 			}
 			else
 			{

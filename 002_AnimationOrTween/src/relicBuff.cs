@@ -113,9 +113,7 @@ public class relicBuff
         itemCostLv = data.getGameDataDouble(DATA_TABLE.RELICS, 9, seq);
         maxLv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 7, seq);
 
-        // The row index here is the literal 1, not seq, so every relic reads the same row's set
-        // id.
-        setId = data.getGameData(DATA_TABLE.RELICS, 16, 1);
+        setId = data.getGameData(DATA_TABLE.RELICS, 16, seq);
         setScore = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 17, seq);
 
         //item_1 opt
