@@ -1,5 +1,5 @@
 // Stand-in for types of the Android play-services bindings named by the project's copied
-// interfaces (002_AnimationOrTween/src/Com/Google/Android/Gms/Common/Api/Com.Google.Android.Gms.cs):
+// interfaces (src/Com/Google/Android/Gms/Common/Api/Com.Google.Android.Gms.cs):
 // types only, nothing calls them.
 namespace Com.Google.Android.Gms.Common.Api
 {

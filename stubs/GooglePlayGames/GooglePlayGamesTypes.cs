@@ -1,5 +1,5 @@
 // Stand-in for types of the Google Play Games plug-in named by the project's copied interfaces
-// (002_AnimationOrTween/src/GooglePlayGames/GooglePlayGames.cs): types only, nothing calls them.
+// (src/GooglePlayGames/GooglePlayGames.cs): types only, nothing calls them.
 namespace GooglePlayGames.Native.PInvoke
 {
     public class PlatformConfiguration
