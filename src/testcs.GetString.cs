@@ -16,13 +16,12 @@ partial class testcs : MonoBehaviour
      */
     public string GetString(string key)
     {
-        string pass = dataPassword;
         using MD5 md5 = MD5.Create();  // md5
 
         System.Byte[] md5key = md5.ComputeHash(Encoding.UTF8.GetBytes(key)); // key인코드 결과값 굽기 md5 이용
         string evenKey = Encoding.UTF8.GetString(md5key); // 일반 Key를 인식하지 못하게 변경된 key
 
-        System.Byte[] arrKey = md5.ComputeHash(Encoding.UTF8.GetBytes(pass)); //md5 변환 key
+        System.Byte[] arrKey = md5.ComputeHash(Encoding.UTF8.GetBytes(dataPassword)); //md5 변환 key
 
         evenKey = key.Substring(1, 1) + evenKey;
 

@@ -10,15 +10,13 @@ partial class testcs : MonoBehaviour
 		//If the value is empty string it will be set to "None";
 		public void SetString(string key, string value)
 		{
-		    string password = dataPassword;
-		
 		    using MD5 md5 = new MD5CryptoServiceProvider();
-		    Byte[] temp = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
-		    string test = UTF8Encoding.UTF8.GetString(temp);
+		    Byte[] md5key = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(key));
+		    string evenKey = UTF8Encoding.UTF8.GetString(md5key);
 			
-		    Byte[] key_data = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(password));
+		    Byte[] key_data = md5.ComputeHash(UTF8Encoding.UTF8.GetBytes(dataPassword));
 			
-			test = key.Substring(1,1)+test;
+			evenKey = key.Substring(1,1)+evenKey;
 			
 			if(value == string.Empty){
 				value = "None";
@@ -34,7 +32,7 @@ partial class testcs : MonoBehaviour
 		    byte[] encryptedData = transform.TransformFinalBlock (data, 0, data.Length);
 		    string base64String = System.Convert.ToBase64String(encryptedData);
 			
-		    PlayerPrefs.SetString(test, base64String);
+		    PlayerPrefs.SetString(evenKey, base64String);
 		}
 
 };
