@@ -242,10 +242,10 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
 
     void ImportPlayerData()
     {
-        tapDamageValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 1);
-        tapDamageValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 2);
-        playerLvUpCostValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 5);
-        playerLvUpCostValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 6);
+        tapDamageValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.TAP_DAMAGE_VAL1);
+        tapDamageValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.TAP_DAMAGE_VAL2);
+        playerLvUpCostValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.PLAYER_LVUP_COST_VAL1);
+        playerLvUpCostValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.PLAYER_LVUP_COST_VAL2);
 
         // Formula values must be loaded before this loop, because every entry is computed from
         // tapDamageValue and playerLvUpCostValue.
@@ -311,23 +311,23 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
     void ImportEnemyData()
     {
         // Enemy HP Value
-        enemyHpValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 8);
-        enemyHpValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 9);
-        enemyHpValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 10);
-        bossHPIncreaseValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 14);
-        bossHPWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 15);
+        enemyHpValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_HP_VAL1);
+        enemyHpValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_HP_VAL2);
+        enemyHpValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_HP_VAL3);
+        bossHPIncreaseValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.BOSS_HP_INC);
+        bossHPWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.BOSS_HP_WEIGHT);
 
         // Enemy Reward Value
-        enemyRewardValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 11);
-        enemyRewardValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 12);
-        enemyRewardValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 13);
+        enemyRewardValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_REWARD_VAL1);
+        enemyRewardValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_REWARD_VAL2);
+        enemyRewardValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.ENEMY_REWARD_VAL3);
 
         ////enemyAP Value
-        enemyAPIncrease = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 38);
-        enemyAPIncreasePerStage = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 39);
-        enemyAPIncreaseMax = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 40);
-        enemyAPBasic = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 41);
-        bossAPBasic = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 42);
+        enemyAPIncrease = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.EnemyAP_Increase);
+        enemyAPIncreasePerStage = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.EnemyAP_IncreasePerStage);
+        enemyAPIncreaseMax = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.EnemyAP_IncreaseMax);
+        enemyAPBasic = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.Enemy_BasicAP);
+        bossAPBasic = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.Boss_BasicAP);
 
         // The table covers 10000 stages by 10 waves. Waves 1 to 9 are regular enemies and index 9
         // (wave 10) holds the boss values.
@@ -538,32 +538,32 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
     void ImportHeroesData()
     {
         // Value : HERO AP
-        heroAPValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 16);
-        heroAPValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 17);
-        heroAPValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 18);
-        heroLvUpCostValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 19);
+        heroAPValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_AP_VAL1);
+        heroAPValue2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_AP_VAL2);
+        heroAPValue3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_AP_VAL3);
+        heroLvUpCostValue1 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_LVUP_COST_VAL1);
 
         // Array - ATK / ATKWeight
         for (int i = 0; i < 12; i++)
         {
-            heroesATK[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 17, i + 1);
-            heroesATKWeight[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 21, i + 1);
-            heroesUnlockCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 29, i + 1);
-            heroesLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 30, i + 1);
-            heroesATKTrans[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 34, i + 1);
-            heroesTransCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 31, i + 1);
-            heroesLvUpCostTrans[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 35, i + 1);
+            heroesATK[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATK, i + 1);
+            heroesATKWeight[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATK_WEIGHT, i + 1);
+            heroesUnlockCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.GOLD_UNLOCK, i + 1);
+            heroesLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.GOLD_LV, i + 1);
+            heroesATKTrans[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK, i + 1);
+            heroesTransCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_COST, i + 1);
+            heroesLvUpCostTrans[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_LV, i + 1);
 
             // 2차, 3차, 4차 Trans
-            heroesATKTrans2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 39, i + 1);
-            heroesTransCost2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 38, i + 1);
-            heroesLvUpCostTrans2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 40, i + 1);
-            heroesATKTrans3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 42, i + 1);
-            heroesTransCost3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 41, i + 1);
-            heroesLvUpCostTrans3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 43, i + 1);
-            heroesATKTrans4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 45, i + 1);
-            heroesTransCost4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 44, i + 1);
-            heroesLvUpCostTrans4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 46, i + 1);
+            heroesATKTrans2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK_2ND, i + 1);
+            heroesTransCost2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_COST_2ND, i + 1);
+            heroesLvUpCostTrans2nd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_2ND, i + 1);
+            heroesATKTrans3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK_3RD, i + 1);
+            heroesTransCost3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_COST_3RD, i + 1);
+            heroesLvUpCostTrans3rd[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_3RD, i + 1);
+            heroesATKTrans4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK_4TH, i + 1);
+            heroesTransCost4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_COST_4TH, i + 1);
+            heroesLvUpCostTrans4th[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_4TH, i + 1);
         }
 
         // Hero AP & Cost, 10000 master data
@@ -782,18 +782,18 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
         // Import Contents
         for (int i = 0; i < 12; i++)
         {
-            questIconName[i] = dataScr.Instance.getGameData(DATA_TABLE.QUEST, 1, i + 1);
-            questName[i] = dataScr.Instance.getLanguageGameData(DATA_TABLE.QUEST, 3, i + 1);
-            progressTime[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 4, i + 1);
+            questIconName[i] = dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ICON, i + 1);
+            questName[i] = dataScr.Instance.getLanguageGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.QUEST_NAME_E, i + 1);
+            progressTime[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.PROGRESS_TIME, i + 1);
             // progressTimeReduction and questLvUpValue are global and get reassigned on every pass
             // of this loop. Only the last read matters.
-            progressTimeReduction = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 52);
-            rewardType[i] = SelectTypeOfGoods(dataScr.Instance.getGameData(DATA_TABLE.QUEST, 5, i + 1));
-            increaseValue[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 6, i + 1);
-            questLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 7, i + 1);
-            questLvUpValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 37);
-            autoQuestCostType[i] = SelectTypeOfGoods(dataScr.Instance.getGameData(DATA_TABLE.QUEST, 8, i + 1));
-            autoQuestCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 9, i + 1);
+            progressTimeReduction = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.QUEST_REWARD_TOPAZ_TIME);
+            rewardType[i] = SelectTypeOfGoods(dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.REWARD_TYPE, i + 1));
+            increaseValue[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.INCREASE_VALUE, i + 1);
+            questLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.LVUP_COST, i + 1);
+            questLvUpValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.QUEST_LV_UP_VALUE);
+            autoQuestCostType[i] = SelectTypeOfGoods(dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_TYPE, i + 1));
+            autoQuestCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_VALUE, i + 1);
             // The auto-quest cost from the table is treated as a hero level, converted into a cost
             // through the hero cost table. This relies on ImportHeroesData having run earlier in
             // Start.
@@ -903,8 +903,8 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
 
     public void InitQuestMaxLv(int questID)
     {
-        double overrideValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 10, questID);
-        double heroBasicMaxLvValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 37, questID);
+        double overrideValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.MAX_LV, questID);
+        double heroBasicMaxLvValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_MAX_LV, questID);
 
         // A table value of 9999 means the cap is computed instead: the hero base max plus the
         // relic bonus plus that hero's equipment bonus, with equipment using a 0-based id.
@@ -1280,9 +1280,9 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
     /// </summary>
     public void ImportRelicData()
     {
-        relicCostWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 20);
-        relicCostWeight2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 44);
-        relicCostWeight3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 45);
+        relicCostWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT);
+        relicCostWeight2 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT2);
+        relicCostWeight3 = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT3);
     }
 
     public double GetRelicCost(int relicNum, double relicLv)
@@ -1314,11 +1314,11 @@ public class BasicCalculator : MonoSingleton<BasicCalculator>
     /// </summary>
     void ImportGoldEnemyData()
     {
-        goldEnemyBasicAppearRate = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 47);
-        goldEnemyBasicRetentionTime = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 48);
-        goldEnemyHPIncrease = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 49);
-        goldEnemyHPWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 50);
-        goldEnemyRewardWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 51);
+        goldEnemyBasicAppearRate = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.GOLD_ENEMY_APPEAR);
+        goldEnemyBasicRetentionTime = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.GOLD_ENEMY_RETENTION);
+        goldEnemyHPIncrease = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.GOLD_ENEMY_HP_INCREASE);
+        goldEnemyHPWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.GOLD_ENEMY_HP_WEIGHT);
+        goldEnemyRewardWeight = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.GOLD_ENEMY_REWARD);
     }
 
     public double GetGoldEnemyAppearRate()

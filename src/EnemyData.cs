@@ -43,32 +43,32 @@ public class EnemyInfo
 		// Only the fields read below are set. _hp, _damage, _icon and the rest keep their default
 		// values.
 		EnemyData _data = new EnemyData();
-		_data._prefabName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 2, rowIdx + 1);
-		_data._name = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 4, rowIdx + 1);
+		_data._prefabName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.PREFAB, rowIdx + 1);
+		_data._name = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.NAME_K, rowIdx + 1);
 		// If a parse fails, TryParse sets the field to 0. The error is only logged and the entry
 		// is still added.
-		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 6, rowIdx + 1), out _data._unit_Range))
+		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.COLLIDER_RANGE, rowIdx + 1), out _data._unit_Range))
 		{
 			Debug.LogError("enemy collider range not found");
 		}
-		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 8, rowIdx + 1), out _data._move_Speed))
+		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.SPEED, rowIdx + 1), out _data._move_Speed))
 		{
 			Debug.LogError("enemy move speed not found");
 		}
-		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 7, rowIdx + 1), out _data._attack_Range))
+		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ATTACK_RANGE, rowIdx + 1), out _data._attack_Range))
 		{
 			Debug.LogError("enemy attack range not found");
 		}
-		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 9, rowIdx + 1), out _data._attack_CoolTime))
+		if (!float.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ATTACK_DELAY, rowIdx + 1), out _data._attack_CoolTime))
 		{
 			Debug.LogError("enemy attack delay not found");
 		}
-		_data._attack_Effect = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 3, rowIdx + 1);
-		if (!Int32.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 10, rowIdx + 1), out _data._classint))
+		_data._attack_Effect = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ATTACK_EFFECT, rowIdx + 1);
+		if (!Int32.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.CLASS, rowIdx + 1), out _data._classint))
 		{
 			Debug.LogError("enemy class not found");
 		}
-		if (!int.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 11, rowIdx + 1), out _data._size))
+		if (!int.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.SIZE, rowIdx + 1), out _data._size))
 		{
 			Debug.LogError("enemy size not found");
 		}

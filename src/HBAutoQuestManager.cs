@@ -163,7 +163,7 @@ public class HBAutoQuestManager : MonoSingleton<HBAutoQuestManager>
                 // Title
                 EnableQuestInfo(false);
                 questIcon.spriteName = BasicCalculator.Instance.GetQuestIcon(autoQuestID);
-                labelTitle.text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 205);   //AUTO Quest Unlock
+                labelTitle.text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.QUEST_ENABLE_AUTO_QUEST);   //AUTO Quest Unlock
                 labelQuestName.text = BasicCalculator.Instance.GetQuestName(autoQuestID);
                 rewardIcon.spriteName = BasicCalculator.Instance.GetAutoQuestCostType(autoQuestID);
                 autoQuestUnlockCost = BasicCalculator.Instance.GetAutoQuestCost(autoQuestID);

@@ -75,13 +75,13 @@ public class HBQuestManager : MonoSingleton<HBQuestManager>
                 PlayerPrefs.SetInt("EnabledAutoQuest_" + i, 0);
             }
 
-            progressTime[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 4, i + 1);
-            increaseValue[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 6, i + 1);
-            questLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 7, i + 1);
-            autoQuestCostType[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 8, i + 1);
-            autoQuestCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 9, i + 1);
-            maxLV[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, 10, i + 1);
-            string tmpRewardType = dataScr.Instance.getGameData(DATA_TABLE.QUEST, 5, i + 1);
+            progressTime[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.PROGRESS_TIME, i + 1);
+            increaseValue[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.INCREASE_VALUE, i + 1);
+            questLvUpCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.LVUP_COST, i + 1);
+            autoQuestCostType[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_TYPE, i + 1);
+            autoQuestCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_VALUE, i + 1);
+            maxLV[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.MAX_LV, i + 1);
+            string tmpRewardType = dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.REWARD_TYPE, i + 1);
             // Codes other than "1", "2" or "3" leave the reward type null, which matches no case
             // in the income totals.
             switch (tmpRewardType)
@@ -99,7 +99,7 @@ public class HBQuestManager : MonoSingleton<HBQuestManager>
 
         }
         // The level-up cost grows by this factor for every level.
-        questLvUpValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 37);
+        questLvUpValue = dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.QUEST_LV_UP_VALUE);
 
         for (int i = 0; i < 12; i++)
         {

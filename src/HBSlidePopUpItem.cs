@@ -69,8 +69,8 @@ public class HBSlidePopUpItem : MonoBehaviour
     private void SetHeroInfo(int currentIdx)
     {
         heroInfo._idseq = currentIdx;
-        heroInfo._spriteHeroFace = dataScr.Instance.getGameData(DATA_TABLE.HEROES, 3, currentIdx);
-        heroInfo._labelHeroName = dataScr.Instance.getLanguageGameData(DATA_TABLE.HEROES, 6, currentIdx);
+        heroInfo._spriteHeroFace = dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, currentIdx);
+        heroInfo._labelHeroName = dataScr.Instance.getLanguageGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, currentIdx);
 
         heroInfo._passiveSkill_1._spriteItemIcon = UserDataManager.Instance.GetHeroBuff(currentIdx - 1).skillIcons[0].ToString();
         heroInfo._passiveSkill_1._labelItemName = UserDataManager.Instance.GetHeroBuff(currentIdx - 1).skillName_E[0].ToString();

@@ -34,7 +34,7 @@ public class HeroesEnableEffect : MonoSingleton<HeroesEnableEffect>
             SetChild();
         }
 
-        enableLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, 6, heroId);
+        enableLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, heroId);
 
         // A new cue restarts the time of one still showing.
         if (enableCoroutine != null)
@@ -54,7 +54,7 @@ public class HeroesEnableEffect : MonoSingleton<HeroesEnableEffect>
             SetChild();
         }
 
-        transcendLabel.text = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, 6, heroId)).Append(" +").Append(transLv).ToString();
+        transcendLabel.text = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, heroId)).Append(" +").Append(transLv).ToString();
 
         if (transcendCoroutine != null)
         {

@@ -112,7 +112,7 @@ public class MakeUnit
 
         if (isPlayer)
         {
-            if (!int.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 0, rowIdx), out unitAttr._idSeqCode))
+            if (!int.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.SEQ, rowIdx), out unitAttr._idSeqCode))
             {
                 Debug.LogError("unit seq id code not found");
             }
@@ -120,50 +120,50 @@ public class MakeUnit
             unitAttr._isPlayer = isPlayer;
             unitAttr._isHero = isHero;
             unitAttr._unitIndex = index;
-            unitAttr._unitID = dataScr.Instance.getGameData(DATA_TABLE.HEROES, 2, rowIdx);
-            unitAttr._icon = dataScr.Instance.getGameData(DATA_TABLE.HEROES, 3, rowIdx);
-            unitAttr._name = dataScr.Instance.getLanguageGameData(DATA_TABLE.HEROES, 6, rowIdx);
+            unitAttr._unitID = dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.PREFAB, rowIdx);
+            unitAttr._icon = dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, rowIdx);
+            unitAttr._name = dataScr.Instance.getLanguageGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, rowIdx);
             // int.Parse throws on a bad class cell, unlike the TryParse fields, which only log an
             // error and keep 0.
-            unitAttr._class = (Constant.UNIT_KIND)(int.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 7, rowIdx)));
+            unitAttr._class = (Constant.UNIT_KIND)(int.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.CLASS, rowIdx)));
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 26, rowIdx), out unitAttr._moveSpeed))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.SPEED, rowIdx), out unitAttr._moveSpeed))
             {
                 Debug.LogError("unit move speed not found");
             }
 
             // Both _totalHp and _initHp start from the same column-16 value, and _hp ends up with
             // that value too.
-            unitAttr._totalHp = unitAttr._hp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 16, rowIdx);
-            unitAttr._initHp = unitAttr._hp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 16, rowIdx);
-            unitAttr._attackPower = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 17, rowIdx);
+            unitAttr._totalHp = unitAttr._hp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.HP, rowIdx);
+            unitAttr._initHp = unitAttr._hp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.HP, rowIdx);
+            unitAttr._attackPower = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATK, rowIdx);
 
-            unitAttr._transcendInitHp = unitAttr._transcendInitHp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 33, rowIdx);
-            unitAttr._transcendAttack = unitAttr._transcendAttack = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 34, rowIdx);
-            unitAttr._transcendGold = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 35, rowIdx);
+            unitAttr._transcendInitHp = unitAttr._transcendInitHp = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_HP, rowIdx);
+            unitAttr._transcendAttack = unitAttr._transcendAttack = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK, rowIdx);
+            unitAttr._transcendGold = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_LV, rowIdx);
 
-            unitAttr._criticalPower = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 18, rowIdx);
-            unitAttr._criticalRate = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 19, rowIdx);
-            unitAttr._heroCriWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 22, rowIdx));
-            unitAttr._heroCriRateWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 23, rowIdx));
+            unitAttr._criticalPower = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.CRI, rowIdx);
+            unitAttr._criticalRate = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.CRI_RATE, rowIdx);
+            unitAttr._heroCriWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.CRI_WEIGHT, rowIdx));
+            unitAttr._heroCriRateWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.CRIRATE_WEIGHT, rowIdx));
             // Columns 27 feeds both _attackRate here and _attackTerm below.
-            unitAttr._attackRate = dataScr.Instance.getGameDataFloat(DATA_TABLE.HEROES, 27, rowIdx);
+            unitAttr._attackRate = dataScr.Instance.getGameDataFloat(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATTACK_DELAY, rowIdx);
 
-            unitAttr._heroAtkWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 21, rowIdx));
-            unitAttr._heroTransAtkWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 36, rowIdx));
-            unitAttr._heroHpWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 20, rowIdx));
+            unitAttr._heroAtkWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATK_WEIGHT, rowIdx));
+            unitAttr._heroTransAtkWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK_WEIGHT, rowIdx));
+            unitAttr._heroHpWeigt = double.Parse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.HP_WEIGHT, rowIdx));
 
-            unitAttr._heroGoldLv = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 30, rowIdx);
-            unitAttr._heroUnLockGold = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 29, rowIdx);
+            unitAttr._heroGoldLv = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.GOLD_LV, rowIdx);
+            unitAttr._heroUnLockGold = dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.GOLD_UNLOCK, rowIdx);
 
-            unitAttr._race = (int)dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, 8, rowIdx);
+            unitAttr._race = (int)dataScr.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.RACE_NO, rowIdx);
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 27, rowIdx), out unitAttr._attackTerm))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATTACK_DELAY, rowIdx), out unitAttr._attackTerm))
             {
                 Debug.LogError("unit move speed not found");
             }
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 25, rowIdx), out unitAttr._rangeBound))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATTACK_RANGE, rowIdx), out unitAttr._rangeBound))
             {
                 Debug.LogError("unit attack range not found");
             }
@@ -175,14 +175,14 @@ public class MakeUnit
                 unitAttr._rangeBound = 15;
             }
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, 24, rowIdx), out unitAttr._radius))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.COLLIDER_RAGNE, rowIdx), out unitAttr._radius))
             {
                 Debug.LogError("enemy collider range not found");
             }
         }
         else
         {
-            if (!int.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 0, rowIdx), out unitAttr._idSeqCode))
+            if (!int.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.SEQ, rowIdx), out unitAttr._idSeqCode))
             {
                 Debug.LogError("enemy seq id code not found");
             }
@@ -190,29 +190,29 @@ public class MakeUnit
             unitAttr._isPlayer = isPlayer;
             unitAttr._isHero = isHero;
             unitAttr._unitIndex = index;
-            unitAttr._unitID = dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 1, rowIdx);
-            unitAttr._name = dataScr.Instance.getLanguageGameData(DATA_TABLE.ENEMY, 5, rowIdx);
-            unitAttr._prefabName = dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 2, rowIdx);
-            unitAttr._class = (Constant.UNIT_KIND)(int.Parse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 10, rowIdx)));
+            unitAttr._unitID = dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ID, rowIdx);
+            unitAttr._name = dataScr.Instance.getLanguageGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.NAME_E, rowIdx);
+            unitAttr._prefabName = dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.PREFAB, rowIdx);
+            unitAttr._class = (Constant.UNIT_KIND)(int.Parse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.CLASS, rowIdx)));
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 8, rowIdx), out unitAttr._moveSpeed))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.SPEED, rowIdx), out unitAttr._moveSpeed))
             {
                 Debug.LogError("enemy speed not found");
             }
             // Enemy move speed is always forced to 3.0, whatever the table holds. The parse above
             // only decides whether an error is logged.
             unitAttr._moveSpeed = 3.0f;
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 9, rowIdx), out unitAttr._attackTerm))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ATTACK_DELAY, rowIdx), out unitAttr._attackTerm))
             {
                 Debug.LogError("enemy delay not found");
             }
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 7, rowIdx), out unitAttr._rangeBound))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.ATTACK_RANGE, rowIdx), out unitAttr._rangeBound))
             {
                 Debug.LogError("enemy range not found");
             }
 
-            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, 6, rowIdx), out unitAttr._radius))
+            if (!float.TryParse(dataScr.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.COLLIDER_RANGE, rowIdx), out unitAttr._radius))
             {
                 Debug.LogError("enemy collider range not found");
             }

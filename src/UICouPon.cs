@@ -20,11 +20,11 @@ public class UICouPon : MonoBehaviour {
 		// Looked up by child index: child 2 must be the title UILabel and child 4 the UIInput.
 		_inputCouPon = this.transform.GetChild(4).GetComponent<UIInput>();
 		if(PlayerPrefs.GetInt(Constant.Constant.IS_KOREA) == 0) {
-			_title.text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 17));
+			_title.text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.SETTING_COUPON));
 		}
 		
 		else {
-			_title.text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 17));
+			_title.text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.SETTING_COUPON));
 		}
 		return true;
 	}

@@ -148,7 +148,7 @@ public class UIIngamePanel : UIParentPanel
 		}
 		var stageResult = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.STAGE, USER_COLUMN.VALUE, 1);
 		var waveresult = MonoSingleton<dataScr>.Instance.getUserDataDouble ( USER_ROW.WAVE, USER_COLUMN.VALUE, 1 );
-		SetStage( stageResult, MonoSingleton<dataScr>.Instance.getLanguageGameData ( DATA_TABLE.STAGE_MAP, 3, Constant.Constant.GetStage () ) );
+		SetStage( stageResult, MonoSingleton<dataScr>.Instance.getLanguageGameData ( DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.NAME_E, Constant.Constant.GetStage () ) );
 		// Shows the wave within its group of ten; 20 shows as 10 instead of 0, and 23 shows as 3.
 		if ( waveresult % 10 == 0 )
 		{
@@ -223,7 +223,7 @@ public class UIIngamePanel : UIParentPanel
 	{
 		// Jewels are spent before the rebirth animation starts; a zero topaz value means nothing
 		// was spent, so the rebirth does not start.
-		MonoSingleton<UserDataManager>.Instance.useJewel ( MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.FORMULA, 1, 43 ),		
+		MonoSingleton<UserDataManager>.Instance.useJewel ( MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_DOUBLE_COST ),		
 			( double topaz, itemCellData temp ) =>
 		{
 			if ( topaz == 0 )
@@ -311,7 +311,7 @@ public class UIIngamePanel : UIParentPanel
 			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).seq;
 			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemIcons;
 			_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostUnlock
-				* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 57)).ToString();
+				* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT4)).ToString();
 			_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostLv.ToString();
 			_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_strings;
 			_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_strings;
@@ -379,7 +379,7 @@ public class UIIngamePanel : UIParentPanel
 				_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).seq;
 				_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).itemIcons;
 				_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).itemCostUnlock
-					* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 57)).ToString();
+					* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT4)).ToString();
 				_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).itemCostLv.ToString();
 				_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).item_1_opt_strings;
 				_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).item_2_opt_strings;
@@ -457,7 +457,7 @@ public class UIIngamePanel : UIParentPanel
 				_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).seq;
 				_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).itemIcons;
 				_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).itemCostUnlock
-					* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 57)).ToString();
+					* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT4)).ToString();
 				_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).itemCostLv.ToString();
 				_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).item_1_opt_strings;
 				_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexlist [randomValues [i]]).item_2_opt_strings;
@@ -486,8 +486,8 @@ public class UIIngamePanel : UIParentPanel
 		// a nonzero amount spent.
 		if (MonoSingleton<UIPopUpRelicList>.Instance.GerRemainTime () <= 0) {
 			MonoSingleton<UIPopUpRelicList>.Instance.GetRelicPopUpChild ()._gameObjectButton.transform.GetChild (1).GetComponent<UILabel> ().text 
-			= MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.FORMULA, 1, 54);
-			var tmpTime = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.FORMULA, 1, 56);
+			= MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_REFRESH_TOPAZ_VALUE);
+			var tmpTime = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_REFRESH_TIME);
 			// The refresh time is saved to user data as well as set on the popup so it outlasts
 			// the popup.
 			MonoSingleton<dataScr>.Instance.setUserData (USER_ROW.CATALOG_REFRESHTIME, USER_COLUMN.VALUE, tmpTime, 1);
@@ -496,14 +496,14 @@ public class UIIngamePanel : UIParentPanel
 		} 
 		else 
 		{
-			MonoSingleton<UserDataManager>.Instance.useJewel ( MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.FORMULA, 1, 54 ),
+			MonoSingleton<UserDataManager>.Instance.useJewel ( MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_REFRESH_TOPAZ_VALUE ),
 				( double topaz, itemCellData temp ) =>
 				{
 					// A zero topaz value means nothing was spent, so the list is left unchanged.
 					if ( topaz != 0 )
 					{
 						MonoSingleton<UIPopUpRelicList>.Instance.GetRelicPopUpChild()._gameObjectButton.transform.GetChild(1).GetComponent<UILabel>().text	
-						= MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, 1, 54);
+						= MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_REFRESH_TOPAZ_VALUE);
 						refresh();
 					}
 				} );
@@ -530,18 +530,18 @@ public class UIIngamePanel : UIParentPanel
 		MonoSingleton<SoundManager>.Instance.PlaySystemSound(MonoSingleton<SoundManager>.Instance._soundList._boxButton);
 		ClickEvent(0, "PanelPPLBox2");
 
-		getPopup(0, "PanelPPLBox2").transform.FindChild("adsIcon").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, 2, ( int )MonoSingleton<UserDataManager>.Instance.currentAD);
+		getPopup(0, "PanelPPLBox2").transform.FindChild("adsIcon").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, ( int )MonoSingleton<UserDataManager>.Instance.currentAD);
 		UILabel labelEffectDesc = getPopup(0, "PanelPPLBox2").transform.FindChild("effectDesc").GetComponent<UILabel>();
-		var gameDataAD3 = MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.AD, 3, ( int )MonoSingleton<UserDataManager>.Instance.currentAD );
+		var gameDataAD3 = MonoSingleton<dataScr>.Instance.getGameDataDouble ( DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, ( int )MonoSingleton<UserDataManager>.Instance.currentAD );
 		// AD column 3 values above 999 are treated as scaled by 100: 1500 shows as 15, while 150
 		// stays 150.
 		var realValue = gameDataAD3 > 999 ? gameDataAD3 / 100f : gameDataAD3;
-		labelEffectDesc.text = realValue.ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, 7, (int)MonoSingleton<UserDataManager>.Instance.currentAD);
-		if (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, ( int )MonoSingleton<UserDataManager>.Instance.currentAD) > 0)
+		labelEffectDesc.text = realValue.ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, (int)AD_COLUMN.DESC_EN, (int)MonoSingleton<UserDataManager>.Instance.currentAD);
+		if (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, ( int )MonoSingleton<UserDataManager>.Instance.currentAD) > 0)
 		{
 			UILabel label = getPopup(0, "PanelPPLBox2").transform.FindChild("effectDesc").GetComponent<UILabel>();
 			string tmpStr = label.text;
-			label.text = tmpStr + ",\n" + MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, 4, ( int )MonoSingleton<UserDataManager>.Instance.currentAD) + " " + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 66);
+			label.text = tmpStr + ",\n" + MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, ( int )MonoSingleton<UserDataManager>.Instance.currentAD) + " " + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC);
 		}
 
 		// Captured now so the reward handlers use the ad chosen at this moment, even if currentAD
@@ -579,8 +579,8 @@ public class UIIngamePanel : UIParentPanel
 				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)temp + 4),0d,-1 );
 			} else
 			{
-				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 5));
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1) + MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 5)).ToString(), 1);
+				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE));
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1) + MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE)).ToString(), 1);
 			}
 		}));
 		getPopup(0, "PanelPPLReward2").transform.FindChild("CloseButton").GetComponent<UIButton>().onClick.Clear();
@@ -593,8 +593,8 @@ public class UIIngamePanel : UIParentPanel
 				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)temp + 4),0d,-1 );
 			} else
 			{
-				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 5));
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1) + MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 5)).ToString(), 1);
+				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE));
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1) + MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE)).ToString(), 1);
 			}
 		}));
 	}
@@ -608,7 +608,7 @@ public class UIIngamePanel : UIParentPanel
 			value = UnityEngine.Random.Range(1, 6);
 			
 			MonoSingleton<UserDataManager>.Instance.currentAD = (AD_ROW)value;
-			_inGameUiPanelBundle._PPIBox2.transform.FindChild("icon").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, 2, ( int )MonoSingleton<UserDataManager>.Instance.currentAD);
+			_inGameUiPanelBundle._PPIBox2.transform.FindChild("icon").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, ( int )MonoSingleton<UserDataManager>.Instance.currentAD);
 			_inGameUiPanelBundle._PPIBox2.SetActive(active);
 		}
 		else
@@ -849,7 +849,7 @@ public class UIIngamePanel : UIParentPanel
 		}
 		else if (childNum == 20)
 		{
-			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = "10 " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 36));
+			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = "10 " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_REWARD_TOPAZ));
 			MonoSingleton<UserDataManager>.Instance.addJewel(10);
 		}
 		else if (childNum == 120)
@@ -858,7 +858,7 @@ public class UIIngamePanel : UIParentPanel
 			_inGameUiPanelBundle._panelPopUp.transform.GetChild(19).GetChild(5).gameObject.SetActive(false);
 			_inGameUiPanelBundle._panelPopUp.transform.GetChild(19).GetChild(6).gameObject.SetActive(true);
 			
-			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(0, 0, false) * 10) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 37));
+			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(0, 0, false) * 10) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_REWARD_GOLD));
 			MonoSingleton<UserDataManager>.Instance.addGold(0, true, 10);
 		}
 		else if (childNum == 130)
@@ -867,19 +867,19 @@ public class UIIngamePanel : UIParentPanel
 			_inGameUiPanelBundle._panelPopUp.transform.GetChild(19).GetChild(5).gameObject.SetActive(false);
 			_inGameUiPanelBundle._panelPopUp.transform.GetChild(19).GetChild(6).gameObject.SetActive(true);
 			
-			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(0, 0, false)) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 37));
+			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(0, 0, false)) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_REWARD_GOLD));
 			MonoSingleton<UserDataManager>.Instance.addGold(0, true, 1);
 		}
 		else if (childNum == 140)
 		{
 			childNum = 20;
-			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 8, 1) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 36));;
+			getPopup(childNum).transform.GetChild(3).GetComponent<UILabel>().text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, 1) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_REWARD_TOPAZ));;
 			getPopup(childNum).transform.GetChild(2).GetComponent<UIButton>().onClick.Clear();
 			getPopup(childNum).transform.GetChild(2).GetComponent<UIButton>().onClick.Add(new EventDelegate(delegate (string s) {
 				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, 1) + 1).ToString(), 1);
 				_inGameUiPanelBundle._panelPopUp.transform.GetChild(20).gameObject.SetActive(false);
 				MonoSingleton<UserDataManager>.Instance.addJewel(double.Parse(s));
-			}, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 8, 1)));
+			}, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, 1)));
 		}
 		
 		// Child 27 is opened a second time after 0.5 s by setPop, which also reactivates the popup
@@ -1073,20 +1073,20 @@ public class UIIngamePanel : UIParentPanel
 		// Checked in order of priority: a stage divisible by both divisors becomes a garnet boss,
 		// not topaz. The divisors come from BOSS_EVENT column 3; a zero there would throw on the
 		// modulo.
-		if (stageVal%(int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,3,3)==0)
+		if (stageVal%(int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,(int)BOSS_EVENT_COLUMN.STAGE_UNIT,3)==0)
 		{
 			state = STAGE_STATE.BOSS_GARNET;
-			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,2,3);
+			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,(int)BOSS_EVENT_COLUMN.REWARD_VALUE,3);
 		}
-		else if (stageVal%(int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,3,2)==0) 
+		else if (stageVal%(int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,(int)BOSS_EVENT_COLUMN.STAGE_UNIT,2)==0) 
 		{
 			state = STAGE_STATE.BOSS_TOPAZ;
-			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,2,2);
+			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,(int)BOSS_EVENT_COLUMN.REWARD_VALUE,2);
 		}
 		else 
 		{
 			state = STAGE_STATE.BOSS_COIN;
-			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,2,1);
+			index = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.BOSS_EVENT,(int)BOSS_EVENT_COLUMN.REWARD_VALUE,1);
 		}
 		
 		var stageOrg = 8;

@@ -32,9 +32,9 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
             SetChild();
         }
 
-        _labelPrice.text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, 1, 53);
+        _labelPrice.text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.WEAPON_TOPAZ_VALUE);
         _result.SetActive(false);
-        _buttonOpen.enabled = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 53) <= MonoSingleton<UserDataManager>.Instance.GetJewel();
+        _buttonOpen.enabled = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.WEAPON_TOPAZ_VALUE) <= MonoSingleton<UserDataManager>.Instance.GetJewel();
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
             SetChild();
         }
 
-        double price = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 53);
+        double price = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.WEAPON_TOPAZ_VALUE);
         if (price <= MonoSingleton<UserDataManager>.Instance.GetJewel())
         {
             MonoSingleton<UserDataManager>.Instance.useJewel(price, (topaz, temp) =>
@@ -88,7 +88,7 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
         double totalRate = 0;
         for (int i = 0; i < rowCount; i++)
         {
-            totalRate += MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.EQUIPMENT, 6, i + 1);
+            totalRate += MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.RATE, i + 1);
         }
 
         double pick = UnityEngine.Random.Range(0f, (float)totalRate);
@@ -96,7 +96,7 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
         double sumRate = 0;
         for (int i = 0; i < rowCount; i++)
         {
-            sumRate += MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.EQUIPMENT, 6, i + 1);
+            sumRate += MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.RATE, i + 1);
             if (pick < sumRate)
             {
                 equipRow = i + 1;
@@ -119,11 +119,11 @@ public class UIPopUpOpenBox : MonoSingleton<UIPopUpOpenBox>
             MonoSingleton<UserDataManager>.Instance.heroGrid.UpdateAllCellData();
         }
 
-        _spriteEquip.spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, 2, equipRow);
-        _labelEquipName.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.EQUIPMENT, 5, equipRow);
+        _spriteEquip.spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.ICON, equipRow);
+        _labelEquipName.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.NAME_E, equipRow);
         _labelEquipCount.text = "x" + count.ToString();
         _result.SetActive(true);
-        _buttonOpen.enabled = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 53) <= MonoSingleton<UserDataManager>.Instance.GetJewel();
+        _buttonOpen.enabled = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.WEAPON_TOPAZ_VALUE) <= MonoSingleton<UserDataManager>.Instance.GetJewel();
 
         MonoSingleton<SoundManager>.Instance.PlaySystemSound(MonoSingleton<SoundManager>.Instance._soundList._boxButton);
     }

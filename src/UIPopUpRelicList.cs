@@ -226,7 +226,7 @@ public class UIPopUpRelicList : MonoSingleton<UIPopUpRelicList>
         _childs._labelRefreshTime.text = MonoSingleton<BasicCalculator>.Instance.TimeDisplay(remain);
         if (remain > 0)
         {
-            _childs._gameObjectButton.transform.GetChild(1).GetComponent<UILabel>().text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, 1, 54);
+            _childs._gameObjectButton.transform.GetChild(1).GetComponent<UILabel>().text = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_REFRESH_TOPAZ_VALUE);
         }
         else
         {

@@ -27,7 +27,7 @@ public class UISleepGold : MonoSingleton<UISleepGold>
 	public void SetSleepGoldPopupText(double gold)
 	{
 		// Depends on child order: children 2 and 3 must carry UILabels.
-		base.transform.GetChild(2).GetComponent<UILabel>().text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 39));
-		base.transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(gold, false) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 37));
+		base.transform.GetChild(2).GetComponent<UILabel>().text = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_SLEEP_HEAD));
+		base.transform.GetChild(3).GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(gold, false) + " " + Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.POP_REWARD_GOLD));
 	}
 }

@@ -95,60 +95,60 @@ public class UITutorialSystem : MonoSingleton<UITutorialSystem> {
 				PlayerPrefs.SetInt("chap2",1);
 				_2TapUpgradeObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,207);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_PLAYER_UPGRADE);
 			break;
 		case 3:     //새로운 히어로 영입
 				PlayerPrefs.SetInt("chap3",1);
 				_3AddHeroObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,209);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_HERO);
 			
 			break;
 		case 4:     //스킬강화
 				PlayerPrefs.SetInt("chap4",1);
 				_4AddSkillObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,210);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_SKILL);
 			break;
 		case 5:     //장비획득
 			// Equipment step: the coupon popup is shown first so that AddEquipmentChap_0 has a
 			// PanelSuccessCoupon to close. This step also sets both chap5 and chap6.
-			MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().couponDone(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA,1,53));
+			MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().couponDone(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA,(int)FORMULA_COLUMN.VALUE,(int)FORMULA_ROW.WEAPON_TOPAZ_VALUE));
 			PlayerPrefs.SetInt("chap5",1);
 			PlayerPrefs.SetInt("chap6",1);
 				_5AddEquipmentObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,211);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_EQUIPMENT);
 			break;
 		// Gold step writes no PlayerPrefs key, so nothing here records it as seen.
 		case 6:     //골드 구매
 				_6BuyGoldObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,212);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_BUY_GOLD);
 			break;
 		case 7:     //플레이어 환생
 				PlayerPrefs.SetInt("chap7",1);
 				_7PlayerRebirthObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,213);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_REBIRTH);
 			break;
 		case 8:     //유물획득
 				PlayerPrefs.SetInt("chap8",1);
 				_8AddRelicObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,214);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_RELIC);
 			break;
 		case 9:    //퀘스트
 				PlayerPrefs.SetInt("chap9",1);
 				_9QuestUnlockObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,215);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_QUEST);
 			break;
 		case 10:    //일일퀘스트
 				PlayerPrefs.SetInt("chap10",1);
 				_10AutoQuestObj.SetActive(true);
 				_tutorialTitleObj.SetActive(true);
-				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,216);
+				tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_ADD_AUTO_QUEST);
 			break;
 		// Unknown numbers (including 0, 1 and 11) still activate child num and set _isIngTutorial,
 		// but they show no step and no title.
@@ -207,7 +207,7 @@ public class UITutorialSystem : MonoSingleton<UITutorialSystem> {
 		// had tapped it.
 		MonoSingleton<UserDataManager>.Instance.playerGrid.transform.GetChild(0).GetComponent<itemCell>().button[0].SendMessage ("OnClick");
 
-		tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,3,208);
+		tutorialTitleLabel.text = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS,(int)STATUS_COLUMN.NAME_E,(int)STATUS_ROW.TUTORIAL_TAP_ATTACK);
 		Debug.Log("TapUpgradeChap_2");
 	}
 	public void TapUpgradeChap_3(){

@@ -250,7 +250,7 @@ public class UnitAttribute
         }
         if (hpRestore)// 만약 회복중인 상태에서 업그레이드 시 총체력이 업그레이드 하기전 초기화 되서 회복효율에 영향을 줌 
         {
-            _hp += _totalHp * dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 55);
+            _hp += _totalHp * dataScr.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HP_RESTORE);
         }
         // Clamp after both the maximum change and the heal, so a lowered maximum also trims
         // current HP.

@@ -419,7 +419,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		int count = 1;
 		// Player avatar from PLAYER row 1. It faces from the heroes' centre toward the first enemy
 		// spot.
-		playerUnit = TroopArrangement(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, 2, count), true, 0, (_enemyViewDirection - _playerViewDirection).normalized, true, count);
+		playerUnit = TroopArrangement(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.PREFAB, count), true, 0, (_enemyViewDirection - _playerViewDirection).normalized, true, count);
 	}
 
 	private TroopController TroopArrangement(string _prefab, bool isPlayer, int troopIndex, Vector3 forward, bool isUser, int rowIdx)
@@ -499,7 +499,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		int firstLoopCount = 0;
 		if (troop._unit[firstLoopCount] == null)
 		{
-			troop._unit[firstLoopCount] = _makeUnit.InstantiateUnit(troop, 0, isPlayer, true, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, 2, rowIdx),
+			troop._unit[firstLoopCount] = _makeUnit.InstantiateUnit(troop, 0, isPlayer, true, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.PREFAB, rowIdx),
 				troopIndex, isUser, rowIdx,1);
 		}
 		else
@@ -571,7 +571,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		// from a fixed map id.
 		if (isBossBattle)
 		{
-			stageMapId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, 5, stage);
+			stageMapId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.BOSS_ID, stage);
 		}
 		else if (isGoldMonster)
 		{
@@ -581,7 +581,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		}
 		else
 		{
-			stageMapId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, 4, stage);
+			stageMapId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.EN_RND_ID, stage);
 		}
 		// All enemies listed for the chosen map id, then split by their "Size" value ("1" means
 		// the large list).
@@ -720,7 +720,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 
 			if (!isEnemyCreated)
 			{
-				troop._unit[firstLoopCount] = _makeUnit.InstantiateUnit(troop, 0, isPlayer, true, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, 2, rowIdx),
+				troop._unit[firstLoopCount] = _makeUnit.InstantiateUnit(troop, 0, isPlayer, true, MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.ENEMY, (int)ENEMY_COLUMN.PREFAB, rowIdx),
 					0, isUser, rowIdx, unitSize);
 			}
 			

@@ -85,8 +85,8 @@ public class UserCharacter : UnitBase
 
         // Base crit chance and crit multiplier come from the player data table and are scaled
         // later by buffs.
-        _tempCriChance = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 16, 1);
-        _tempCriDamage = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 15, 1);
+        _tempCriChance = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.CRI_RATE, 1);
+        _tempCriDamage = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.CRI, 1);
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ public class UserCharacter : UnitBase
     public override void SetPlayerTapPower(bool isEffect)
     {
         int userLevel = int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.LV, USER_COLUMN.VALUE, 1));
-        int userTutoriallevel = int.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, 1, 59));
+        int userTutoriallevel = int.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_MIN_LEVEL));
         if (PlayerPrefs.GetInt("chap7") == 0 && userTutoriallevel < userLevel ) MonoSingleton<UITutorialSystem>.Instance.SetTutorialNum(7);
         
         power0 = MonoSingleton<BasicCalculator>.Instance.GetPlayerAP(userLevel);
@@ -616,7 +616,7 @@ public class UserCharacter : UnitBase
             // Skill rows in user data start after row 11, so skill num maps to row 11 + num.
             int userGetRelicNumber = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + num), USER_COLUMN.VALUE, 1);
             relicValue = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[userGetRelicNumber] *
-                MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, num) *
+                MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, num) *
                 MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + num), USER_COLUMN.VALUE, 1);
         }
 

@@ -175,14 +175,14 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 			_skillDataBundle[i] = new PlayerSkillTable();
 
-			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 7, i + 1), out _skillDataBundle[i]._holdTime))
+			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.HOLD_TIME, i + 1), out _skillDataBundle[i]._holdTime))
 				Debug.LogError("player skill holdtime not found");
-			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 8, i + 1), out _skillDataBundle[i]._coolTime))
+			if(!Single.TryParse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.COOL_TIME, i + 1), out _skillDataBundle[i]._coolTime))
 				Debug.LogError("player skill cooltime not found");
 
-			_skillDataBundle[i]._skillValue = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 5, i + 1) / 100d;
-			_skillDataBundle[i]._lvUpValue = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 6, i + 1);
-			_skillDataBundle[i]._lvUpCost = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, i + 1);
+			_skillDataBundle[i]._skillValue = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, i + 1) / 100d;
+			_skillDataBundle[i]._lvUpValue = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, i + 1);
+			_skillDataBundle[i]._lvUpCost = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, i + 1);
 		}
 	}
 
@@ -216,7 +216,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			if( i == 0 )
 			{
 				cellData.name = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.NAME_PLAYER, USER_COLUMN.VALUE, 1);
-				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, 3, i + 1);
+				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.ICON, i + 1);
 				cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.LV, USER_COLUMN.VALUE, 1);
 				
 				UserCharacter tempPlayer = MonoSingleton<UnitManager>.Instance.playerUnit._unit[0] as UserCharacter;
@@ -230,19 +230,19 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			}
 			else
 			{
-				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, 4, i);
-				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 2, i);
+				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.NAME_E, i);
+				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.ICON, i);
 				cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.SKILL1 + i - 1, USER_COLUMN.VALUE, 1);
 				
 				cellData.cost = new string[3];
 				
 				if(cellData.level == "0") {
-					cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 11, i);
+					cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, i);
 				} else {
 					// A learned skill costs pow[level] * base cost * level; the lookup table has
 					// 700 entries, so a level at or above 700 throws.
 					cellData.cost[0] = ( ( UserDataManager.Instance.playerSkillCost_Pow[int.Parse( cellData.level )] *
-					MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, 11, i)  ) *
+					MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, i)  ) *
 					MonoSingleton<dataScr>.Instance.getUserDataDouble( USER_ROW.SKILL1 + i - 1, USER_COLUMN.VALUE, 1 ) ).ToString("#0");
 					
 					double tempRelic = MonoSingleton<dataScr>.Instance.relicOption._UnlockGold[0];
@@ -255,21 +255,21 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 				}
 				
 				cellData.desc = new string[5];
-				cellData.desc[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 6, i);
+				cellData.desc[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, i);
 				
 				// Skill 4 uses * 0.01 while the others divide by 100; both give the same number.
 				if(i==4) {
-					cellData.desc[1] = ( (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, 5, i ) +
+					cellData.desc[1] = ( (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, i ) +
 					                  double.Parse( cellData.level ) * double.Parse( cellData.desc[0] ) ) * 0.01).ToString() +
-					MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.PLAYER_SKILL, 10, i );
+					MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.DESC_E, i );
 					
-					cellData.desc[2] = "+" + (double.Parse( MonoSingleton<dataScr>.Instance.getGameData( DATA_TABLE.PLAYER_SKILL, 6, i ) ) * 0.01).ToString() + "%";
+					cellData.desc[2] = "+" + (double.Parse( MonoSingleton<dataScr>.Instance.getGameData( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, i ) ) * 0.01).ToString() + "%";
 				} else {
-					cellData.desc[1] = ( (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, 5, i ) +
+					cellData.desc[1] = ( (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, i ) +
 					                  double.Parse( cellData.level ) * double.Parse( cellData.desc[0] ) ) / 100d).ToString() +
-					MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.PLAYER_SKILL, 10, i );
+					MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.DESC_E, i );
 					
-					cellData.desc[2] = "+" + (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, 6, i ) / 100d).ToString() + "%";
+					cellData.desc[2] = "+" + (MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, i ) / 100d).ToString() + "%";
 				}
 			}
 			
@@ -292,15 +292,15 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// get rows; the cost lookup in the troop list uses the same position.
 		cellData.Index = heroGrid.MaxCellData;
 		cellData.Id = (i + 1).ToString();
-		cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, 6, i + 1);
-		cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, 3, i + 1);
+		cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, i + 1);
+		cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, i + 1);
 		cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1);
 		
 		cellData.cost = new string[3];
 		cellData.cost[0] = MonoSingleton<UnitManager>.Instance._troopList[0][cellData.Index]._unit[0]._attribute._nextLvUpCost.ToString();
 	
 		cellData.desc = new string[6];
-		string tempClass = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, 8, i + 1 );
+		string tempClass = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.RACE_NO, i + 1 );
 		
 		// Class values 2 and 3 are swapped before picking the SYSTEM text row, 41 + class - 1.
 		if(tempClass == "2")
@@ -311,13 +311,13 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		{
 			tempClass = "2";
 		}
-		cellData.desc[2] = Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 41 + int.Parse( tempClass ) - 1) );
+		cellData.desc[2] = Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse( tempClass ) - 1) );
 		
 		cellData.weapon = new string[3];
 		// Each hero has three equipment rows, so hero i uses rows 3i+1 to 3i+3.
-		cellData.weapon[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, 2, i*3 + 1);
-		cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, 2, i*3 + 2);
-		cellData.weapon[2] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, 2, i*3 + 3);
+		cellData.weapon[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.ICON, i*3 + 1);
+		cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.ICON, i*3 + 2);
+		cellData.weapon[2] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.EQUIPMENT, (int)EQUIPMENT_COLUMN.ICON, i*3 + 3);
 	
 		cellData.grid = heroGrid;
 		heroGrid.AddItem(cellData, false);
@@ -357,8 +357,8 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			
 				cellData.Index = seq;
 				cellData.Id = (i + 1).ToString();
-				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.RELICS, 6, i + 1);
-				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.RELICS, 2, i + 1);
+				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.NAME_E, i + 1);
+				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ICON, i + 1);
 				cellData.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.RELICS, USER_COLUMN.VALUE, i + 1);
 				
 				cellData.cost = new string[1];
@@ -391,7 +391,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		if(seq == 0) {
 			MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
 			MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().transform.GetChild(0).GetChild(0).GetComponent<UILabel>().text
-			= Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 33).Replace("@1", MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, 1, 59)));
+			= Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.INFO_RELIC_EMPTY).Replace("@1", MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_MIN_LEVEL)));
 			Constant.Constant.ChangeFont(MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().transform.GetChild(0).GetChild(0).gameObject);
 			MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().transform.GetChild(0).GetChild(0).GetComponent<UILabel>().fontSize = 22;
 			MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().transform.GetChild(0).GetChild(0).GetComponent<UILabel>().maxLineCount = 2;
@@ -422,16 +422,16 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			
 			cellData.Index = i;
 			cellData.Id = (i + 1).ToString();
-			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_TOPAZ, 4, i + 1);
-			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, 2, i + 1);
+			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.NAME_E, i + 1);
+			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.ICON, i + 1);
 			
 			cellData.cost = new string[1];
-			cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, 12, i + 1);
+			cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.COST_VALUE_E, i + 1);
 			
 			cellData.desc = new string[3];
-			cellData.desc[0] = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_TOPAZ, 6, i + 1);
-			cellData.desc[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, 1, i + 1);
-			cellData.desc[2] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, 8, i + 1);
+			cellData.desc[0] = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.DESC_E, i + 1);
+			cellData.desc[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.ID, i + 1);
+			cellData.desc[2] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_TOPAZ, (int)SHOP_TOPAZ_COLUMN.ITEM_VALUE, i + 1);
 			
 			cellData.grid = jewelGrid;
 			jewelGrid.AddItem(cellData, false);
@@ -455,11 +455,11 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			
 			cellData.Index = i;
 			cellData.Id = (i + 1).ToString();
-			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 4, i + 1);
-			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 2, i + 1);
+			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, i + 1);
+			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, i + 1);
 			
 			cellData.cost = new string[1];
-			cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 10, i + 1);
+			cellData.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.COST_VALUE, i + 1);
 			
 			cellData.desc = new string[1];
 
@@ -469,19 +469,19 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 				// Amounts above 999 are shown divided by 100; row 0 shows the amount only, rows 1
 				// and 2 keep an empty description, and rows above 2 also show the duration in
 				// minutes.
-				cellData.desc[0] = new System.Text.StringBuilder( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 6, i + 1)
-				                  .Replace( "@", ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) > 999 ?
-				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) / 100 :
-				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) ).ToString("#0"))).ToString();
+				cellData.desc[0] = new System.Text.StringBuilder( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, i + 1)
+				                  .Replace( "@", ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) > 999 ?
+				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) / 100 :
+				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) ).ToString("#0"))).ToString();
 			}
 			else if(i > 2)
 			{
-				cellData.desc[0] = new System.Text.StringBuilder( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 6, i + 1)
-				                  .Replace( "@", ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) > 999 ?
-				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) / 100 :
-				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, i + 1) ).ToString("#0") ) )
-				                  .Append( ", " ).Append( ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, i + 1) / 60 ).ToString("#0") )
-				                  .Append( " " ).Append( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 65) ).ToString();
+				cellData.desc[0] = new System.Text.StringBuilder( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, i + 1)
+				                  .Replace( "@", ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) > 999 ?
+				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) / 100 :
+				                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, i + 1) ).ToString("#0") ) )
+				                  .Append( ", " ).Append( ( MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, i + 1) / 60 ).ToString("#0") )
+				                  .Append( " " ).Append( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN) ).ToString();
 			}
 			
 			cellData.grid = itemGrid;
@@ -506,11 +506,11 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			
 			cellData.Index = i;
 			cellData.Id = (i + 1).ToString();
-			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.NETWORK_EVENT, 3, i + 1);
-			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.NETWORK_EVENT, 4, i + 1);
+			cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.NETWORK_EVENT, (int)NETWORK_EVENT_COLUMN.NAME_E, i + 1);
+			cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.NETWORK_EVENT, (int)NETWORK_EVENT_COLUMN.ICON, i + 1);
 	
 			cellData.desc = new string[1];
-			cellData.desc[0] = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.NETWORK_EVENT, 6, i + 1);
+			cellData.desc[0] = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.NETWORK_EVENT, (int)NETWORK_EVENT_COLUMN.DESC_E, i + 1);
 						
 			cellData.grid = addContentsGrid;
 			addContentsGrid.AddItem(cellData, false);
@@ -536,8 +536,8 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 				
 				cellData.Index = i;
 				cellData.Id = (i + 1).ToString(); 
-				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.QUEST, 3, i + 1);
-				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.QUEST, 1, i + 1);
+				cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.QUEST_NAME_E, i + 1);
+				cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ICON, i + 1);
 				cellData.level = MonoSingleton<BasicCalculator>.Instance.GetCurrentQuestLV(i + 1).ToString();
 				
 				cellData.cost = new string[3];
@@ -555,7 +555,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 				cellData.weapon = new string[2];
 				cellData.weapon[0] = MonoSingleton<BasicCalculator>.Instance.GetRewardType(i + 1);
 				
-				cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, 3, i + 1);
+				cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, i + 1);
 				
 				cellData.MaxLv = System.Convert.ToInt32( MonoSingleton<BasicCalculator>.Instance.GetQuestMaxLv( int.Parse( cellData.Id ) ) );
 				cellData.grid = questGrid;
@@ -584,8 +584,8 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		cellData.Index = i;
 		cellData.Id = (i + 1).ToString();
-		cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.QUEST, 3, i + 1);
-		cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.QUEST, 1, i + 1);
+		cellData.name = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.QUEST_NAME_E, i + 1);
+		cellData.imgName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ICON, i + 1);
 		cellData.level = MonoSingleton<BasicCalculator>.Instance.GetCurrentQuestLV(i + 1).ToString();
 		
 		cellData.cost = new string[3];
@@ -602,7 +602,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		cellData.weapon = new string[2];
 		cellData.weapon[0] = MonoSingleton<BasicCalculator>.Instance.GetRewardType(i + 1);
-		cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, 3, i + 1);
+		cellData.weapon[1] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, i + 1);
 		
 		cellData.MaxLv = System.Convert.ToInt32( MonoSingleton<BasicCalculator>.Instance.GetQuestMaxLv( int.Parse( cellData.Id ) ) );
 		// This records the last quest added, which CheckForUnlockHeroes relies on; adding out of
@@ -646,16 +646,16 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 		// Offline gold is paid only after at least FORMULA row 34 seconds, and the time is capped
 		// at row 36 seconds.
-		if(tempTime >= MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 34))
+		if(tempTime >= MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.SLEEP_GOLD_MIN))
 		{
-			if(time.TotalSeconds >= MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 36))
+			if(time.TotalSeconds >= MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.SLEEP_GOLD_MAX))
 			{
-				tempTime = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 36);
+				tempTime = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.SLEEP_GOLD_MAX);
 			}
 			
 			// Gold scales with offline minutes divided by FORMULA row 35. For example, a reward of
 			// 100, 3600 s and row 35 = 10 gives 100 * (60 / 10) = 600.
-			tempGold = getRewardGold() * ( tempTime/60 / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 35));
+			tempGold = getRewardGold() * ( tempTime/60 / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.SLEEP_GOLD_TERM));
 			
 			// The payout runs only when it is at least 1 and the build is TEST.FLIGHT; it is
 			// delayed 1 second before the popup shows.
@@ -680,9 +680,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		int stageNum = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.STAGE, USER_COLUMN.VALUE, 1);
 		// The stage part of the rebirth bonus is stage * row 21 * (1 + row 23 * stage / row 22),
 		// rounded to a whole number before the percentage bonuses apply.
-		float tempTotalValue = float.Parse(stageNum.ToString()) * MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, 1, 21);
+		float tempTotalValue = float.Parse(stageNum.ToString()) * MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_VAL_STAGE);
 
-		float tempmultiple = 1 + MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, 1, 23) * ( float.Parse( stageNum.ToString() ) / MonoSingleton<dataScr>.Instance.getGameDataFloat( DATA_TABLE.FORMULA, 1, 22 ) );
+		float tempmultiple = 1 + MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_WEIGHT_VAL) * ( float.Parse( stageNum.ToString() ) / MonoSingleton<dataScr>.Instance.getGameDataFloat( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_WEIGHT_UNIT ) );
 		int temp1 = int.Parse( (tempTotalValue * tempmultiple).ToString("#0"));
 		
 		double temp1Double = temp1;
@@ -700,7 +700,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// The player level part is level / FORMULA row 24, then raised by hero tap bonus 25 plus
 		// the relic rebirth-player option.
-		double lvValue = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 24);
+		double lvValue = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_PLAYER_LV_WEIGHT);
 		
 		resultPercentPoint = 0;
 		
@@ -716,7 +716,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// Each hero's level is divided by FORMULA row 25 and summed, then raised by hero tap bonus
 		// 26 plus the relic rebirth-hero option.
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			heroLvValue += MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 25);
+			heroLvValue += MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1) / MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_HERO_LV_WEIGHT);
 		
 		resultPercentPoint = 0;
 		
@@ -731,7 +731,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// run first or a stale or zero value is granted.
 		totalBonus = temp1Double + lvValue + heroLvValue;
 		
-		MonoSingleton<UIPopUpPlayerRebirth>.Instance.SetLabel( Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.SYSTEM, 3, 6 ) ), MonoSingleton<dataScr>.Instance.doubleToString(lvValue), MonoSingleton<dataScr>.Instance.doubleToString(heroLvValue), MonoSingleton<dataScr>.Instance.doubleToString(temp1Double), MonoSingleton<dataScr>.Instance.doubleToString(totalBonus));
+		MonoSingleton<UIPopUpPlayerRebirth>.Instance.SetLabel( Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.REBIRTH_INFO ) ), MonoSingleton<dataScr>.Instance.doubleToString(lvValue), MonoSingleton<dataScr>.Instance.doubleToString(heroLvValue), MonoSingleton<dataScr>.Instance.doubleToString(temp1Double), MonoSingleton<dataScr>.Instance.doubleToString(totalBonus));
 	}
 
 	private double totalBonus;	// 가넷
@@ -801,7 +801,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// The stage is read back right after being written as 1, so the display always starts at
 		// stage 1.
 		double stageNum = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.STAGE, USER_COLUMN.VALUE, 1);
-		GetUIIngamePanel().SetStage(stageNum, MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STAGE_MAP, 3, Constant.Constant.GetStage() ), false);
+		GetUIIngamePanel().SetStage(stageNum, MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.NAME_E, Constant.Constant.GetStage() ), false);
 
 		GetUIIngamePanel().SetWaveText(1);
 		
@@ -884,7 +884,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			StartCoroutine( setVisibleStore() );
 		}
 
-		return MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, 6, Constant.Constant.GetStage());
+		return MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.SCENE, Constant.Constant.GetStage());
 	}
 	
 // REAL STORE REVIEW
@@ -967,7 +967,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		if(backStage) {
 			// Going back subtracts FORMULA row 58, and stays at stage 1 when that would go below 1.
-			tempStageNum = tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 58) < 1 ? 1 : tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 58);
+			tempStageNum = tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.STAGE_BACK) < 1 ? 1 : tempStageNum - MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.STAGE_BACK);
 			
 			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, tempStageNum.ToString(), 1);
 			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.WAVE, USER_COLUMN.VALUE, "1", 1);
@@ -991,7 +991,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		bool isChange = !(newData == oldData);
 		
-		GetUIIngamePanel().SetStage(tempStageNum, MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STAGE_MAP, 3, Constant.Constant.GetStage()),isChange);
+		GetUIIngamePanel().SetStage(tempStageNum, MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.NAME_E, Constant.Constant.GetStage()),isChange);
 		GetUIIngamePanel().SetWaveText(1);
 
 		// The per-hero inventory rows are reset and the scene is rebuilt only when the map block
@@ -1036,13 +1036,13 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		tapDamageVal1_Mul = new double[ tempHeroSize2 ];
 
 
-		double heroAp2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, 1, 17 );										
-		double heroLvCostVal = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, 1, 19 );								
-		double tapDamageVal2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, 1, 2 );									
-		double playerLvCostVal2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, 1, 6 );							
-		double playerSkillCost = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, 1, 7 );							
-		double playerLvCostVal1 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 5);							
-		double tapDamageVal1 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, 1, 1);								
+		double heroAp2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_AP_VAL2 );										
+		double heroLvCostVal = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.HERO_LVUP_COST_VAL1 );								
+		double tapDamageVal2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.TAP_DAMAGE_VAL2 );									
+		double playerLvCostVal2 = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.PLAYER_LVUP_COST_VAL2 );							
+		double playerSkillCost = MonoSingleton<dataScr>.Instance.getGameDataDouble( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.PLAYER_SKILL_LVUP_COST_VAL1 );							
+		double playerLvCostVal1 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.PLAYER_LVUP_COST_VAL1);							
+		double tapDamageVal1 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.TAP_DAMAGE_VAL1);								
 
 		// Entry i holds base^i or base * i, so entry 0 is 1 for powers and 0 for products.
 		for( int i = 0; i < tempHeroSize; i++ )

@@ -144,7 +144,7 @@ public class dataScr : MonoSingleton<dataScr>
         yield return new WaitForSecondsRealtime(1);
         startTime += 1;
         startTimeRebirth += 1;
-        if (tempAdsStartTime > getGameDataDouble(DATA_TABLE.FORMULA, 1, 30))
+        if (tempAdsStartTime > getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.AD_POP_TERM))
         {
             if (UnityEngine.Advertisements.Advertisement.IsReady("rewardedVideo"))
             {
@@ -157,7 +157,7 @@ public class dataScr : MonoSingleton<dataScr>
         {
             tempAdsStartTime += 1;
         }
-        else if (tempAdsHideTime > getGameDataDouble(DATA_TABLE.FORMULA, 1, 31))
+        else if (tempAdsHideTime > getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.AD_POP_RETENTION_TIME))
         {
             CloseAds();
         }
@@ -797,7 +797,7 @@ public class dataScr : MonoSingleton<dataScr>
 
         for (int i = 1; i < 115; i = ii)
         {
-            value = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 2, ii));
+            value = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii));
             _achieveOption = new List<AchieveOption>();
 
             for (int j = 0; j < 15; j++)
@@ -805,22 +805,22 @@ public class dataScr : MonoSingleton<dataScr>
                 if (i == 116)
                     break;
 
-                if (value == int.Parse(getGameData(DATA_TABLE.ACHIEVE, 2, ii + j)))
+                if (value == int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii + j)))
                 {
                     AchieveOption tempAchieveOption = new AchieveOption();
 
-                    tempAchieveOption._seq = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 0, ii + j));
-                    tempAchieveOption._id = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 1, ii + j));
-                    tempAchieveOption._groupId = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 2, ii + j));
-                    tempAchieveOption._icon = getGameData(DATA_TABLE.ACHIEVE, 3, ii + j);
-                    tempAchieveOption._name_K = getLanguageGameData(DATA_TABLE.ACHIEVE, 4, ii + j);
-                    tempAchieveOption._name_E = getLanguageGameData(DATA_TABLE.ACHIEVE, 5, ii + j);
-                    tempAchieveOption._desc_K = getLanguageGameData(DATA_TABLE.ACHIEVE, 6, ii + j);
-                    tempAchieveOption._desc_E = getLanguageGameData(DATA_TABLE.ACHIEVE, 7, ii + j);
-                    tempAchieveOption._dataName = getGameData(DATA_TABLE.ACHIEVE, 8, ii + j);
-                    tempAchieveOption._countValue = getGameDataDouble(DATA_TABLE.ACHIEVE, 9, ii + j);
-                    tempAchieveOption._rwdId = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 10, ii + j));
-                    tempAchieveOption._rwdValue = int.Parse(getGameData(DATA_TABLE.ACHIEVE, 11, ii + j));
+                    tempAchieveOption._seq = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.SEQ, ii + j));
+                    tempAchieveOption._id = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.ID, ii + j));
+                    tempAchieveOption._groupId = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii + j));
+                    tempAchieveOption._icon = getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.ICON, ii + j);
+                    tempAchieveOption._name_K = getLanguageGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.NAME_K, ii + j);
+                    tempAchieveOption._name_E = getLanguageGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.NAME_E, ii + j);
+                    tempAchieveOption._desc_K = getLanguageGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.DESC_K, ii + j);
+                    tempAchieveOption._desc_E = getLanguageGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.DESC_E, ii + j);
+                    tempAchieveOption._dataName = getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.NAME, ii + j);
+                    tempAchieveOption._countValue = getGameDataDouble(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.COUNT_VALUE, ii + j);
+                    tempAchieveOption._rwdId = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.RWD_ID, ii + j));
+                    tempAchieveOption._rwdValue = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.RWD_VALUE, ii + j));
                     _achieveOption.Add(tempAchieveOption);
                     i++;
                 }

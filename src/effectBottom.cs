@@ -181,21 +181,21 @@ public class effectBottom : MonoBehaviour
 			// rest are shop boosts at SHOP_ITEM row eff + 3.
 			if ((int)eff > 4)
 			{
-				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 67);
+				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.AD_REWARD);
 				// Table values over 999 are divided by 100 before display, e.g. 1500 shows as "15"
 				// and 200 shows as "200".
-				gameObject2.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, 7, (int)eff - 4);
-				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, 2, (int)eff - 4);
+				gameObject2.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, (int)AD_COLUMN.DESC_EN, (int)eff - 4);
+				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, (int)eff - 4);
 				// A new ad boost (_sec 0) takes its duration from the table; a restored one keeps its
 				// saved seconds. A nonzero test overrides every duration.
-				gameObject2.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : _sec) : ((double)this.test)));
+				gameObject2.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : ((double)this.test)));
 				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
 			else
 			{
-				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 4, (int)(eff + 3));
-				gameObject2.GetComponent<effectBottom>().name = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 6, (int)(eff + 3)).Replace("@", ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (int)(eff + 3)) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (int)(eff + 3)) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (int)(eff + 3)) / 100.0)).ToString("#0"))).ToString();
-				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 2, (int)(eff + 3));
+				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (int)(eff + 3));
+				gameObject2.GetComponent<effectBottom>().name = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, (int)(eff + 3)).Replace("@", ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) / 100.0)).ToString("#0"))).ToString();
+				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, (int)(eff + 3));
 				gameObject2.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? _sec : ((double)this.test)));
 				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
@@ -211,7 +211,7 @@ public class effectBottom : MonoBehaviour
 			gameObject.GetComponent<effectBottom>().shopList.Add(shopId);
 			if ((int)eff > 4)
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 4, (int)eff - 4) : _sec) : ((double)this.test)));
+				gameObject.GetComponent<effectBottom>().repList.Add((double)((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : ((double)this.test)));
 			}
 			else
 			{
@@ -238,7 +238,7 @@ public class effectBottom : MonoBehaviour
 		{
 		case EFFECT_ITEM.SHOP_ALL_HERO_ATTACK:
 		{
-			double gameDataDouble = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, 4);
+			double gameDataDouble = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, 4);
 			MonoSingleton<dataScr>.Instance.relicOption._Attack[1] += (flag ? gameDataDouble : (-gameDataDouble));
 			MonoSingleton<dataScr>.Instance.relicOption._AttackItem[1] += (flag ? gameDataDouble : (-gameDataDouble));
 			MonoSingleton<UserDataManager>.Instance.updateUnitPower(-1, false);
@@ -246,7 +246,7 @@ public class effectBottom : MonoBehaviour
 		}
 		case EFFECT_ITEM.SHOP_TAP_ATTACK:
 		{
-			double gameDataDouble2 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, 5);
+			double gameDataDouble2 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, 5);
 			MonoSingleton<dataScr>.Instance.relicOption._Attack[0] += (flag ? gameDataDouble2 : (-gameDataDouble2));
 			MonoSingleton<dataScr>.Instance.relicOption._AttackItem[0] += (flag ? gameDataDouble2 : (-gameDataDouble2));
 			MonoSingleton<UserDataManager>.Instance.GetUnitManager().LevelUpPlayer();
@@ -254,7 +254,7 @@ public class effectBottom : MonoBehaviour
 		}
 		case EFFECT_ITEM.SHOP_GOLD:
 		{
-			double gameDataDouble3 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, 6);
+			double gameDataDouble3 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, 6);
 			MonoSingleton<dataScr>.Instance.relicOption._EnemyGold[0] += (flag ? gameDataDouble3 : (-gameDataDouble3));
 			MonoSingleton<dataScr>.Instance.relicOption._EnemyGoldItem[0] += (flag ? gameDataDouble3 : (-gameDataDouble3));
 			break;
@@ -288,14 +288,14 @@ public class effectBottom : MonoBehaviour
 			break;
 		case EFFECT_ITEM.AD_GOLD:
 		{
-			double gameDataDouble4 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 1);
+			double gameDataDouble4 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.GOLD_INCREASE);
 			MonoSingleton<dataScr>.Instance.relicOption._EnemyGold[0] += (flag ? gameDataDouble4 : (-gameDataDouble4));
 			MonoSingleton<dataScr>.Instance.relicOption._EnemyGoldItem[0] += (flag ? gameDataDouble4 : (-gameDataDouble4));
 			break;
 		}
 		case EFFECT_ITEM.AD_TAP_ATTACK:
 		{
-			double gameDataDouble5 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 2);
+			double gameDataDouble5 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.TAP_DAMAGE_INCREASE);
 			MonoSingleton<dataScr>.Instance.relicOption._Attack[0] += (flag ? gameDataDouble5 : (-gameDataDouble5));
 			MonoSingleton<dataScr>.Instance.relicOption._AttackItem[0] += (flag ? gameDataDouble5 : (-gameDataDouble5));
 			MonoSingleton<UserDataManager>.Instance.GetUnitManager().LevelUpPlayer();
@@ -303,7 +303,7 @@ public class effectBottom : MonoBehaviour
 		}
 		case EFFECT_ITEM.AD_ALL_HERO:
 		{
-			double gameDataDouble6 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 3);
+			double gameDataDouble6 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.ALL_HERO_INCREASE);
 			MonoSingleton<dataScr>.Instance.relicOption._Attack[1] += (flag ? gameDataDouble6 : (-gameDataDouble6));
 			MonoSingleton<dataScr>.Instance.relicOption._AttackItem[1] += (flag ? gameDataDouble6 : (-gameDataDouble6));
 			MonoSingleton<UserDataManager>.Instance.updateUnitPower(-1, false);
@@ -311,7 +311,7 @@ public class effectBottom : MonoBehaviour
 		}
 		case EFFECT_ITEM.AD_ENEMY_HP:
 		{
-			double gameDataDouble7 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, 3, 4);
+			double gameDataDouble7 = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.ALL_ENEMY_INCREASE);
 			MonoSingleton<dataScr>.Instance.relicOption._AllEnemyHp[0] += (flag ? gameDataDouble7 : (-gameDataDouble7));
 			MonoSingleton<dataScr>.Instance.relicOption._AllEnemyHpItem[0] += (flag ? gameDataDouble7 : (-gameDataDouble7));
 			MonoSingleton<UnitManager>.Instance.setEnemyHp();
@@ -633,7 +633,7 @@ public class effectBottom : MonoBehaviour
 					// Converts the remaining seconds to a TimeSpan to read its whole minutes and
 					// second part for the popup text.
 					TimeSpan date = TimeSpan.FromMilliseconds(this.list[i].repList[j] * 1000.0);
-					this.list[i].itemList[j].desc[0] = new StringBuilder(((int)date.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(date.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 66)).ToString();
+					this.list[i].itemList[j].desc[0] = new StringBuilder(((int)date.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(date.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 				}
 				// Starts the fade when a copy reaches exactly 2 seconds. This is reliable because
 				// durations are whole numbers lowered by 1 each tick.

@@ -180,8 +180,8 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		if (currentIdx != 0) {
 			sendInfo = new StrHeroPopUpChilds ();
 			sendInfo._idseq = currentIdx;
-			sendInfo._spriteHeroFace = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.HEROES, 3, currentIdx);
-			sendInfo._labelHeroName = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.HEROES, 6, currentIdx);
+			sendInfo._spriteHeroFace = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.HEROES, (int)HEROES_COLUMN.ICON, currentIdx);
+			sendInfo._labelHeroName = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.HEROES, (int)HEROES_COLUMN.NAME_E, currentIdx);
 			// The level text has the form "Lv." plus the current level from user data.
 			sendInfo._labelHeroLv = new StringBuilder("Lv.").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.CURRENT).ToString()).ToString();
 
@@ -335,7 +335,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			sendInfo._passiveSkill_8._labelPassiveInfo = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(currentIdx - 1).skillStrings[7].ToString();
 
 			// Values "2" and "3" swap before the lookup, and any other value is used as is.
-			m_sType = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.HEROES, 8, currentIdx);
+			m_sType = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.HEROES, (int)HEROES_COLUMN.RACE_NO, currentIdx);
 			if (m_sType == "2") {
 				m_sType = "3";
 			} else if (m_sType == "3") {
@@ -346,9 +346,9 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			rase = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(currentIdx - 1).race;
 			// The type text row is 41 + type - 1. For example, a raw "2" becomes "3" and reads row
 			// 43.
-			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 41 + int.Parse(m_sType) - 1));
+			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse(m_sType) - 1));
 		} else {
-			m_sType = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.PLAYER, 7, 1);
+			m_sType = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.RACE_NO, 1);
 			if (m_sType == "2") {
 				m_sType = "3";
 			} else if (m_sType == "3") {
@@ -359,7 +359,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			sendLevel = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1);
 			// In player mode the race sent is the swapped type number itself.
 			rase = int.Parse(m_sType);
-			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 41 + int.Parse(m_sType) - 1));
+			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse(m_sType) - 1));
 		}
 			
 		MonoSingleton<UIPopUpHeroInfo>.Instance.SetHeroInfo(sendInfo, sendLevel, rase, type);
@@ -375,107 +375,107 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		GameObject tempPop= MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "PanelHeroInfoNew");
 		GameObject tabParent= tempPop.transform.FindChild ("tab1Parent").gameObject;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 97);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_TITLE);
 		// Has the form "Lv.current/max+bonus". The color tag after the slash tints the max part.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder("Lv.").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.CURRENT)).Append("/[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.MAX)).Append("+").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 100)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 99)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.RELIC).ToString()).ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.HERO_ITEM).ToString()).ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.HERO_SKILL).ToString()).ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroLevel(currentIdx, ADD_KIND.USER_SKILL).ToString()).ToString();
 
 		tempParent = tabParent.transform.GetChild (1).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 102);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_COST_TITLE);
 		// Shows the summed level-up gold bonus as a percentage with one decimal.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 104)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_COST_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (2).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 107);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_TITLE);
 		// Goes from the base attack to the attack with buffs applied. Both pass through
 		// GetTextUnit, so large numbers get unit suffixes.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(Constant.Constant.GetTextUnit(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.CURRENT))).Append(" ▶ ").Append("[6EEEC3FF]").Append(Constant.Constant.GetTextUnit(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.ALL))).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.ALL_EFF).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 109)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.ALL_EFF).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.RELIC).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.HERO_ITEM).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.HERO_SKILL).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroAttack(currentIdx, ADD_KIND.USER_SKILL).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (3).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 112);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_RATE_TITLE);
 		// The current value uses default formatting, while the right side uses "f1".
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.CRI_RATE).ToString()).Append("%").Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 114)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_RATE_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (4).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 117);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_AP_TITLE);
 		// The crit multiplier values from getHeroState are already scaled ×100 to read as
 		// percentages.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.CRI).ToString()).Append("%").Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 119)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_AP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (5).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 122);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ATTACK_SPEED_TITLE);
 		// The attack interval uses two decimals, followed by the seconds text from the system row.
-		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 124)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
-		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
-		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ATTACK_SPEED_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
+		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.ATTACK_DELAY).ToString("f2")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 
 		tempParent = tabParent.transform.GetChild (6).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 127);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_HP_TITLE);
 		// HP is shown as a plain number with no percent sign.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.HP).ToString()).Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL, BUFF_STATE.HP).ToString("f1")).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 100)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.HP).ToString("f1")).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 129)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.HP).ToString("f1")).ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_HP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.HP).ToString("f1")).ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.HP).ToString("f1")).ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getHeroState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.HP).ToString("f1")).ToString();
@@ -492,64 +492,64 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		GameObject tempPop= MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "PanelHeroInfoNew");
 		GameObject tabParent= tempPop.transform.FindChild ("tabParentPlayer1").gameObject;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 8);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB1_LEVEL_TITLE);
 		// The player level uses the same "Lv.current/max+bonus" form as heroes, with the max taken
 		// from the player table.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder("Lv.").Append(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.CURRENT)).Append("/[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.MAX)).Append("+").Append(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 100)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 99)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.ALL_EFF)).ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_LEVEL_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.RELIC).ToString()).ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerLevel(currentIdx, ADD_KIND.HERO_ITEM).ToString()).ToString();
 
 		tempParent = tabParent.transform.GetChild (1).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 102);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_COST_TITLE);
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 104)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_COST_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.LEVELUP_GOLD).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (2).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 107);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_TITLE);
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(Constant.Constant.GetTextUnit(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.CURRENT))).Append(" ▶ ").Append("[6EEEC3FF]").Append(Constant.Constant.GetTextUnit(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.ALL))).ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.ALL_EFF).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 109)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.ALL_EFF).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.RELIC).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.HERO_ITEM).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.HERO_SKILL).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerAttack(currentIdx, ADD_KIND.USER_SKILL).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (3).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 112);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_RATE_TITLE);
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.CRI_RATE).ToString()).Append("%").Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 114)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_RATE_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.USER_SKILL, BUFF_STATE.CRI_RATE).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (4).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 117);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_AP_TITLE);
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.CRI).ToString()).Append("%").Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 119)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_CRI_AP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_SKILL, BUFF_STATE.CRI).ToString("f1")).Append("%").ToString();
@@ -557,14 +557,14 @@ public class heroInfo : MonoSingleton<heroInfo> {
 
 
 		tempParent = tabParent.transform.GetChild (5).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 33);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB1_SKILL_COST_TITLE);
 		// Unlock gold is only shown for the player, and the value comes straight from the summed
 		// bonus.
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.CURRENT, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").Append(" ▶ ").Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 110)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 35)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder("[FFAE00FF]").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_AP_EFFECT_VALUE)).Append(" [FFFFFF]").Append(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.ALL_EFF, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").ToString();
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB1_SKILL_COST_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.RELIC, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getPlayerState(currentIdx, ADD_KIND.HERO_ITEM, BUFF_STATE.UNLOCK_GOLD).ToString("f1")).Append("%").ToString();
 	}
@@ -577,7 +577,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		GameObject tempPop= MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "PanelHeroInfoNew");
 		GameObject tabParent= tempPop.transform.FindChild ("tabParentPlayer2").gameObject;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 38);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_ENEMY_HP_TITLE);
 		// The two HP values are printed as "low% ~ high%" whatever their order. For example,
 		// normal 3.0 and boss 5.5 give "3.0% ~ 5.5%".
 		StringBuilder hp = new StringBuilder().Append("[6EEEC3FF]");
@@ -593,11 +593,11 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = hp.ToString();
 		// This tab's HP and gold blocks have no total bonus line, so child 3 is emptied.
 		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new StringBuilder(string.Empty).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 40)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 68);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 69);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_ENEMY_HP_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.NORMAL);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.BOSS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.NORMAL, BUFF_STATE.NORMAL_HP).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.BOSS, BUFF_STATE.BOSS_HP).ToString("f1")).Append("%").ToString();
 		hp = new StringBuilder();
@@ -622,51 +622,51 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		tempParent.transform.GetChild (8).GetChild (0).GetComponent<UILabel> ().text = hp.ToString();
 
 		tempParent = tabParent.transform.GetChild (1).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 43);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_GOLD_INCREASE_TITLE);
 		tempParent.transform.GetChild (2).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.ALL, BUFF_STATE.ENEMY_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (3).GetComponent<UILabel> ().text = new System.Text.StringBuilder(string.Empty).ToString();
-		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 45)).ToString();
-		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
-		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
-		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
-		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 96);
+		tempParent.transform.GetChild (4).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_GOLD_INCREASE_EFFECT)).ToString();
+		tempParent.transform.GetChild (5).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
+		tempParent.transform.GetChild (6).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
+		tempParent.transform.GetChild (7).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
+		tempParent.transform.GetChild (8).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_ETC);
 		tempParent.transform.GetChild (5).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.RELIC, BUFF_STATE.ENEMY_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (6).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_ITEM, BUFF_STATE.ENEMY_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (7).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_SKILL, BUFF_STATE.ENEMY_GOLD).ToString("f1")).Append("%").ToString();
 		tempParent.transform.GetChild (8).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.USER_SKILL, BUFF_STATE.ENEMY_GOLD).ToString("f1")).Append("%").ToString();
 
 		tempParent = tabParent.transform.GetChild (2).gameObject;
-		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 48);
+		tempParent.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_REBIRTH_REWARD_TITLE);
 		// Each rebirth block is a sub-panel. Child 0 holds the total and children 1 to 3 hold the
 		// relic, item and hero skill values.
 		GameObject tempParent2 = tempParent.transform.GetChild (2).gameObject;
-		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 50);
+		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_REBIRTH_REWARD_LV);
 		tempParent2.transform.GetChild (0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.ALL, BUFF_STATE.REBIRTH_USER).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
+		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
 		tempParent2.transform.GetChild (1).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.RELIC, BUFF_STATE.REBIRTH_USER).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent2.transform.GetChild (2).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_ITEM, BUFF_STATE.REBIRTH_USER).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
+		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
 		tempParent2.transform.GetChild (3).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_SKILL, BUFF_STATE.REBIRTH_USER).ToString("f1")).Append("%").ToString();
 
 		tempParent2 = tempParent.transform.GetChild (3).gameObject;
-		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 53);
+		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_REBIRTH_REWARD_STAGE);
 		tempParent2.transform.GetChild (0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.ALL, BUFF_STATE.REBIRTH_STAGE).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
+		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
 		tempParent2.transform.GetChild (1).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.RELIC, BUFF_STATE.REBIRTH_STAGE).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent2.transform.GetChild (2).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_ITEM, BUFF_STATE.REBIRTH_STAGE).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
+		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
 		tempParent2.transform.GetChild (3).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_SKILL, BUFF_STATE.REBIRTH_STAGE).ToString("f1")).Append("%").ToString();
 
 		tempParent2 = tempParent.transform.GetChild (4).gameObject;
-		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 56);
+		tempParent2.GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB2_REBIRTH_REWARD_HEROES);
 		tempParent2.transform.GetChild (0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append("[6EEEC3FF]").Append(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.ALL, BUFF_STATE.REBIRTH_HERO).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 93);
+		tempParent2.transform.GetChild (1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_RELICS);
 		tempParent2.transform.GetChild (1).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.RELIC, BUFF_STATE.REBIRTH_HERO).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 94);
+		tempParent2.transform.GetChild (2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_EQUIPMENTS);
 		tempParent2.transform.GetChild (2).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_ITEM, BUFF_STATE.REBIRTH_HERO).ToString("f1")).Append("%").ToString();
-		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 95);
+		tempParent2.transform.GetChild (3).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.HEROES_TAB1_ITEMS_HEROES_SKILL);
 		tempParent2.transform.GetChild (3).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder(MonoSingleton<heroInfo>.Instance.getGamePlayerInfo(ADD_KIND.HERO_SKILL, BUFF_STATE.REBIRTH_HERO).ToString("f1")).Append("%").ToString();
 	}
 
@@ -683,33 +683,33 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		System.TimeSpan tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTimeRebirth * 1000);
 		int i = 1;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		// For example, 3725 s reads "1" + hour text + " 2" + minute text + " 5" + second text.
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_HOUR)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 		i++;
 
 		// The same format applied to the overall play time.
 		tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTime * 1000);
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 70)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 65)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, 3, 66)).ToString();
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_HOUR)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 3).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 12).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 11).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		// This record row always shows 0.
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = 0.ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 8));
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.PRESTIGE, USER_COLUMN.VALUE, 1).ToString("n0");
 		// At this point i is 9, after eight rows.
 		i++;		
@@ -725,10 +725,10 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			equipStat = equipStat + MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.RELICS, USER_COLUMN.VALUE, j+1);
 		}
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild (0).GetComponent<UILabel> ().text = equipSequence.ToString ("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = equipStat.ToString("n0");
 		i++;
 
@@ -742,42 +742,42 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			equipStat = equipStat + MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.HERO_EQUIP, USER_COLUMN.VALUE, j+1);
 		}
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild (0).GetComponent<UILabel> ().text = equipSequence.ToString ("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = equipStat.ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit (MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_REBIRTH_POINT, USER_COLUMN.VALUE, 1));
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit (MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_REBIRTH_POINT_USE, USER_COLUMN.VALUE, 1));
 		i++;
 
 		// Rows 15 to 18 use fixed child indices, while i keeps driving the text rows. Here i is
 		// 15, so the label row is 84. Children 15.1 and 15.2 then use i 16 and 17, so child 16
 		// reads row 87.
-		tempParent.transform.GetChild (15).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (15).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (15).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (15).GetChild(1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (15).GetChild(1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (15).GetChild(1).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (15).GetChild(2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (15).GetChild(2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (15).GetChild(2).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_BUY, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (16).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (16).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (16).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (17).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (17).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (17).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2));
 		i++;
 
-		tempParent.transform.GetChild (18).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, 3, 70+(i-1));
+		tempParent.transform.GetChild (18).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
 		tempParent.transform.GetChild (18).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
@@ -799,9 +799,9 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			// When VALUE2 is anything other than "0", the cap comes from column 37 instead of
 			// column 14.
 			if(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, idx) != "0")
-				level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.HEROES, 37, idx);
+				level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_MAX_LV, idx);
 			else
-				level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.HEROES, 14, idx);
+				level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.HEROES, (int)HEROES_COLUMN.NORMAL_MAX_LEVEL, idx);
 		}
 		if(kind == ADD_KIND.ALL || kind == ADD_KIND.ALL_EFF || kind == ADD_KIND.HERO_ITEM){
 			double heroPer = 0;
@@ -1028,7 +1028,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 	/// come from tap skill slot 14. idx is not read.
 	/// </summary>
 	public double getPlayerLevel(int idx, ADD_KIND kind){
-		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 7, 1);
+		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.RACE_NO, 1);
 		double level = 0;
 
 		if(kind == ADD_KIND.CURRENT){
@@ -1037,7 +1037,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		}
 
 		if(kind == ADD_KIND.ALL || kind == ADD_KIND.MAX){
-			level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.PLAYER, 30, 1);
+			level += MonoSingleton<dataScr>.Instance.getGameDataDouble (DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.MAX_LEVEL, 1);
 		}
 		if(kind == ADD_KIND.ALL || kind == ADD_KIND.ALL_EFF || kind == ADD_KIND.HERO_SKILL){
 			double heroPer = 0;
@@ -1059,7 +1059,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		// The player unit is expected to be a UserCharacter. The as-cast yields null for any other
 		// type.
 		UserCharacter nowHero = MonoSingleton<UnitManager>.Instance.playerUnit._unit[0] as UserCharacter;
-		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 7, 1);
+		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.RACE_NO, 1);
 		double attack = 0;
 
 		if(kind == ADD_KIND.CURRENT){
@@ -1125,7 +1125,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			player = MonoSingleton<UnitManager>.Instance.playerUnit._unit [0] as UserCharacter;
 		}
 
-		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, 7, 1);
+		int rase = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.RACE_NO, 1);
 		double stat = 0;
 		double per = 0;
 		if (state == BUFF_STATE.LEVELUP_GOLD) {

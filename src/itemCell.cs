@@ -84,12 +84,12 @@ public class itemCell : UIReuseScrollViewCell
 				else 
 				{
 					cell.item.level = MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(11 + cell.item.Index), USER_COLUMN.VALUE, 1);
-					cell.item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse(cell.item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, cell.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + cell.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
-					cell.item.desc[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 6, cell.item.Index);
+					cell.item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse(cell.item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, cell.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + cell.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
+					cell.item.desc[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, cell.item.Index);
 					if(cell.item.Index==4){
-						cell.item.desc[1] = new StringBuilder((double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 5, cell.item.Index) + double.Parse(cell.item.level)*double.Parse(cell.item.desc[0])).ToString())*0.01).ToString()).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, 10, cell.item.Index)).ToString();			
+						cell.item.desc[1] = new StringBuilder((double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, cell.item.Index) + double.Parse(cell.item.level)*double.Parse(cell.item.desc[0])).ToString())*0.01).ToString()).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.DESC_E, cell.item.Index)).ToString();			
 					}else{
-						cell.item.desc[1] = new StringBuilder(((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 5, cell.item.Index) + double.Parse(cell.item.level)*double.Parse(cell.item.desc[0]))/100).ToString()).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, 10, cell.item.Index)).ToString();			
+						cell.item.desc[1] = new StringBuilder(((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, cell.item.Index) + double.Parse(cell.item.level)*double.Parse(cell.item.desc[0]))/100).ToString()).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.DESC_E, cell.item.Index)).ToString();			
 					}
 				}
 
@@ -375,7 +375,7 @@ public class itemCell : UIReuseScrollViewCell
 								// Ids below 4 grant gold, using the amount in SHOP_ITEM column 8.
 								if(int.Parse(temp.Id) < 4) 
 								{
-									int gp = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, int.Parse(temp.Id));
+									int gp = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, int.Parse(temp.Id));
 									MonoSingleton<UserDataManager>.Instance.addGold(0,true,1,gp,true);
 								}
 
@@ -384,14 +384,14 @@ public class itemCell : UIReuseScrollViewCell
 								// this item's duration.
 								if(int.Parse(temp.Id) < 8) 
 								{
-									g.Invoke(int.Parse(temp.Id), MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
+									g.Invoke(int.Parse(temp.Id), MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
 								}
 								else 
 								{
-									g.Invoke(4, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-									g.Invoke(5, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-									g.Invoke(6, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-									g.Invoke(7, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
+									g.Invoke(4, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+									g.Invoke(5, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+									g.Invoke(6, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+									g.Invoke(7, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
 								}
 								temp.grid.UpdateAllCellData();
 
@@ -409,14 +409,14 @@ public class itemCell : UIReuseScrollViewCell
 
 				for(int i = 0; i < 4; i ++) 
 				{
-					MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 2, (i + 4));												
-					setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetChild(1).GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 4, (i + 4)));
+					MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, (i + 4));												
+					setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetChild(1).GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (i + 4)));
 					// Table values above 999 are shown divided by 100. The duration in column 11
 					// is shown divided by 60 and rounded.
-					setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetChild(2).GetComponent<UILabel>(), new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 6, i + 4).Replace("@", (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (i + 4)) > 999 ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (i + 4)) / 100 : MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, (i + 4))).ToString("#0"))).Append(", ").Append((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(this.item.Id)) / 60).ToString("#0")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, 3, 65)).ToString());
+					setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("itemParent").GetChild(i).GetChild(2).GetComponent<UILabel>(), new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, i + 4).Replace("@", (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (i + 4)) > 999 ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (i + 4)) / 100 : MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (i + 4))).ToString("#0"))).Append(", ").Append((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(this.item.Id)) / 60).ToString("#0")).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).ToString());
 				}
-				setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("subject").GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 4, (item.Index + 1)));
-				setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("Button_UpGrade").GetChild(3).GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, 10, (item.Index + 1)));
+				setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("subject").GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (item.Index + 1)));
+				setText(MonoSingleton<UserDataManager>.Instance.GetUIIngamePanel().getPopup(0, "itemPop").transform.FindChild("Button_UpGrade").GetChild(3).GetComponent<UILabel>(), MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.COST_VALUE, (item.Index + 1)));
 
 				bool check = true;
 				// Bundle 8 cannot be bought while any of shop slots 4..7 is bought, and bundle 9
@@ -466,10 +466,10 @@ public class itemCell : UIReuseScrollViewCell
 					{
 						if(topaz != 0f) 
 						{
-							g.Invoke(4, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-							g.Invoke(5, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-							g.Invoke(6, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
-							g.Invoke(7, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 11, int.Parse(temp.Id)));
+							g.Invoke(4, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+							g.Invoke(5, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+							g.Invoke(6, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
+							g.Invoke(7, MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.RETENTION_TIME, int.Parse(temp.Id)));
 							temp.grid.UpdateAllCellData();
 							// The popup is hidden by zeroing its scale as well as deactivating it,
 							// matching how ClickEvent is expected to show it again.
@@ -616,7 +616,7 @@ public class itemCell : UIReuseScrollViewCell
 				{
 					setText(name, "PLAYER");
 				}
-				lv.text = lv.text+"/"+MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, 30, 1)+"[48FF00FF]+"+MonoSingleton<BasicCalculator>.Instance.GetPlayerAddMaxLvValue();
+				lv.text = lv.text+"/"+MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.MAX_LEVEL, 1)+"[48FF00FF]+"+MonoSingleton<BasicCalculator>.Instance.GetPlayerAddMaxLvValue();
 				playerTapItem = MonoSingleton<UnitManager>.Instance.playerUnit._unit[0] as UserCharacter;
 				item.cost[0] = playerTapItem._nextLvUpCost.ToString();
 				setText(cost[0], Constant.Constant.GetTextUnit(playerTapItem._nextLvUpCost));
@@ -627,18 +627,18 @@ public class itemCell : UIReuseScrollViewCell
 				
 				// The player cap is the table cap plus the bonus from BasicCalculator, converted
 				// to int.
-				item.MaxLv = int.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, 30, 1));
+				item.MaxLv = int.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.MAX_LEVEL, 1));
 				item.MaxLv = item.MaxLv   + MonoSingleton<BasicCalculator>.Instance.DoubleToInt(MonoSingleton<BasicCalculator>.Instance.GetPlayerAddMaxLvValue());
 			}
 			else 
 			{
 				if(item.level == "0")
 				{
-					item.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index);
+					item.cost[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index);
 				}
 				else
 				{
-					item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse (item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
+					item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse (item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
 					double res = MonoSingleton<dataScr>.Instance.relicOption._UnlockGold[0];	
 					// The relic unlock option scales the skill price down. The divisor is (100 +
 					// r*0.01) * 0.01, so r = 0 leaves the price unchanged and r = 1000 divides it
@@ -741,8 +741,8 @@ public class itemCell : UIReuseScrollViewCell
 			if(this.item.Index == 0 || this.item.Index > 2) setText(desc[0], this.item.desc[0]);
 			else 
 			{
-				int re = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, 8, int.Parse(this.item.Id));
-				setText(desc[0], (MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, 6, int.Parse(this.item.Id)).Replace("@", Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(re, 0, true)))));
+				int re = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, int.Parse(this.item.Id));
+				setText(desc[0], (MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, int.Parse(this.item.Id)).Replace("@", Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(re, 0, true)))));
 			}
 			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
 			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
@@ -757,7 +757,7 @@ public class itemCell : UIReuseScrollViewCell
 		else if(ITEM_TYPE.ADD_CONTENTS == type) 
 		{
 			setText(desc[0], this.item.desc[0]);
-			setText(buttonText[0], MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 142));
+			setText(buttonText[0], MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.LIST_RANKING_BUTTON));
 		}
 		else if(ITEM_TYPE.POST == type) 
 		{
@@ -1227,7 +1227,7 @@ public class itemCell : UIReuseScrollViewCell
 
 			for(int i = 0; i < 10; i ++) 
 			{
-				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * (level_temp + i);
+				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index) * (level_temp + i);
 				cost_temp3 += icost;
 				if(cost_temp3 < gold_temp) {
 					cost_temp2 = cost_temp3;
@@ -1250,9 +1250,9 @@ public class itemCell : UIReuseScrollViewCell
 			setText(cost[1], Constant.Constant.GetTextUnit(double.Parse(item.cost[1].ToString())));
 
 			if(this.item.Index==4){
-				setText(desc[3], new StringBuilder("+").Append(double.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 6, this.item.Index))*(.1)).Append("%").ToString());
+				setText(desc[3], new StringBuilder("+").Append(double.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, this.item.Index))*(.1)).Append("%").ToString());
 			}else{
-				setText(desc[3], new StringBuilder("+").Append((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 6, this.item.Index)/10).ToString()).Append("%").ToString());
+				setText(desc[3], new StringBuilder("+").Append((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, this.item.Index)/10).ToString()).Append("%").ToString());
 			}
 			enable[1].gameObject.SetActive(!maxLv_temp);
 			disable[1].gameObject.SetActive(maxLv_temp);
@@ -1269,7 +1269,7 @@ public class itemCell : UIReuseScrollViewCell
 			
 			for(int i = 10; i < 100; i ++) 
 			{
-				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 11, this.item.Index) * (level_temp + i);
+				icost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int_temp + i] * MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index) * (level_temp + i);
 				cost_temp3 += icost;
 				if(cost_temp3 < gold_temp) {
 					cost_temp2 = cost_temp3;
@@ -1289,9 +1289,9 @@ public class itemCell : UIReuseScrollViewCell
 			item.cost[2] = res.ToString();
 			setText(cost[2], Constant.Constant.GetTextUnit(double.Parse(item.cost[2].ToString())));
 			if(this.item.Index==4){
-				setText(desc[4], new StringBuilder("+").Append(double.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, 6, this.item.Index))).Append("%").ToString());
+				setText(desc[4], new StringBuilder("+").Append(double.Parse(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, this.item.Index))).Append("%").ToString());
 			}else{
-				setText(desc[4], new StringBuilder("+").Append(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, 6, this.item.Index).ToString()).Append("%").ToString());
+				setText(desc[4], new StringBuilder("+").Append(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, this.item.Index).ToString()).Append("%").ToString());
 			}
 			enable[2].gameObject.SetActive(!maxLv_temp2);
 			disable[2].gameObject.SetActive(maxLv_temp2);
@@ -1318,14 +1318,14 @@ public class itemCell : UIReuseScrollViewCell
 			double gold_temp = MonoSingleton<UserDataManager>.Instance.GetGold();
 			double cost_temp = 0;
 			double level_temp = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.HERO, USER_COLUMN.VALUE, int.Parse(item.Id));
-			double race_temp = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, 35, int.Parse(item.Id));	
-			double LvBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, 34, int.Parse(item.Id));
+			double race_temp = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_GOLD_LV, int.Parse(item.Id));	
+			double LvBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.TRANS_ATK, int.Parse(item.Id));
 			int int_temp = int.Parse(level_temp.ToString());
 			double lv_temp = level_temp;
 			double cost_temp2 = 0;
 			double cost_temp3 = 0;
-			double TapBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, 30, int.Parse(item.Id));
-			double RaceBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, 17, int.Parse(item.Id));
+			double TapBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.GOLD_LV, int.Parse(item.Id));
+			double RaceBonusPercent = MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.HEROES, (int)HEROES_COLUMN.ATK, int.Parse(item.Id));
 			double ap_temp = 0;
 			int sumRace=0;
 			cost_temp3 = 0;

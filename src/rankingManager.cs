@@ -75,7 +75,7 @@ public class rankingManager : MonoSingleton<rankingManager>
         pop.transform.FindChild("tab3Parent").gameObject.SetActive(false);
         // This runs the first onClick delegate, which is the tab 1 handler just added.
         pop.transform.FindChild("tab1").GetComponent<UIButton>().onClick[0].Execute();
-        pop.transform.FindChild("back").FindChild("title").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 143);
+        pop.transform.FindChild("back").FindChild("title").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TITLE);
         // The time argument is not used; the label always shows fixed text 147.
         this.setRankingTime("0");
     }
@@ -85,25 +85,25 @@ public class rankingManager : MonoSingleton<rankingManager>
         // The labels are found through the in-game panel's PanelRanking popup, not through pop, so
         // this needs the in-game panel to exist.
         GameObject popup = UserDataManager.Instance.GetUIIngamePanel().getPopup(0, "PanelRanking");
-        popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 168);
+        popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_NOT_PROGRESS_2);
         GameObject gameObject = popup.transform.FindChild("tab1Parent").gameObject;
-        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 150);
-        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 151);
+        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES);
+        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES_REWARD_TITLE);
     }
 
     public void setTab2()
     {
         GameObject popup = UserDataManager.Instance.GetUIIngamePanel().getPopup(0, "PanelRanking");
-        popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 168);
+        popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_NOT_PROGRESS_2);
         GameObject gameObject = popup.transform.FindChild("tab2Parent").gameObject;
         // Every reward row on tab 2 gets the same text, 159.
-        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 158);
-        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
-        gameObject.transform.FindChild("ranking2").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
-        gameObject.transform.FindChild("ranking3").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
-        gameObject.transform.FindChild("ranking4").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
-        gameObject.transform.FindChild("ranking5").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
-        gameObject.transform.FindChild("ranking6").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 159);
+        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT1);
+        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        gameObject.transform.FindChild("ranking2").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        gameObject.transform.FindChild("ranking3").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        gameObject.transform.FindChild("ranking4").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        gameObject.transform.FindChild("ranking5").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        gameObject.transform.FindChild("ranking6").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
     }
 
     public void setTab3()
@@ -124,6 +124,6 @@ public class rankingManager : MonoSingleton<rankingManager>
     public void setRankingTime(string time)
     {
         GameObject gameObject = this.pop;
-        gameObject.transform.FindChild("back").FindChild("timeLimitText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, 3, 147);
+        gameObject.transform.FindChild("back").FindChild("timeLimitText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_IN_PROGRESS_AND_NOT_ATTEND_1);
     }
 }

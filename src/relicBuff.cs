@@ -79,7 +79,7 @@ public class relicBuff
         item_2_opt_strings = string.Empty;
 
         seq = relicSeq;
-        id = data.getGameData(DATA_TABLE.RELICS, 1, seq).ToString();
+        id = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ID, seq).ToString();
         initItems();
         initBuffValues();
     }
@@ -105,34 +105,34 @@ public class relicBuff
 
     void initItems()
     {
-        itemNames = data.getLanguageGameData(DATA_TABLE.RELICS, 6, seq);
-        itemIcons = data.getGameData(DATA_TABLE.RELICS, 2, seq);
-        itemRates = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 18, seq);
-        prefixs = data.getGameData(DATA_TABLE.RELICS, 4, seq);
-        itemCostUnlock = data.getGameDataDouble(DATA_TABLE.RELICS, 8, seq);
-        itemCostLv = data.getGameDataDouble(DATA_TABLE.RELICS, 9, seq);
-        maxLv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 7, seq);
+        itemNames = data.getLanguageGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.NAME_E, seq);
+        itemIcons = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ICON, seq);
+        itemRates = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.LIST_RATE, seq);
+        prefixs = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.PREFIX_E, seq);
+        itemCostUnlock = data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.COST_UNLOCK, seq);
+        itemCostLv = data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.COST_LV, seq);
+        maxLv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.MAX_LV, seq);
 
-        setId = data.getGameData(DATA_TABLE.RELICS, 16, seq);
-        setScore = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 17, seq);
+        setId = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.SET_ID, seq);
+        setScore = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.SET_SCORE, seq);
 
         //item_1 opt
-        item_1_opt_ids = data.getGameData(DATA_TABLE.RELICS, 10, seq);
-        item_1_opt_values = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 11, seq);
-        item_1_opt_lv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 12, seq);
+        item_1_opt_ids = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_ID_1, seq);
+        item_1_opt_values = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_VALUE_1, seq);
+        item_1_opt_lv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_LV_1, seq);
         // Option rows are looked up by the id string from the relic row, and the first matching
         // row is used for type, state and text.
-        var item_1_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, 1, item_1_opt_ids);
+        var item_1_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.ID, item_1_opt_ids);
         item_1_opt_types = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, 2, 1);
         item_1_opt_states = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, 4, 1);
         item_1_opt_strings = data.getLanguageRowData(item_1_list, DATA_TABLE.RELICS_OPTION, 7, 1);
 
 
         //item_2 opt
-        item_2_opt_ids = data.getGameData(DATA_TABLE.RELICS, 13, seq);
-        item_2_opt_values = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 14, seq);
-        item_2_opt_lv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, 15, seq);
-        var item_2_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, 1, item_2_opt_ids);
+        item_2_opt_ids = data.getGameData(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_ID_2, seq);
+        item_2_opt_values = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_VALUE_2, seq);
+        item_2_opt_lv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_LV_2, seq);
+        var item_2_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.ID, item_2_opt_ids);
         item_2_opt_types = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, 2, 1);
         item_2_opt_states = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, 4, 1);
         item_2_opt_strings = data.getLanguageRowData(item_2_list, DATA_TABLE.RELICS_OPTION, 7, 1);
