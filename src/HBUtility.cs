@@ -7,7 +7,7 @@ using UnityEngine;
 public class HBUtility : MonoSingleton<HBUtility>
 {
     public HBSlidePopUpManager slidePopUpManager;  // 스킬 해제 알림
-    public HBPoUpManager rebirthTipPopUp;          // 환생 팁 팝업
+    public HBPopUpManager rebirthTipPopUp;          // 환생 팁 팝업
 
     /// <summary>
     /// Set when a rebirth reloads the scene; the end of mainManager.sceneInit then shows the tip.

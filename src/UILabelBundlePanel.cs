@@ -15,8 +15,8 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 	protected GameObject _coinLabel;
 	protected GameObject _levelLabel;
 	// Queue
-	private Queue<TestLabel> _damageQueue = new Queue<TestLabel>();
-	private Queue<TestLabel> _levelQueue = new Queue<TestLabel>();
+	private Queue<PopUpLabel> _damageQueue = new Queue<PopUpLabel>();
+	private Queue<PopUpLabel> _levelQueue = new Queue<PopUpLabel>();
 	void Awake () {
 		
 	}
@@ -32,7 +32,7 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 			GameObject temp = Instantiate(_damageLabel);
 			temp.transform.SetParent(this.transform);
             temp.transform.localScale = Vector3.one;
-			_damageQueue.Enqueue(temp.GetComponent<TestLabel>());
+			_damageQueue.Enqueue(temp.GetComponent<PopUpLabel>());
 			temp.SetActive(false);
 		}
 		for (int i = 0; i < 10; i++)
@@ -40,7 +40,7 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 			GameObject temp = Instantiate(_levelLabel);
 			temp.transform.SetParent(this.transform);
             temp.transform.localScale = Vector3.one;
-			_levelQueue.Enqueue(temp.GetComponent<TestLabel>());
+			_levelQueue.Enqueue(temp.GetComponent<PopUpLabel>());
 			temp.SetActive(false);
 		}
 	}
@@ -53,7 +53,7 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 			return;
 		}
 		// Coin popups share the damage pool, so both kinds count against the same thirty labels.
-		TestLabel temp = _damageQueue.Dequeue();
+		PopUpLabel temp = _damageQueue.Dequeue();
 		if (isDamageLabel)
 		{
 			temp.SetLabel(damage, target, time,isCritical, who, oneShot);
@@ -66,13 +66,13 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 		}
 	}
 	/// <summary>
-	/// Damage and coin labels must come back here, not through retureLevelLabel, or the pools drift
+	/// Damage and coin labels must come back here, not through returnLevelLabel, or the pools drift
 	/// apart.
 	/// </summary>
-	public void retureLabel(TestLabel testlabel)
+	public void returnLabel(PopUpLabel label)
 	{
-		testlabel.gameObject.SetActive(false);
-		_damageQueue.Enqueue(testlabel);
+		label.gameObject.SetActive(false);
+		_damageQueue.Enqueue(label);
 	}
 	public void LevelPopLabel(double damage, Vector3 pos, float time)
 	{
@@ -80,16 +80,16 @@ public class UILabelBundlePanel : MonoSingleton<UILabelBundlePanel>{
 		{
 			return;
 		}
-		TestLabel temp = _levelQueue.Dequeue();
+		PopUpLabel temp = _levelQueue.Dequeue();
 		temp.SetLevelUpLabel(damage, pos, time);
 		temp.gameObject.SetActive(true);
 	}
 	/// <summary>
 	/// Only labels taken by LevelPopLabel belong in this queue.
 	/// </summary>
-	public void retureLevelLabel(TestLabel testlabel)
+	public void returnLevelLabel(PopUpLabel label)
 	{
-		testlabel.gameObject.SetActive(false);
-		_levelQueue.Enqueue(testlabel);
+		label.gameObject.SetActive(false);
+		_levelQueue.Enqueue(label);
 	}
 }

@@ -34,7 +34,7 @@ public class ProgressTests : GameTest
         popup.SetActive(false);
 
         tip = GameScene.Path(HBUtility.Instance.gameObject, "RebirthTip");
-        HBPoUpManager tipPopUp = GameScene.Add<HBPoUpManager>(tip);
+        HBPopUpManager tipPopUp = GameScene.Add<HBPopUpManager>(tip);
         tipPopUp.title = TestScene.Label(tip, "Title");
         tipPopUp.content = TestScene.Label(tip, "Content");
         tipPopUp.buttonLabel = TestScene.Label(tip, "Button");
@@ -195,7 +195,7 @@ public class ProgressTests : GameTest
         Assert.False(popup.activeSelf);
         Assert.Equal(stagePart + playerPart + heroPart, User.getGarnet(), 5);
         Assert.Equal("1", Data.getUserData(USER_ROW.PRESTIGE, USER_COLUMN.VALUE));
-        Assert.Equal("Rebirth tip", tip.GetComponent<HBPoUpManager>().title.text);
+        Assert.Equal("Rebirth tip", tip.GetComponent<HBPopUpManager>().title.text);
         Assert.Equal("1", Shown("PanelResource/stageUIParent/stageWaveBack/LabelStage"));
         Assert.Equal("-1", Shown("PanelResource/stageUIParent/stageWaveBack/LabelWave"));
         Assert.Equal("0", TestScene.Ingame._goldLabel.text);

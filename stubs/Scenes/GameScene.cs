@@ -291,9 +291,9 @@ public static class GameScene
     /// </summary>
     static readonly string[] BundlePrefabs =
     {
-        "DamageLabel:UILabel,TestLabel,TweenAlpha",
-        "CoinLabel:UILabel,TestLabel,TweenAlpha",
-        "LevelUpLabel:UILabel,TestLabel,TweenAlpha",
+        "DamageLabel:UILabel,PopUpLabel,TweenAlpha",
+        "CoinLabel:UILabel,PopUpLabel,TweenAlpha",
+        "LevelUpLabel:UILabel,PopUpLabel,TweenAlpha",
         "GameCommonObject:UnitManager,EffectManager",
         "ObjectPool:MarchingBytes.EasyObjectPool",
         "RangeBound",

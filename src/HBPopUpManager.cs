@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Hides its own object when the close button is pressed.
 /// </summary>
-public class HBPoUpManager : MonoBehaviour
+public class HBPopUpManager : MonoBehaviour
 {
     public UILabel title;
     public UILabel content;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ObecjtVisibleControl : MonoBehaviour {
+public class ObjectVisibleControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TestLabel : MonoBehaviour
+public class PopUpLabel : MonoBehaviour
 {
 
 	public Color normal;
@@ -88,7 +88,7 @@ public class TestLabel : MonoBehaviour
 	private void Destroy()
 	{
 		gameObject.GetComponent<TweenAlpha>().ResetToBeginning();
-		MonoSingleton<UILabelBundlePanel>.Instance.retureLabel(this);
+		MonoSingleton<UILabelBundlePanel>.Instance.returnLabel(this);
 	}
 
 	/// <summary>
@@ -133,6 +133,6 @@ public class TestLabel : MonoBehaviour
 	public void LevelLabelDesroy()
 	{
 		gameObject.GetComponent<TweenAlpha>().ResetToBeginning();
-		MonoSingleton<UILabelBundlePanel>.Instance.retureLevelLabel(this);
+		MonoSingleton<UILabelBundlePanel>.Instance.returnLevelLabel(this);
 	}
 }
