@@ -202,7 +202,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetPlayerUI()
 	{
 		playerGrid = MonoSingleton<UIBottomMenu>.Instance.GetPlayerPanel().GetComponentInChildren<UIReuseGrid>();
-		((UIReuseGrid)playerGrid).InitData();
+		playerGrid.InitData();
 		
 		// Row 0 is the player and rows 1 to N are skills, so there is one more row than the skill
 		// table; skill table columns use i, user skill rows use i - 1.
@@ -326,7 +326,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetHeroUI() // 일반유닛
 	{
 		heroGrid = MonoSingleton<UIBottomMenu>.Instance.GetHeroPanel().GetComponentInChildren<UIReuseGrid>();
-		((UIReuseGrid)heroGrid).InitData();
+		heroGrid.InitData();
 		
 		for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
 		{
@@ -346,7 +346,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetRelicUI()
 	{
 		relicGrid = MonoSingleton<UIBottomMenu>.Instance.getRelicPanel().GetComponentInChildren<UIReuseGrid>();
-		((UIReuseGrid)relicGrid).InitData();
+		relicGrid.InitData();
 		int seq = 0;
 		
 		for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.RELICS).Rows.Count; i++)
@@ -413,7 +413,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetJewelUI()
 	{
 		jewelGrid = MonoSingleton<UIBottomMenu>.Instance.GetJewelPanel().GetComponentInChildren<UIReuseGrid>(true);
-		((UIReuseGrid)jewelGrid).InitData();
+		jewelGrid.InitData();
 		
 		// Shop rows map one to one to cells, with Id as the row number starting at 1.
 		for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.SHOP_TOPAZ).Rows.Count; i++)
@@ -447,7 +447,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetItemUI()
 	{
 		itemGrid = MonoSingleton<UIBottomMenu>.Instance.GetItemPanel().GetComponentInChildren<UIReuseGrid>();
-		((UIReuseGrid)itemGrid).InitData();
+		itemGrid.InitData();
 		
 		for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.SHOP_ITEM).Rows.Count; i++)
 		{
@@ -498,7 +498,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public bool SetAddContentsUI()
 	{
 		addContentsGrid = MonoSingleton<UIBottomMenu>.Instance.GetAddContentsPanel().GetComponentInChildren<UIReuseGrid>();
-		((UIReuseGrid)addContentsGrid).InitData();
+		addContentsGrid.InitData();
 		
 		for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.NETWORK_EVENT).Rows.Count; i++)
 		{
@@ -527,7 +527,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	{
 		questGrid = MonoSingleton<UIBottomMenu>.Instance.getQuestPanel().GetComponentInChildren<UIReuseGrid>();
 		
-		((UIReuseGrid)questGrid).InitData();
+		questGrid.InitData();
 		
 		if(isQuestTest) {
 			for(int i=0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.QUEST).Rows.Count; i++)
