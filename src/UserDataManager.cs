@@ -88,20 +88,20 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 	private void CheckForUnlockHeroes()
 	{
-		int tempHerohumber = 0;
+		int lastHeroNum = 0;
 		for(int i = 0; i < 12; i++)
 		{
 			// The last hero, up to 12, with a level other than "0" sets the highest quest that
 			// should be open; quests are added after currentOpenQuestNum up to and including it.
 			if(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, i + 1) != "0") {
-				tempHerohumber = i;
+				lastHeroNum = i;
 			}
 		}
 		
 		// addQuest sets currentOpenQuestNum, so a second call with no new heroes adds nothing.
-		if( tempHerohumber > currentOpenQuestNum )
+		if( lastHeroNum > currentOpenQuestNum )
 		{
-			for(int i=currentOpenQuestNum+1; i<tempHerohumber+1;i++) {
+			for(int i=currentOpenQuestNum+1; i<lastHeroNum+1;i++) {
 				addQuest(i);
 			}
 		}
@@ -634,11 +634,11 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		double tempGold = 0;
 		double tempTime = time.TotalSeconds;
 
-		int afterFinishSkip = System.Convert.ToInt32(MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.CATALOG_REFRESHTIME, USER_COLUMN.VALUE, 1));
+		int refreshTime = System.Convert.ToInt32(MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.CATALOG_REFRESHTIME, USER_COLUMN.VALUE, 1));
 		
 		// The stored refresh time counts down by the offline seconds and is clamped at 0. For
 		// example, 300 stored and 420 offline gives "0".
-		string updateTime = (afterFinishSkip - System.Convert.ToInt32(tempTime) <= 0)? "0" : (afterFinishSkip - System.Convert.ToInt32(tempTime)).ToString();
+		string updateTime = (refreshTime - System.Convert.ToInt32(tempTime) <= 0)? "0" : (refreshTime - System.Convert.ToInt32(tempTime)).ToString();
 		
 		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.CATALOG_REFRESHTIME, USER_COLUMN.VALUE, updateTime, 1 );
 		
@@ -780,22 +780,22 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
 		{
-			string flag1 = "0";
-			string flag2 = "0";
-			string flag3 = "0";
+			string heroActive = "0";
+			string heroLevel = "0";
+			string heroTransLv = "0";
 			
 			// After rebirth only the first hero is active (2) and starts at its base level plus 1;
 			// the second hero is marked available (1) and all others are locked.
 			if(i == 0) {
-				flag1 = "2";
-				flag2 = (MonoSingleton<BasicCalculator>.Instance.GetHeroAddBasicLvValue(i) + 1).ToString();
+				heroActive = "2";
+				heroLevel = (MonoSingleton<BasicCalculator>.Instance.GetHeroAddBasicLvValue(i) + 1).ToString();
 			} else if(i == 1) {
-				flag1 = "1";
+				heroActive = "1";
 			}
 
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, flag1, i + 1);
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE, flag2, i + 1);
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, flag3, i + 1);		
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, heroActive, i + 1);
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE, heroLevel, i + 1);
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, heroTransLv, i + 1);		
 		}
 
 		// The stage is read back right after being written as 1, so the display always starts at
@@ -876,11 +876,11 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	
 	public string GetStageName()
 	{
-		int wave = 1;
-		if(!Int32.TryParse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, 1), out wave))
+		int stage = 1;
+		if(!Int32.TryParse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, 1), out stage))
 			Debug.LogError("wave data not found");
 
-		if( PlayerPrefs.GetInt( "store" ) == 0 && wave % 10 == 0 && mainManager.Instance.test == TEST.FLIGHT ) {
+		if( PlayerPrefs.GetInt( "store" ) == 0 && stage % 10 == 0 && mainManager.Instance.test == TEST.FLIGHT ) {
 			StartCoroutine( setVisibleStore() );
 		}
 
@@ -1367,7 +1367,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 			tempWaveNum = 1;
 		}
 
-		double test = MonoSingleton<BasicCalculator>.Instance.GetEnemyReward(tempStageNum, tempWaveNum);
+		double rewardGold = MonoSingleton<BasicCalculator>.Instance.GetEnemyReward(tempStageNum, tempWaveNum);
 		
 		double enemyGoldResult = 0;
 
@@ -1378,17 +1378,17 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// Rewards and bonuses below 1 are treated as 0. For example, a reward of 50 with 2500
 		// points gives 50 * 1.25 = 62.5.
-		if(test < 1) {
-			test = 0;
+		if(rewardGold < 1) {
+			rewardGold = 0;
 		}
 		
 		if(enemyGoldResult < 1) {
 			enemyGoldResult = 0;
 		}
 		
-		test += test * enemyGoldResult * 0.0001;
+		rewardGold += rewardGold * enemyGoldResult * 0.0001;
 
-		return test;
+		return rewardGold;
 	}
 
 	public void reLoad()
