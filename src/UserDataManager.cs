@@ -683,9 +683,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		float tempTotalValue = float.Parse(stageNum.ToString()) * MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_VAL_STAGE);
 
 		float tempmultiple = 1 + MonoSingleton<dataScr>.Instance.getGameDataFloat(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_WEIGHT_VAL) * ( float.Parse( stageNum.ToString() ) / MonoSingleton<dataScr>.Instance.getGameDataFloat( DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.REBIRTH_POINT_WEIGHT_UNIT ) );
-		int temp1 = int.Parse( (tempTotalValue * tempmultiple).ToString("#0"));
-		
-		double temp1Double = temp1;
+		double stageValue = int.Parse( (tempTotalValue * tempmultiple).ToString("#0"));
 		
 		double resultPercentPoint = 0;
 		
@@ -696,7 +694,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// Bonus points are in hundredths of a percent: 10000 points doubles the value and 500
 		// points adds 5%.
-		temp1Double *= (1 + (resultPercentPoint / 10000d));
+		stageValue *= (1 + (resultPercentPoint / 10000d));
 		
 		// The player level part is level / FORMULA row 24, then raised by hero tap bonus 25 plus
 		// the relic rebirth-player option.
@@ -729,9 +727,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// totalBonus is kept in a field because SetRebirth pays it out later; SetRebirthData must
 		// run first or a stale or zero value is granted.
-		totalBonus = temp1Double + lvValue + heroLvValue;
+		totalBonus = stageValue + lvValue + heroLvValue;
 		
-		MonoSingleton<UIPopUpPlayerRebirth>.Instance.SetLabel( Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.REBIRTH_INFO ) ), MonoSingleton<dataScr>.Instance.doubleToString(lvValue), MonoSingleton<dataScr>.Instance.doubleToString(heroLvValue), MonoSingleton<dataScr>.Instance.doubleToString(temp1Double), MonoSingleton<dataScr>.Instance.doubleToString(totalBonus));
+		MonoSingleton<UIPopUpPlayerRebirth>.Instance.SetLabel( Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData( DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.REBIRTH_INFO ) ), MonoSingleton<dataScr>.Instance.doubleToString(lvValue), MonoSingleton<dataScr>.Instance.doubleToString(heroLvValue), MonoSingleton<dataScr>.Instance.doubleToString(stageValue), MonoSingleton<dataScr>.Instance.doubleToString(totalBonus));
 	}
 
 	private double totalBonus;	// 가넷
