@@ -81,7 +81,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	{
 		_enemyInfo = new EnemyInfo();
 		
-		for(int i = 0; i < MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[12]].Rows.Count; i++) {
+		for(int i = 0; i < MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY]].Rows.Count; i++) {
 			_enemyInfo.SetEnemyData(i);
 		}
 	}
@@ -311,7 +311,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		{
 			tempClass = "2";
 		}
-		cellData.desc[2] = Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse( tempClass ) - 1) );
+		cellData.desc[2] = Constant.Constant.GetSpace( MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.RNAME_Human + int.Parse( tempClass ) - 1) );
 		
 		cellData.weapon = new string[3];
 		// Each hero has three equipment rows, so hero i uses rows 3i+1 to 3i+3.
@@ -688,7 +688,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		double resultPercentPoint = 0;
 		
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[24];
+			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.REBIRTH_STAGE];
 		
 		resultPercentPoint += MonoSingleton<dataScr>.Instance.relicOption._RebirthStage[0];
 		
@@ -703,7 +703,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		resultPercentPoint = 0;
 		
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[25];
+			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.REBIRTH_USER];
 		
 		resultPercentPoint += MonoSingleton<dataScr>.Instance.relicOption._RebirthPlayer[0];
 		
@@ -719,7 +719,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		resultPercentPoint = 0;
 		
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[26];
+			resultPercentPoint += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.REBIRTH_HERO];
 		
 		resultPercentPoint += MonoSingleton<dataScr>.Instance.relicOption._RebirthHero[0];
 		
@@ -752,7 +752,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		
 		// The rebirth trophy counter is achieve row 5, one above the REBIRTH enum value, and it is
 		// advanced by one from its stored count.
-		CheckTrophyCount( TROPHY_LIST.REBIRTH, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 5) + 1 );
+		CheckTrophyCount( TROPHY_LIST.REBIRTH, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.REBIRTH + 1) + 1 );
 
 		// 스테이지 , 웨이브 1로
 		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.STAGE, USER_COLUMN.VALUE, "1", 1);
@@ -909,7 +909,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// The wave read here is the one just cleared, so a multiple of 10 means the boss wave
 		// ended and the next stage starts at wave 1.
 		if((tempWaveNum % 10) == 0) {
-			CheckTrophyCount( TROPHY_LIST.BOSS_SKILL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 11) + 1 );
+			CheckTrophyCount( TROPHY_LIST.BOSS_SKILL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.BOSS_SKILL + 1) + 1 );
 			
 			tempWaveNum = 1;
 			
@@ -935,7 +935,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 				return STAGE_FINITE_STATE.NEXT_STAGE;
 			}
 		} else {
-			CheckTrophyCount( TROPHY_LIST.MONSTER_KILL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 12) + 1 );
+			CheckTrophyCount( TROPHY_LIST.MONSTER_KILL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.MONSTER_KILL + 1) + 1 );
 
 			tempWaveNum++;
 			
@@ -1345,7 +1345,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		// Claiming from row 1, the achievement trophy itself, does not count toward it, which
 		// avoids self-counting.
 		if(seq != 1)
-			CheckTrophyCount( TROPHY_LIST.ACHIEVEMENT, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 1) + 1 );
+			CheckTrophyCount( TROPHY_LIST.ACHIEVEMENT, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.ACHIEVEMENT + 1) + 1 );
 	}
 	
 	public double getRewardGold(double addStage = 0, double addWave = 0, bool itemShop = false)
@@ -1370,7 +1370,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		double enemyGoldResult = 0;
 
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
-			enemyGoldResult += UserDataManager.Instance.GetHeroBuff(i).tapValue[9];
+			enemyGoldResult += UserDataManager.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.ENEMY_GOLD];
 
 		enemyGoldResult += MonoSingleton<dataScr>.Instance.relicOption._EnemyGold[0];
 		
