@@ -92,8 +92,7 @@ public class dataScr : MonoSingleton<dataScr>
 
         try
         {
-            var value1 = PlayerPrefs.HasKey("db_version");
-            if (value1 == false)
+            if (PlayerPrefs.HasKey("db_version") == false)
             {
                 Debug.Log("new");
                 database = new SqliteDatabase(dbFilePath, dbDirPath, MonoSingleton<mainManager>.Instance.test == TEST.RELEASE ? true : true);
