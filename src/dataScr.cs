@@ -622,19 +622,19 @@ public class dataScr : MonoSingleton<dataScr>
         switch (key)
         {
             case USER_ROW.ACHIEVE:
-                k = userkey[USER_TABLE_STRING[1]][option - 1];
+                k = userkey[USER_TABLE_STRING[(int)USER_TABLE.ACHIEVE]][option - 1];
                 break;
             case USER_ROW.HERO_EQUIP:
-                k = userkey[USER_TABLE_STRING[2]][option - 1];
+                k = userkey[USER_TABLE_STRING[(int)USER_TABLE.HERO_EQUIP]][option - 1];
                 break;
             case USER_ROW.HERO:
-                k = userkey[USER_TABLE_STRING[3]][option - 1];
+                k = userkey[USER_TABLE_STRING[(int)USER_TABLE.HERO]][option - 1];
                 break;
             case USER_ROW.RELICS:
-                k = userkey[USER_TABLE_STRING[4]][option - 1];
+                k = userkey[USER_TABLE_STRING[(int)USER_TABLE.RELIC]][option - 1];
                 break;
             default:
-                k = userkey[USER_TABLE_STRING[0]][(int)key];
+                k = userkey[USER_TABLE_STRING[(int)USER_TABLE.USER]][(int)key];
                 break;
         }
 
@@ -701,11 +701,11 @@ public class dataScr : MonoSingleton<dataScr>
 
         switch (key)
         {
-            case USER_ROW.ACHIEVE: SetString(userkey[USER_TABLE_STRING[1]][option - 1], sb.ToString()); break;
-            case USER_ROW.HERO_EQUIP: SetString(userkey[USER_TABLE_STRING[2]][option - 1], sb.ToString()); break;
-            case USER_ROW.HERO: SetString(userkey[USER_TABLE_STRING[3]][option - 1], sb.ToString()); break;
-            case USER_ROW.RELICS: SetString(userkey[USER_TABLE_STRING[4]][option - 1], sb.ToString()); break;
-            default: SetString(userkey[USER_TABLE_STRING[0]][(int)key], sb.ToString()); break;
+            case USER_ROW.ACHIEVE: SetString(userkey[USER_TABLE_STRING[(int)USER_TABLE.ACHIEVE]][option - 1], sb.ToString()); break;
+            case USER_ROW.HERO_EQUIP: SetString(userkey[USER_TABLE_STRING[(int)USER_TABLE.HERO_EQUIP]][option - 1], sb.ToString()); break;
+            case USER_ROW.HERO: SetString(userkey[USER_TABLE_STRING[(int)USER_TABLE.HERO]][option - 1], sb.ToString()); break;
+            case USER_ROW.RELICS: SetString(userkey[USER_TABLE_STRING[(int)USER_TABLE.RELIC]][option - 1], sb.ToString()); break;
+            default: SetString(userkey[USER_TABLE_STRING[(int)USER_TABLE.USER]][(int)key], sb.ToString()); break;
         }
     }
 
