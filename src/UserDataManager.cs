@@ -107,9 +107,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		}
 	}
 
-	public void ClickBottomMenu(int num)
+	public void ClickBottomMenu(int buttonNum)
 	{
-		switch(num)
+		switch(buttonNum)
 		{
 			case 0 :
 			if(!playerInit) {
@@ -186,16 +186,16 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		}
 	}
 
-	public void HeroActiveUpGrade(int num)
+	public void HeroActiveUpGrade(int heroIndex)
 	{
-		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, "2", num + 1);
+		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, "2", heroIndex + 1);
 		
-		CheckTrophyCount( TROPHY_LIST.UNLOCK_HERO, num + 1);
+		CheckTrophyCount( TROPHY_LIST.UNLOCK_HERO, heroIndex + 1);
 
 		// The next hero is marked as available only when one exists; the last row has no
 		// successor.
-		if (num < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count - 1) {
-			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, "1", num + 2);
+		if (heroIndex < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count - 1) {
+			MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, "1", heroIndex + 2);
 		}
 	}
 
@@ -1089,22 +1089,22 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		}
 	}
 	
-	public void updateUnitPower(int num, bool relic = false)
+	public void updateUnitPower(int heroIndex, bool relic = false)
 	{
 		// Hero buffs are refreshed when all heroes are requested or the change is not from a
 		// relic; attack power is always recomputed for every hero.
-		if(num == -1 || !relic)
+		if(heroIndex == -1 || !relic)
 		{
 			for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++) {
 				
-				if(i == num || num == -1) {
+				if(i == heroIndex || heroIndex == -1) {
 					_heroBuff[i].getBuffs(false, false);
 					_heroBuffDef[i].getBuffs(false, true);
 				}
 			}
 		}
 		for(int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++) {
-			GetUnitManager()._troopList[0][i]._unit[0]._attribute.SetAttackPower(i == num);
+			GetUnitManager()._troopList[0][i]._unit[0]._attribute.SetAttackPower(i == heroIndex);
 		}
 		
 		GetUnitManager().LevelUpPlayer();
@@ -1135,9 +1135,9 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		return _heroBuffDef[charNum];
 	}
 
-	public relicBuff GetRelicBuff(int num )
+	public relicBuff GetRelicBuff(int relicIndex )
 	{
-		return _relicBuff[num];
+		return _relicBuff[relicIndex];
 	}
 	
 	public void useGarnet( double garnet )
