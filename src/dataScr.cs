@@ -791,12 +791,12 @@ public class dataScr : MonoSingleton<dataScr>
 
     public void initAchieve()
     {
-        int value = 0;
+        int groupId = 0;
         int ii = 1;
 
         for (int i = 1; i < 115; i = ii)
         {
-            value = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii));
+            groupId = int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii));
             _achieveOption = new List<AchieveOption>();
 
             for (int j = 0; j < 15; j++)
@@ -804,7 +804,7 @@ public class dataScr : MonoSingleton<dataScr>
                 if (i == 116)
                     break;
 
-                if (value == int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii + j)))
+                if (groupId == int.Parse(getGameData(DATA_TABLE.ACHIEVE, (int)ACHIEVE_COLUMN.GROUP_ID, ii + j)))
                 {
                     AchieveOption tempAchieveOption = new AchieveOption();
 
