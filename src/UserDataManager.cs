@@ -961,7 +961,7 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 	public void StageChange(bool backStage = false)
 	{
 		double tempStageNum = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.STAGE, USER_COLUMN.VALUE, 1);
-		double oldDoubleValue = tempStageNum;
+		double oldStageNum = tempStageNum;
 		
 		if(backStage) {
 			// Going back subtracts FORMULA row 58, and stays at stage 1 when that would go below 1.
@@ -979,15 +979,15 @@ public class UserDataManager : MonoSingleton<UserDataManager>
 		} else {
 			// Moving forward, the stage was already raised by NextWave, so the old value is
 			// rebuilt as one less to compare map blocks.
-			oldDoubleValue -= 1;
+			oldStageNum -= 1;
 		}
 		
 		// Stages fall into blocks of ten: stages 1-10 give 0, 11-20 give 1. For example, going
 		// from 10 to 11 changes the block and triggers the map change.
-		int newData = System.Convert.ToInt32(tempStageNum-1) / 10;
-		int oldData = System.Convert.ToInt32(oldDoubleValue-1) / 10;
+		int newMapBlock = System.Convert.ToInt32(tempStageNum-1) / 10;
+		int oldMapBlock = System.Convert.ToInt32(oldStageNum-1) / 10;
 		
-		bool isChange = !(newData == oldData);
+		bool isChange = !(newMapBlock == oldMapBlock);
 		
 		GetUIIngamePanel().SetStage(tempStageNum, MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.NAME_E, Constant.Constant.GetStage()),isChange);
 		GetUIIngamePanel().SetWaveText(1);
