@@ -542,7 +542,7 @@ public class dataScr : MonoSingleton<dataScr>
             userTable[USER_TABLE_STRING[i]] = execute("select * from " + USER_TABLE_STRING[i]);
             userkey[USER_TABLE_STRING[i]] = new List<string>();
 
-            int ii = 0;
+            int loadedRows = 0;
             int len = userTable[USER_TABLE_STRING[i]].Rows.Count;
 
             for (int j = 0; j < len; j++)
@@ -587,7 +587,7 @@ public class dataScr : MonoSingleton<dataScr>
                 //키 값 존재 하지 않거나 초기화 시
                 if (init || GetString(k.ToString()) == "no data key")
                 {
-                    ii += 1;
+                    loadedRows += 1;
                     StringBuilder sb = new StringBuilder(value.ToString()).Append("_").Append(value2.ToString()).Append("_").Append(value3.ToString()).Append("_").Append(active.ToString());
                     SetString(k.ToString(), sb.ToString());
 
@@ -600,7 +600,7 @@ public class dataScr : MonoSingleton<dataScr>
                 }
                 else
                 {
-                    ii += 1;
+                    loadedRows += 1;
                     StringSplitter ss = new StringSplitter(5);
                     ss.Split(GetString(k.ToString()), '_');
 
@@ -611,7 +611,7 @@ public class dataScr : MonoSingleton<dataScr>
                     tempData[3][k.ToString()] = ss.Results[3];
                 }
             }
-            if (len != ii) Debug.LogWarning("diff=" + (len - ii));
+            if (len != loadedRows) Debug.LogWarning("diff=" + (len - loadedRows));
         }
     }
 
