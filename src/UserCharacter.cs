@@ -146,10 +146,10 @@ public class UserCharacter : UnitBase
         // attack, crit damage and crit chance.
         for (int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++)
         {
-            tCriLvGold += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[8];
-            tAP += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[1];
-            tCriDam += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[2];
-            tCriChan += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[3];
+            tCriLvGold += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.LEVELUP_GOLD];
+            tAP += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.ATK];
+            tCriDam += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.CRI];
+            tCriChan += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.CRI_RATE];
         }
 
         tCriLvGold += MonoSingleton<dataScr>.Instance.relicOption._LvGold[0];
@@ -614,10 +614,10 @@ public class UserCharacter : UnitBase
         else
         {
             // Skill rows in user data start after row 11, so skill num maps to row 11 + num.
-            int userGetRelicNumber = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + num), USER_COLUMN.VALUE, 1);
+            int userGetRelicNumber = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
             relicValue = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[userGetRelicNumber] *
                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, num) *
-                MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + num), USER_COLUMN.VALUE, 1);
+                MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
         }
 
         double lvUpValue = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpValue / 100;
