@@ -530,8 +530,7 @@ public class UserCharacter : UnitBase
                     return;
 
                 // Attack animations cycle through five variants in order.
-                int ccc = _aniCount % 5;
-                switch (ccc)
+                switch (_aniCount % 5)
                 {
                     case 0:
                         _effectAnimator.SetTrigger("attack1");
@@ -602,8 +601,6 @@ public class UserCharacter : UnitBase
     //플레이어 스킬업그레이드시 능력치
     public override void SetPlayerSkillUpGrade(int num, double currentLv)
     {
-        double value0 = System.Convert.ToDouble(MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpCost.ToString());
-        double value00 = System.Convert.ToDouble(currentLv.ToString());
         // Skill value grows linearly with level: base 10, lvUpValue 200 at level 3 gives 10 +
         // 400/100 = 14.
         double skillValue = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._skillValue + (MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpValue* (currentLv-1))/100;
