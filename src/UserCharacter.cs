@@ -604,15 +604,15 @@ public class UserCharacter : UnitBase
         // Skill value grows linearly with level: base 10, lvUpValue 200 at level 3 gives 10 +
         // 400/100 = 14.
         double skillValue = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._skillValue + (MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpValue* (currentLv-1))/100;
-        double relicValue = 0;
+        double lvUpCost = 0;
 
         if (currentLv == 0)
-            relicValue = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpCost;
+            lvUpCost = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpCost;
         else
         {
             // Skill rows in user data start after row 11, so skill num maps to row 11 + num.
-            int userGetRelicNumber = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
-            relicValue = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[userGetRelicNumber] *
+            int skillLevel = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
+            lvUpCost = MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[skillLevel] *
                 MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, num) *
                 MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
         }
