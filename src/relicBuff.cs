@@ -123,9 +123,9 @@ public class relicBuff
         // Option rows are looked up by the id string from the relic row, and the first matching
         // row is used for type, state and text.
         var item_1_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.ID, item_1_opt_ids);
-        item_1_opt_types = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, 2, 1);
-        item_1_opt_states = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, 4, 1);
-        item_1_opt_strings = data.getLanguageRowData(item_1_list, DATA_TABLE.RELICS_OPTION, 7, 1);
+        item_1_opt_types = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.TYPE_NO, 1);
+        item_1_opt_states = (int)data.getRowDataDouble(item_1_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.STATE_NO, 1);
+        item_1_opt_strings = data.getLanguageRowData(item_1_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.DESC_E, 1);
 
 
         //item_2 opt
@@ -133,9 +133,9 @@ public class relicBuff
         item_2_opt_values = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_VALUE_2, seq);
         item_2_opt_lv = (int)data.getGameDataDouble(DATA_TABLE.RELICS, (int)RELICS_COLUMN.ROPTION_LV_2, seq);
         var item_2_list = data.getGameDataQuery(DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.ID, item_2_opt_ids);
-        item_2_opt_types = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, 2, 1);
-        item_2_opt_states = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, 4, 1);
-        item_2_opt_strings = data.getLanguageRowData(item_2_list, DATA_TABLE.RELICS_OPTION, 7, 1);
+        item_2_opt_types = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.TYPE_NO, 1);
+        item_2_opt_states = (int)data.getRowDataDouble(item_2_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.STATE_NO, 1);
+        item_2_opt_strings = data.getLanguageRowData(item_2_list, DATA_TABLE.RELICS_OPTION, (int)RELICS_OPTION_COLUMN.DESC_E, 1);
     }
 
     /// <summary>
