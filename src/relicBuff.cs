@@ -155,12 +155,12 @@ public class relicBuff
             item_1_opt_realValues = item_1_opt_values + (((item_1_opt_realLv - 1) * item_1_opt_lv));
             // Types 1-5 index the arrays by state minus one, so a state outside 1..28 throws
             // IndexOutOfRangeException.
-            if (item_1_opt_types == 1)
+            if (item_1_opt_types == (int)RELIC_BUFF_TYPE.TAP)
             {
                 tapValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 2)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.HEROES)
             {
                 humanValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 noachiaValue[item_1_opt_states - 1] += item_1_opt_realValues;
@@ -168,74 +168,74 @@ public class relicBuff
                 allValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 data.relicOption.SetState(1, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 3)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.HUMAN)
             {
                 humanValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 data.relicOption.SetState(2, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 4)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.NOACHIA)
             {
                 noachiaValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 data.relicOption.SetState(3, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 5)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.AMANE)
             {
                 amaneValue[item_1_opt_states - 1] += item_1_opt_realValues;
                 data.relicOption.SetState(4, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 9)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.ENYEMY_GOLD)
             {
-                tapValue[9] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.ENEMY_GOLD] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
-            else if (item_1_opt_types == 10)
+            else if (item_1_opt_types == (int)RELIC_BUFF_TYPE.TREASURE_BOX)
             {
-                tapValue[10] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.TREASUER_BOX] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 21)
             {
-                tapValue[20] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.BOSS_HP] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 22)
             {
-                tapValue[21] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.NORMAL_HP] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 23)
             {
-                tapValue[22] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.ALL_ENEMY_HP] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 24)
             {
-                tapValue[23] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_HP] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 18)
             {
-                tapValue[17] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_APPEAR] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 19)
             {
-                tapValue[18] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_RETENTION] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 20)
             {
-                tapValue[19] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_REWARD] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 25)
             {
-                tapValue[24] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.REBIRTH_STAGE] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
             else if (item_1_opt_states == 26)
             {
-                tapValue[25] += item_1_opt_realValues;
+                tapValue[(int)BUFF_STATE.REBIRTH_USER] += item_1_opt_realValues;
                 data.relicOption.SetState(0, item_1_opt_states - 1, item_1_opt_realLv, item_1_opt_values, item_1_opt_lv, init);
             }
 
@@ -246,12 +246,12 @@ public class relicBuff
             item_2_opt_realValues = item_2_opt_values + (((item_2_opt_realLv - 1) * item_2_opt_lv));
             // Same mapping as option 1. Both options add into the same arrays, so two options on
             // one state are summed.
-            if (item_2_opt_types == 1)
+            if (item_2_opt_types == (int)RELIC_BUFF_TYPE.TAP)
             {
                 tapValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 2)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.HEROES)
             {
                 humanValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 noachiaValue[item_2_opt_states - 1] += item_2_opt_realValues;
@@ -259,74 +259,74 @@ public class relicBuff
                 allValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 data.relicOption.SetState(1, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 3)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.HUMAN)
             {
                 humanValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 data.relicOption.SetState(2, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 4)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.NOACHIA)
             {
                 noachiaValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 data.relicOption.SetState(3, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 5)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.AMANE)
             {
                 amaneValue[item_2_opt_states - 1] += item_2_opt_realValues;
                 data.relicOption.SetState(4, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 9)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.ENYEMY_GOLD)
             {
-                tapValue[9] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.ENEMY_GOLD] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
-            else if (item_2_opt_types == 10)
+            else if (item_2_opt_types == (int)RELIC_BUFF_TYPE.TREASURE_BOX)
             {
-                tapValue[10] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.TREASUER_BOX] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 21)
             {
-                tapValue[20] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.BOSS_HP] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 22)
             {
-                tapValue[21] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.NORMAL_HP] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 23)
             {
-                tapValue[22] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.ALL_ENEMY_HP] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 24)
             {
-                tapValue[23] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_HP] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 18)
             {
-                tapValue[17] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_APPEAR] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 19)
             {
-                tapValue[18] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_RETENTION] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 20)
             {
-                tapValue[19] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.GOLD_ENEMY_REWARD] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 25)
             {
-                tapValue[24] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.REBIRTH_STAGE] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
             else if (item_2_opt_states == 26)
             {
-                tapValue[25] += item_2_opt_realValues;
+                tapValue[(int)BUFF_STATE.REBIRTH_USER] += item_2_opt_realValues;
                 data.relicOption.SetState(0, item_2_opt_states - 1, item_2_opt_realLv, item_2_opt_values, item_2_opt_lv, init);
             }
         }
