@@ -115,7 +115,7 @@ public class NormalHero : UnitBase
                 {
                     // Precedence is a status-control buff, then an instant hit for _damageType 0,
                     // and otherwise an attached DotDamage.
-                    if (_skillAttribute._statusControlType != 0)
+                    if (_skillAttribute._statusControlType != STATUS_CONTROL.NONE)
                     {
                         targetList[i].gameObject.AddComponent<BuffController>().Init(targetList[i],
                             _skillAttribute._statusControlTime, _skillAttribute._statusControlType,

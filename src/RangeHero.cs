@@ -113,7 +113,7 @@ public class RangeHero : ArcherController {
             {
                 if (targetUnit[i] != null)
                 {
-                    if (_skillAttribute._statusControlType != 0)
+                    if (_skillAttribute._statusControlType != STATUS_CONTROL.NONE)
                     {
                         targetUnit[i].gameObject.AddComponent<BuffController>().Init(targetUnit[i], _skillAttribute._statusControlTime, _skillAttribute._statusControlType, _skillAttribute._statusControlProperty);
                     }
@@ -138,16 +138,16 @@ public class RangeHero : ArcherController {
         switch (_skillAttribute._targetType)
         {
             //자신
-            case 2:
+            case SkillAttribute.TargetType.SELF:
                 targetList = new List<UnitBase>();
                 targetList.Add(this);
                 break;
             //아군
-            case 1:
+            case SkillAttribute.TargetType.FRIEND:
                 isPlayer = _attribute._isPlayer;
                 break;
             //적군
-            case 0:
+            case SkillAttribute.TargetType.ENEMY:
                 isPlayer = !(_attribute._isPlayer);
                 break;
             default:
@@ -155,7 +155,7 @@ public class RangeHero : ArcherController {
                 break;
         }
 
-        if (_skillAttribute._targetType != 2)
+        if (_skillAttribute._targetType != SkillAttribute.TargetType.SELF)
         {
             // rangeTypes 1 to 4 widen the search from a single ray to 30 degrees, 60 degrees and a
             // full circle, all reaching _skillAttribute._range.
@@ -196,7 +196,7 @@ public class RangeHero : ArcherController {
                     if (_attackTarget != null)
                     {
                         //타켓 위치를 따름
-                        if (_skillAttribute._targetType.Equals(0))
+                        if (_skillAttribute._targetType.Equals(SkillAttribute.TargetType.ENEMY))
                         {
                             //적지에서 아군일시
                             if(_attackTarget._attribute._isPlayer != _attribute._isPlayer)
@@ -211,7 +211,7 @@ public class RangeHero : ArcherController {
                             }
                          
                         }
-                        else if (_skillAttribute._targetType.Equals(1))
+                        else if (_skillAttribute._targetType.Equals(SkillAttribute.TargetType.FRIEND))
                         {
                             //아군지에서 적군일때
                             if (_attackTarget._attribute._isPlayer == _attribute._isPlayer)
@@ -229,12 +229,12 @@ public class RangeHero : ArcherController {
                     //캐릭터 스스로 위치를 계산
                     else
                     {
-                        if (_skillAttribute._targetType.Equals(0))
+                        if (_skillAttribute._targetType.Equals(SkillAttribute.TargetType.ENEMY))
                         {
                             position = _troop.GetNearestEnemyPosition(_myTransform.position).position;
                             targetList = GetRoundTargetDamage(!_attribute._isPlayer, position, _myTransform.forward, 360.0f, _skillAttribute._range);
                         }
-                        else if (_skillAttribute._targetType.Equals(1))
+                        else if (_skillAttribute._targetType.Equals(SkillAttribute.TargetType.FRIEND))
                         {
                             position = _troop.GetNearestPlayerPosition(_myTransform.position);
                             targetList = GetRoundTargetDamage(_attribute._isPlayer, position, _myTransform.forward, 360.0f, _skillAttribute._range);
