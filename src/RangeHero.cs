@@ -362,11 +362,9 @@ public class RangeHero : ArcherController {
             _attackTargetPosition = _attackTarget._damagePosition.position;
         }
 
-        Vector3 rotaion;
-        rotaion = new Vector3();
-        rotaion = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
+        Vector3 rotation = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z);
 
-        _effectManager.PlayEffect(_skill1_EffectAttribute._firingEffectPrefab, SearchEffectPos(_skill1_EffectAttribute._firingEffectPosition).position, _attackTarget, _attackTargetPosition, _attribute, _skill1_EffectAttribute, targetPosY, rotaion, _skillAttribute, gameObject, _skill1_EffectAttribute._firingAudioClip);
+        _effectManager.PlayEffect(_skill1_EffectAttribute._firingEffectPrefab, SearchEffectPos(_skill1_EffectAttribute._firingEffectPosition).position, _attackTarget, _attackTargetPosition, _attribute, _skill1_EffectAttribute, targetPosY, rotation, _skillAttribute, gameObject, _skill1_EffectAttribute._firingAudioClip);
     }
 
     void CurveShot()
