@@ -99,8 +99,7 @@ public class HealerHero : HealerController
 					{
 						// Each cast adds a new component, so repeated casts put several on the
 						// same target.
-						var daot = targetList[i].gameObject.AddComponent<BuffController>();
-						daot.Init(targetList[i], _skillAttribute._statusControlTime, _skillAttribute._statusControlType, _skillAttribute._statusControlProperty);
+						targetList[i].gameObject.AddComponent<BuffController>().Init(targetList[i], _skillAttribute._statusControlTime, _skillAttribute._statusControlType, _skillAttribute._statusControlProperty);
 					}
 					// 데미지/힐 스킬일 경우
 					else
@@ -112,8 +111,7 @@ public class HealerHero : HealerController
 						}
 						else
 						{
-							var daot = targetList[i].gameObject.AddComponent<DotDamage>();
-							daot.Init(targetList[i], _skillAttribute._destroyValue, _skillAttribute._damageTerm, _skillAttribute._power, false);
+							targetList[i].gameObject.AddComponent<DotDamage>().Init(targetList[i], _skillAttribute._destroyValue, _skillAttribute._damageTerm, _skillAttribute._power, false);
 						}
 					}
 				}
