@@ -259,7 +259,7 @@ public class UISkillAndState : MonoSingleton<UISkillAndState>
         // Formats the label as mm:ss with zero padding, for example 75 gives "01:15" and 605 gives
         // "10:05".
         int min = (int)(time / 60);
-        float sec = (float)(time % 60);
+        float sec = time % 60;
 
         if (min > 9)
         {
