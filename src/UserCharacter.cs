@@ -617,7 +617,6 @@ public class UserCharacter : UnitBase
                 MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + num - 1, USER_COLUMN.VALUE, 1);
         }
 
-        double lvUpValue = MonoSingleton<UserDataManager>.Instance._skillDataBundle[num - 1]._lvUpValue / 100;
         switch (num)
         {
             case 1:
