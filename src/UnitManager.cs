@@ -458,7 +458,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 	{
 		if (_playerTroopControllers == null)
 		{
-			_playerTroopControllers = new TroopController[MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[2]].Rows.Count];
+			_playerTroopControllers = new TroopController[MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.HEROES]].Rows.Count];
 		}
 
 		bool isUse = false;
@@ -576,8 +576,8 @@ public class UnitManager : MonoSingleton<UnitManager>
 		else if (isGoldMonster)
 		{
 			stageMapId = "600501006";
-			enemyList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[13] +
-			                                                             " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[13]].Columns[1] + "='" + stageMapId + "'");
+			enemyList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM] +
+			                                                             " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[(int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID] + "='" + stageMapId + "'");
 		}
 		else
 		{
@@ -585,8 +585,8 @@ public class UnitManager : MonoSingleton<UnitManager>
 		}
 		// All enemies listed for the chosen map id, then split by their "Size" value ("1" means
 		// the large list).
-		enemyList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[13] +
-		                                                             " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[13]].Columns[1] + "='" + stageMapId + "'");
+		enemyList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM] +
+		                                                             " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[(int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID] + "='" + stageMapId + "'");
  		
 		List<DataRow> normalEnemyList = new List<DataRow>();
 		List<DataRow> largeEnemyList = new List<DataRow>();
@@ -595,8 +595,8 @@ public class UnitManager : MonoSingleton<UnitManager>
 		{
 			object value;
 			enemyList[pos].TryGetValue("Enemy_ID", out value);
-			enemyRowList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[12] +
-			                                                                " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[12]].Columns[1] + "='" + value.ToString() + "'");
+			enemyRowList = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY] +
+			                                                                " where " + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.ENEMY]].Columns[(int)ENEMY_COLUMN.ID] + "='" + value.ToString() + "'");
 			// Assumes every Enemy_ID has exactly one matching row; an empty result throws here.
 			enemyRowList[0].TryGetValue("Size", out value);
 			if (value.ToString() == "1")
