@@ -167,7 +167,7 @@ public class UnitAttribute
             {
                 break;
             }
-            if (dataScr.Instance.getUserData((USER_ROW)(USER_ROW.HERO_ACT_01 + i), USER_COLUMN.VALUE, 1).Equals("0"))
+            if (dataScr.Instance.getUserData(USER_ROW.HERO_ACT_01 + i, USER_COLUMN.VALUE, 1).Equals("0"))
             {
                 // The race checked is this hero's own, but the values added come from hero i, so
                 // each qualifying hero contributes its buff for this hero's race.
