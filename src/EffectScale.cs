@@ -22,8 +22,7 @@ public class EffectScale : MonoBehaviour {
 			_allData[i].startSize = _allSize[i];
 			// Scaling always uses the recorded Awake size, so SetScale(2) twice gives double the
 			// original, not quadruple.
-			var newsize = size * _allSize[i];
-			_allData[i].startSize  = newsize;
+			_allData[i].startSize  = size * _allSize[i];
 		}	
 	}
 }
