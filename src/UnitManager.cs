@@ -416,10 +416,10 @@ public class UnitManager : MonoSingleton<UnitManager>
 
 	public void MakeUser()
 	{
-		int count = 1;
+		int rowIdx = 1;
 		// Player avatar from PLAYER row 1. It faces from the heroes' centre toward the first enemy
 		// spot.
-		playerUnit = TroopArrangement(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.PREFAB, count), true, 0, (_enemyViewDirection - _playerViewDirection).normalized, true, count);
+		playerUnit = TroopArrangement(MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.PREFAB, rowIdx), true, 0, (_enemyViewDirection - _playerViewDirection).normalized, true, rowIdx);
 	}
 
 	private TroopController TroopArrangement(string _prefab, bool isPlayer, int troopIndex, Vector3 forward, bool isUser, int rowIdx)
@@ -560,7 +560,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		// shown.
 		bossName = string.Empty;
 		
-		TroopController[] theReturn = new TroopController[6];
+		TroopController[] enemyTroops = new TroopController[6];
 		
 		int stage = 0;
 		stage = Constant.Constant.GetStage();
@@ -635,14 +635,14 @@ public class UnitManager : MonoSingleton<UnitManager>
 				// The "Seq" value is 1-based, so `_listEnemyData` is read at `Seq - 1`. A single
 				// enemy at scale 1 is drawn from the normal list.
 				normalEnemyList[UnityEngine.Random.Range(0, normalEnemyList.Count)].TryGetValue("Seq", out seq);
-				theReturn[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 1);
+				enemyTroops[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 1);
 				AttackEffectIdx = MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1]._attack_Effect;
 			}
 			else if (randEnemy == 2)
 			{
 				object seq;
 				normalEnemyList[UnityEngine.Random.Range(0, normalEnemyList.Count)].TryGetValue("Seq", out seq);
-				theReturn[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 0.9f);
+				enemyTroops[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 0.9f);
 				AttackEffectIdx = MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1]._attack_Effect;
 			}
 			else
@@ -651,7 +651,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 				// empty large list throws.
 				object seq;
 				largeEnemyList[UnityEngine.Random.Range(0, largeEnemyList.Count)].TryGetValue("Seq", out seq);
-				theReturn[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 1.2f);
+				enemyTroops[pos] = EnemyTroopArrangement(MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1], false, pos, (_playerViewDirection - _enemyViewDirection).normalized, false, int.Parse(seq.ToString()), 1.2f);
 				AttackEffectIdx = MonoSingleton<UserDataManager>.Instance._enemyInfo._listEnemyData[int.Parse(seq.ToString()) - 1]._attack_Effect;
 			}
 
@@ -680,10 +680,10 @@ public class UnitManager : MonoSingleton<UnitManager>
 		EnemyCount = randEnemy;
 		
 		_uiIngame.SetBossName(bossName);
-		return theReturn;
+		return enemyTroops;
 	}
 
-	private TroopController EnemyTroopArrangement(EnemyData EnemyData, bool isPlayer, int troopIndex, Vector3 forward, bool isUser, int rowIdx, float unitSize = 1)
+	private TroopController EnemyTroopArrangement(EnemyData enemyData, bool isPlayer, int troopIndex, Vector3 forward, bool isUser, int rowIdx, float unitSize = 1)
 	{
 		Vector3 _position = Vector3.zero;
 		
@@ -708,7 +708,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 			// instantiated.
 			for (int pos = 0; pos < _enemyUnits.Count; pos++)
 			{
-				if (EnemyData._prefabName == _enemyUnits[pos]._attribute._prefabName)
+				if (enemyData._prefabName == _enemyUnits[pos]._attribute._prefabName)
 				{
 					troop._unit[firstLoopCount] = _enemyUnits[pos];
 					_enemyUnits.Remove(_enemyUnits[pos]);
@@ -943,7 +943,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 	public int FindLowestHPTroop(bool isPlayer, int excepTroop)
 	{
 		int seletedIndex = -1;
-		double tempTroopHP = 100000;
+		double lowestHP = 100000;
 
 		double troopCheckHP = 0;
 		if (isPlayer)
@@ -953,9 +953,9 @@ public class UnitManager : MonoSingleton<UnitManager>
 				if (excepTroop != pos && _troopList[0][pos] != null && _troopList[0][pos]._unit[0].gameObject.activeSelf)
 				{
 					troopCheckHP = _troopList[0][pos].TotalHealthRate();
-					if (troopCheckHP < tempTroopHP)
+					if (troopCheckHP < lowestHP)
 					{
-						tempTroopHP = troopCheckHP;
+						lowestHP = troopCheckHP;
 						seletedIndex = pos;
 					}
 				}
@@ -968,9 +968,9 @@ public class UnitManager : MonoSingleton<UnitManager>
 				if (excepTroop != pos && _troopList[1][pos] != null)
 				{
 					troopCheckHP = _troopList[1][pos].TotalHealthRate();
-					if (troopCheckHP < tempTroopHP)
+					if (troopCheckHP < lowestHP)
 					{
-						tempTroopHP = troopCheckHP;
+						lowestHP = troopCheckHP;
 						seletedIndex = pos;
 					}
 				}	
@@ -1034,14 +1034,14 @@ public class UnitManager : MonoSingleton<UnitManager>
 	/// </summary>
 	public void TroopAnnihilation(bool isPlayer, int index)
 	{
-		bool flag = true;
+		bool isAllDead = true;
 		if (isPlayer)
 		{
 			for (int pos = 0; pos < _troopList[0].Length; pos++)
 			{
 				if (_troopList[0][pos] != null && _troopList[0][pos]._unit[0].gameObject.activeSelf)
 				{
-					flag = false;
+					isAllDead = false;
 					break;
 				}
 			}
@@ -1054,13 +1054,13 @@ public class UnitManager : MonoSingleton<UnitManager>
 			{
 				if (_troopList[1][pos] != null && _troopList[1][pos]._unit[0].gameObject.activeSelf)
 				{
-					flag = false;
+					isAllDead = false;
 					break;
 				}
 			}
 		}
 		
-		if (flag)
+		if (isAllDead)
 		{
 			MonoSingleton<UIBattlePage>.Instance.AllDeathEnemy();
 			_isBattleStart = false;
