@@ -424,8 +424,6 @@ public class UnitManager : MonoSingleton<UnitManager>
 
 	private TroopController TroopArrangement(string _prefab, bool isPlayer, int troopIndex, Vector3 forward, bool isUser, int rowIdx)
 	{
-		Vector3 _position = _userPosition;
-		
 		TroopController troop = new TroopController(2);
 		troop._unitManager = this;
 		troop._gab = 2.0f;
@@ -551,9 +549,8 @@ public class UnitManager : MonoSingleton<UnitManager>
 		double maxStage = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.STAGE, USER_COLUMN.VALUE, 1);
 		double maxWave = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.WAVE, USER_COLUMN.VALUE, 1);
 
-		bool isGoldMonster = false;
 		int goldRand = UnityEngine.Random.Range(0, 10000);
-		isGoldMonster = !isBossBattle && goldRand < MonoSingleton<BasicCalculator>.Instance.GetGoldEnemyAppearRate();
+		bool isGoldMonster = !isBossBattle && goldRand < MonoSingleton<BasicCalculator>.Instance.GetGoldEnemyAppearRate();
 		MonoSingleton<UserDataManager>.Instance.stageMan.isGoldMonster = isGoldMonster;
 		
 		// Cleared each wave. Each spawned enemy overwrites it, so the last enemy's name is the one
@@ -562,8 +559,7 @@ public class UnitManager : MonoSingleton<UnitManager>
 		
 		TroopController[] enemyTroops = new TroopController[6];
 		
-		int stage = 0;
-		stage = Constant.Constant.GetStage();
+		int stage = Constant.Constant.GetStage();
 		
 		List<DataRow> enemyList = null;
 		string stageMapId = string.Empty;
