@@ -81,7 +81,7 @@ public class UnitAttribute
     
     private string strCurrentLv = string.Empty;
     private double currentLv = 0;
-    private int doubleCurrentLv = 0;
+    private int intCurrentLv = 0;
     private double NowAtk = 0;
     private double NowHp = 0;
     private double NowCri = 0;
@@ -147,11 +147,11 @@ public class UnitAttribute
         strCurrentLv = currentLv.ToString();
         // The level round-trips through a string, so a stored level with a fraction part makes
         // int.Parse throw.
-        doubleCurrentLv = int.Parse(strCurrentLv);
-        power0 = BasicCalculator.Instance.GetHeroAP(_idSeqCode, doubleCurrentLv);
+        intCurrentLv = int.Parse(strCurrentLv);
+        power0 = BasicCalculator.Instance.GetHeroAP(_idSeqCode, intCurrentLv);
         // power1 is the attack one level up, shown as the next-upgrade preview.
-        power1 = BasicCalculator.Instance.GetHeroAP(_idSeqCode, doubleCurrentLv + 1);
-        cost = BasicCalculator.Instance.GetHeroCost(_idSeqCode, doubleCurrentLv);
+        power1 = BasicCalculator.Instance.GetHeroAP(_idSeqCode, intCurrentLv + 1);
+        cost = BasicCalculator.Instance.GetHeroCost(_idSeqCode, intCurrentLv);
 
         // Buff sums are rebuilt from zero on every call so repeated upgrades do not stack old
         // totals.
@@ -336,7 +336,7 @@ public class UnitAttribute
     {
         // Keeps the current HP fraction so a buff change mid-fight keeps the enemy's relative
         // health.
-        double nowHpFloat = _hp/_totalHp;
+        double nowHpRate = _hp/_totalHp;
         // setReEnemyHp reuses doubleStage and doubleWave left by SetEnemyHp, so SetEnemyHp must run
         // first on this object.
         double totalDebuffSheepTap = 0;
@@ -372,7 +372,7 @@ public class UnitAttribute
         }
         // The enemy keeps its share of the new maximum: the drop in current HP is shown as
         // damage; a rise is treated as zero.
-        double dmg = _hp - enemyHp * nowHpFloat;
+        double dmg = _hp - enemyHp * nowHpRate;
         _hp -= (dmg < 0 ? 0 : dmg);
         _totalHp = enemyHp;
         // A recalculation never kills the enemy; at least 1 HP remains.
