@@ -93,11 +93,11 @@ public class RangeBound : MonoBehaviour {
 		// Sorts the shared list in place, so its order changes after every call. List.Sort is
 		// unstable, so units at equal distance may swap places.
 		_contactUnit.Sort(delegate(UnitBase a, UnitBase b) {
-			float aV = Vector3.Distance(unit.transform.position, a.transform.position);
-			float bV = Vector3.Distance(unit.transform.position, b.transform.position);
-			if(aV == bV) {
+			float aDistance = Vector3.Distance(unit.transform.position, a.transform.position);
+			float bDistance = Vector3.Distance(unit.transform.position, b.transform.position);
+			if(aDistance == bDistance) {
 				return 0;
-			} else if(aV > bV) {
+			} else if(aDistance > bDistance) {
 				return 1;
 			} else {
 				return -1;
