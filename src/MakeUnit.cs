@@ -63,7 +63,7 @@ public class MakeUnit
     /// Instantiate Unit
     /// </summary>
 
-    public UnitBase InstantiateUnit(TroopController troop, int index, bool isPlayer, bool isHero, string prefabName, int idCode, bool User, int rowIdx, float scale = 1)
+    public UnitBase InstantiateUnit(TroopController troop, int index, bool isPlayer, bool isHero, string prefabName, int idCode, bool isUser, int rowIdx, float scale = 1)
     {
         // An empty prefab name returns null before anything is loaded or instantiated, so callers
         // must handle a null unit.
@@ -100,7 +100,7 @@ public class MakeUnit
         tempHeroObj.GetComponentInChildren<SkinnedMeshRenderer>().gameObject.layer = tempHeroObj.layer;
 
         // Only non-user player heroes whose VALUE2 user entry is not "0" get the rim highlight.
-        if (isPlayer && !User && dataScr.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, rowIdx) != "0")
+        if (isPlayer && !isUser && dataScr.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE2, rowIdx) != "0")
         {
             // Reading .material creates a per-instance material copy, so the rim change applies to
             // this unit only.
@@ -246,7 +246,7 @@ public class MakeUnit
 
         // Non-user player heroes get their scale from race, not from the scale argument. Races 1
         // and 3 give 1.1 and race 2 gives 0.8. Any other race keeps the passed scale.
-        if (isPlayer && !User)
+        if (isPlayer && !isUser)
         {
             if (unitAttr._race == 1)
             {
@@ -298,7 +298,7 @@ public class MakeUnit
 
         // The user character uses a trigger collider and may move on Y. All other units freeze Y
         // position.
-        if (User && isPlayer)
+        if (isUser && isPlayer)
         {
             unit = tempHeroObj.AddComponent<UserCharacter>();
             unit._isPlayerCharacter = true;
@@ -380,7 +380,7 @@ public class MakeUnit
 
         EffectAttribute[] effectData;
         // User units read effects from the PLAYER table even when isPlayer is also true.
-        if (User)
+        if (isUser)
         {
             effectData = MakeEffect(DATA_TABLE.PLAYER, rowIdx);
         }
@@ -395,7 +395,7 @@ public class MakeUnit
 
         // Init runs last, after the physics setup, the range bound and the effect data are all in
         // place.
-        unit.Init(troop, _effectManager, unitAttr, skillData, effectData, User);
+        unit.Init(troop, _effectManager, unitAttr, skillData, effectData, isUser);
 
         return unit;
         //unit InstantiateUnit end
