@@ -86,24 +86,24 @@ public class rankingManager : MonoSingleton<rankingManager>
         // this needs the in-game panel to exist.
         GameObject popup = UserDataManager.Instance.GetUIIngamePanel().getPopup(0, "PanelRanking");
         popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_NOT_PROGRESS_2);
-        GameObject gameObject = popup.transform.FindChild("tab1Parent").gameObject;
-        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES);
-        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES_REWARD_TITLE);
+        GameObject tabParent = popup.transform.FindChild("tab1Parent").gameObject;
+        tabParent.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES);
+        tabParent.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_RULES_REWARD_TITLE);
     }
 
     public void setTab2()
     {
         GameObject popup = UserDataManager.Instance.GetUIIngamePanel().getPopup(0, "PanelRanking");
         popup.transform.FindChild("rebirthText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_NOT_PROGRESS_2);
-        GameObject gameObject = popup.transform.FindChild("tab2Parent").gameObject;
+        GameObject tabParent = popup.transform.FindChild("tab2Parent").gameObject;
         // Every reward row on tab 2 gets the same text, 159.
-        gameObject.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT1);
-        gameObject.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
-        gameObject.transform.FindChild("ranking2").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
-        gameObject.transform.FindChild("ranking3").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
-        gameObject.transform.FindChild("ranking4").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
-        gameObject.transform.FindChild("ranking5").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
-        gameObject.transform.FindChild("ranking6").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("info").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT1);
+        tabParent.transform.FindChild("ranking1").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("ranking2").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("ranking3").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("ranking4").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("ranking5").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
+        tabParent.transform.FindChild("ranking6").FindChild("rewardText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TAB_REWARD_TEXT2);
     }
 
     public void setTab3()
@@ -123,7 +123,6 @@ public class rankingManager : MonoSingleton<rankingManager>
     /// </summary>
     public void setRankingTime(string time)
     {
-        GameObject gameObject = this.pop;
-        gameObject.transform.FindChild("back").FindChild("timeLimitText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_IN_PROGRESS_AND_NOT_ATTEND_1);
+        this.pop.transform.FindChild("back").FindChild("timeLimitText").GetComponent<UILabel>().text = dataScr.Instance.getLanguageGameData(DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.POP_UP_RANKING_TEXT_IN_PROGRESS_AND_NOT_ATTEND_1);
     }
 }
