@@ -9,7 +9,7 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 	protected UISprite _hpSlider;
 
 
-	private double[] array = new double[100];
+	private double[] hpSteps = new double[100];
 
 
 
@@ -37,7 +37,7 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 	}
 
 	/// <summary>
-	/// Each call adds to the current maximum and refills hp to it. array[i] holds the maximum times
+	/// Each call adds to the current maximum and refills hp to it. hpSteps[i] holds the maximum times
 	/// i, for comparison with hp scaled by 100.
 	/// </summary>
 	public void UiSetMaxHp(double maxHp)
@@ -48,7 +48,7 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 
 		for (int i = 0; i < 100; i++)
 		{
-			array[i] = _maxHp * i;
+			hpSteps[i] = _maxHp * i;
 
 		}
 	}
@@ -62,26 +62,26 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 		// path.
 		_hp = _hp - damage;
 		_hp = _hp * 100;
-		if (array[99] > _hp && array[79] < _hp)
+		if (hpSteps[99] > _hp && hpSteps[79] < _hp)
 		{
 
 			// Each band picks the highest step at or below the scaled hp; with max 1000 and hp
-			// 850, 85000 is reached at array[85], so fill is 0.85.
+			// 850, 85000 is reached at hpSteps[85], so fill is 0.85.
 			SetSlider(99, 79);
 		}
-		else if (array[79] > _hp && array[59] < _hp)
+		else if (hpSteps[79] > _hp && hpSteps[59] < _hp)
 		{
 			SetSlider(79, 59);
 		}
-		else if (array[59] > _hp && array[39] < _hp)
+		else if (hpSteps[59] > _hp && hpSteps[39] < _hp)
 		{
 			SetSlider(59, 39);
 		}
-		else if (array[39] > _hp && array[19] < _hp)
+		else if (hpSteps[39] > _hp && hpSteps[19] < _hp)
 		{
 			SetSlider(39, 19);
 		}
-		else if (array[19] > _hp && array[0] <= _hp)
+		else if (hpSteps[19] > _hp && hpSteps[0] <= _hp)
 			SetSlider(19, 0);
 		else
 		{
@@ -98,7 +98,7 @@ public class UIBattlePage : MonoSingleton<UIBattlePage>
 		// Walks down from max to min inclusive, stopping at the first step not above hp.
 		for (int i = max; i > min - 1; i--)
 		{
-			if (array[i] <= _hp)
+			if (hpSteps[i] <= _hp)
 			{
 				_hpSlider.fillAmount = i / 100.0f;
 				break;
