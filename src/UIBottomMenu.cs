@@ -49,17 +49,17 @@ public class UIBottomMenu : MonoSingleton<UIBottomMenu>
 	/// </summary>
 	public bool GetInVisiblePanel()
 	{
-		bool _temp = true;
+		bool noPanelOpen = true;
 		for (int i = 0; i < _arrayPanel.Length; i++)
 		{
 			if (_arrayPanel[i].gameObject.activeSelf == true)
 			{
-				_temp = false;
+				noPanelOpen = false;
 				_arrayPanel[i].gameObject.SetActive(false);
 				i = 100;
 			}
 		}
-		return _temp;
+		return noPanelOpen;
 	}
 
 	/// <summary>
