@@ -464,12 +464,12 @@ public class mainManager : MonoSingleton<mainManager>
         // tween reset uses child 6 on the first pass.
         prologuePanel.transform.GetChild(whatLanguage).GetChild(0).GetComponent<TweenPosition>().ResetToBeginning();
         prologuePanel.transform.GetChild(whatLanguage).GetChild(0).GetComponent<TweenPosition>().enabled = true;
-        MonoBehaviour[] a = prologuePanel.GetComponentsInChildren<MonoBehaviour>(true);
+        MonoBehaviour[] behaviours = prologuePanel.GetComponentsInChildren<MonoBehaviour>(true);
 
 
-        for (int i = 0; i < a.Length; i++)
+        for (int i = 0; i < behaviours.Length; i++)
         {
-            a[i].gameObject.SetActive(false);
+            behaviours[i].gameObject.SetActive(false);
         }
         
 
