@@ -145,13 +145,13 @@ public class mainManager : MonoSingleton<mainManager>
         int stage = Constant.Constant.GetStage();
         List<DataRow> rows = null;
 
-        string id = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP,(int)STAGE_MAP_COLUMN.EN_RND_ID, stage);
-        string id2 = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.BOSS_ID, stage);
+        string regularArrayId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP,(int)STAGE_MAP_COLUMN.EN_RND_ID, stage);
+        string bossArrayId = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.STAGE_MAP, (int)STAGE_MAP_COLUMN.BOSS_ID, stage);
         // Picks the enemy-array rows for the stage's regular and boss arrays in one query by
         // matching column 1 against either id.
         rows = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM] + " where "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + id + "'" + " or "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + id2 + "'");
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + regularArrayId + "'" + " or "
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + bossArrayId + "'");
 
 
         for (int i = 0; i < rows.Count; i++)
@@ -279,16 +279,16 @@ public class mainManager : MonoSingleton<mainManager>
         // it (for example 0.2 + 0.2 = 0.4).
         temp = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount;
 
-        AssetBundleRequest req2 = assets.LoadAllAssetsAsync<GameObject>();
-        while (req2.isDone == false)
+        AssetBundleRequest prefabRequest = assets.LoadAllAssetsAsync<GameObject>();
+        while (prefabRequest.isDone == false)
         {
-            setLoadingProgress(temp + req2.progress * 0.2f);
+            setLoadingProgress(temp + prefabRequest.progress * 0.2f);
             yield return null;
         }
 
-        yield return req2;
+        yield return prefabRequest;
 
-        foreach (UnityEngine.Object obj in req2.allAssets)
+        foreach (UnityEngine.Object obj in prefabRequest.allAssets)
         {
             gameObj[obj.name] = obj as GameObject;
         }
@@ -341,19 +341,19 @@ public class mainManager : MonoSingleton<mainManager>
         temp = 0.5f;
         setLoadingProgress(temp);
 
-        AssetBundleRequest req3 = assetsSound.LoadAllAssetsAsync<AudioClip>();
-        while (req3.isDone == false)
+        AssetBundleRequest clipRequest = assetsSound.LoadAllAssetsAsync<AudioClip>();
+        while (clipRequest.isDone == false)
         {
-            setLoadingProgress(temp + req3.progress * 0.1f);
+            setLoadingProgress(temp + clipRequest.progress * 0.1f);
             yield return null;
         }
 
-        yield return req3;
+        yield return clipRequest;
 
         temp = 0.6f;
         setLoadingProgress(temp);
 
-        foreach (UnityEngine.Object obj in req3.allAssets)
+        foreach (UnityEngine.Object obj in clipRequest.allAssets)
         {
             audioObj[obj.name] = obj as AudioClip;
         }
