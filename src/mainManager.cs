@@ -150,8 +150,8 @@ public class mainManager : MonoSingleton<mainManager>
         // Picks the enemy-array rows for the stage's regular and boss arrays in one query by
         // matching column 1 against either id.
         rows = MonoSingleton<dataScr>.Instance.getGameDataQuery("select * from " + MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM] + " where "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + regularArrayId + "'" + " or "
-               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[1] + "='" + bossArrayId + "'");
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[(int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID] + "='" + regularArrayId + "'" + " or "
+               + MonoSingleton<dataScr>.Instance.dataTable[MonoSingleton<dataScr>.Instance.DATA_TABLE_STRING[(int)DATA_TABLE.STAGE_ENEMY_RANDOM]].Columns[(int)STAGE_ENEMY_RANDOM_COLUMN.RND_ID] + "='" + bossArrayId + "'");
 
 
         for (int i = 0; i < rows.Count; i++)
