@@ -231,7 +231,7 @@ public class mainManager : MonoSingleton<mainManager>
         }
 
         WWW asset;
-        float temp;
+        float progress;
         if (Caching.IsVersionCached(path + "bundledef", version))
         {
             Debug.Log("cached=" + version.ToString());
@@ -241,8 +241,8 @@ public class mainManager : MonoSingleton<mainManager>
             // progress; in the download branch real progress is scaled into 0 to 0.2.
             while (titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount < 0.2f)
             {
-                temp = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount += 0.01f;
-                setLoadingProgress(temp);
+                progress = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount += 0.01f;
+                setLoadingProgress(progress);
                 yield return null;
             }
 
@@ -277,12 +277,12 @@ public class mainManager : MonoSingleton<mainManager>
 
         // Continues from wherever the bar is now, so the asset-load step adds up to 0.2 on top of
         // it (for example 0.2 + 0.2 = 0.4).
-        temp = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount;
+        progress = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount;
 
         AssetBundleRequest prefabRequest = assets.LoadAllAssetsAsync<GameObject>();
         while (prefabRequest.isDone == false)
         {
-            setLoadingProgress(temp + prefabRequest.progress * 0.2f);
+            setLoadingProgress(progress + prefabRequest.progress * 0.2f);
             yield return null;
         }
 
@@ -304,8 +304,8 @@ public class mainManager : MonoSingleton<mainManager>
         assets.Unload(false);
         asset.Dispose();
 
-        temp = 0.4f;
-        setLoadingProgress(temp);
+        progress = 0.4f;
+        setLoadingProgress(progress);
         WWW assetSound;
         if (Caching.IsVersionCached(path + "bundlesound", version))
         {
@@ -313,8 +313,8 @@ public class mainManager : MonoSingleton<mainManager>
 
             while (titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount < 0.5f)
             {
-                temp = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount += 0.01f;
-                setLoadingProgress(temp);
+                progress = titlePanel.transform.GetChild(2).GetComponent<UISprite>().fillAmount += 0.01f;
+                setLoadingProgress(progress);
                 yield return null;
             }
 
@@ -326,7 +326,7 @@ public class mainManager : MonoSingleton<mainManager>
             while (assetSound.isDone == false)
             {
                 // Sound download fills 0.4 to 0.5 and the clip load fills 0.5 to 0.6.
-                setLoadingProgress(temp + assetSound.progress * 0.1f);
+                setLoadingProgress(progress + assetSound.progress * 0.1f);
                 yield return null;
             }
 
@@ -338,20 +338,20 @@ public class mainManager : MonoSingleton<mainManager>
         // assetsSound is kept loaded here, unlike the other bundles; UnloadAssets releases it
         // later with Unload(true), which also destroys the clips.
         assetsSound = assetSound.assetBundle;
-        temp = 0.5f;
-        setLoadingProgress(temp);
+        progress = 0.5f;
+        setLoadingProgress(progress);
 
         AssetBundleRequest clipRequest = assetsSound.LoadAllAssetsAsync<AudioClip>();
         while (clipRequest.isDone == false)
         {
-            setLoadingProgress(temp + clipRequest.progress * 0.1f);
+            setLoadingProgress(progress + clipRequest.progress * 0.1f);
             yield return null;
         }
 
         yield return clipRequest;
 
-        temp = 0.6f;
-        setLoadingProgress(temp);
+        progress = 0.6f;
+        setLoadingProgress(progress);
 
         foreach (UnityEngine.Object obj in clipRequest.allAssets)
         {
@@ -606,8 +606,8 @@ public class mainManager : MonoSingleton<mainManager>
             UISkillManager.Instance.SaveData();
         }
 
-        float temp = 0.6f;
-        setLoadingProgress(temp);
+        float progress = 0.6f;
+        setLoadingProgress(progress);
 
         // Scene progress is only drawn on the first load, filling 0.6 to 0.7; later loads show the
         // logo animation.
@@ -616,7 +616,7 @@ public class mainManager : MonoSingleton<mainManager>
         {
             if(onLoad ==false)
             {
-                setLoadingProgress(temp + scene.progress * 0.1f);
+                setLoadingProgress(progress + scene.progress * 0.1f);
             }
 
             yield return null;
@@ -633,19 +633,19 @@ public class mainManager : MonoSingleton<mainManager>
             Singleton<DataManager>.Instance.ReadData("DATA_EFFECT");
 
             
-            temp = 0.7f;
-            setLoadingProgress(temp);
+            progress = 0.7f;
+            setLoadingProgress(progress);
             yield return new WaitForSeconds(0.02f);
             
             
             UserDataManager.Instance.LoadEnemyData();
-            temp = 0.8f;
-            setLoadingProgress(temp);
+            progress = 0.8f;
+            setLoadingProgress(progress);
             yield return new WaitForSeconds(0.02f);
             
             UserDataManager.Instance.SettingSkill();
-            temp = 0.9f;
-            setLoadingProgress(temp);
+            progress = 0.9f;
+            setLoadingProgress(progress);
             yield return new WaitForSeconds(0.02f);
 
 
@@ -669,8 +669,8 @@ public class mainManager : MonoSingleton<mainManager>
         
         UserDataManager.Instance.updateUnitPower(-1);
 
-        temp = 1f;
-        setLoadingProgress(temp);
+        progress = 1f;
+        setLoadingProgress(progress);
         yield return new WaitForSeconds(0.02f);
 
         UserDataManager.Instance.GetUIIngamePanel().firstStart();
