@@ -121,7 +121,6 @@ public class PopUpLabel : MonoBehaviour
 
 		GetComponent<UILabel>().text = Constant.Constant.GetTextUnit(damage);
 
-		Camera CamUICamera = NGUITools.FindCameraForLayer(gameObject.layer);
 		transform.position = new Vector3(pos.x, pos.y, 0);
 		TweenAlpha.Begin(gameObject, time, 0);
 		iTween.MoveTo(gameObject, iTween.Hash("y", transform.position.y + 0.1f,
