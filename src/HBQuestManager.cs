@@ -81,10 +81,10 @@ public class HBQuestManager : MonoSingleton<HBQuestManager>
             autoQuestCostType[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_TYPE, i + 1);
             autoQuestCost[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.ENABLE_AUTO_QUEST_COST_VALUE, i + 1);
             maxLV[i] = dataScr.Instance.getGameDataDouble(DATA_TABLE.QUEST, (int)QUEST_COLUMN.MAX_LV, i + 1);
-            string tmpRewardType = dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.REWARD_TYPE, i + 1);
+            string rewardCode = dataScr.Instance.getGameData(DATA_TABLE.QUEST, (int)QUEST_COLUMN.REWARD_TYPE, i + 1);
             // Codes other than "1", "2" or "3" leave the reward type null, which matches no case
             // in the income totals.
-            switch (tmpRewardType)
+            switch (rewardCode)
             {
                 case "1":
                     rewardType[i] = "icon_coin_s";
