@@ -49,8 +49,8 @@ public class UIPopUpEffectList : MonoSingleton<UIPopUpEffectList>
 
                 cellData.desc = new string[2];
                 // Same minute/second text the strip's timer writes every second.
-                TimeSpan date = TimeSpan.FromMilliseconds(strip.list[i].repList[j] * 1000.0);
-                cellData.desc[0] = new StringBuilder(((int)date.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(date.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+                TimeSpan remaining = TimeSpan.FromMilliseconds(strip.list[i].repList[j] * 1000.0);
+                cellData.desc[0] = new StringBuilder(((int)remaining.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(remaining.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
                 cellData.desc[1] = icon.name;
 
                 cellData.grid = effectGrid;
