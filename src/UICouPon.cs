@@ -9,7 +9,7 @@ public class UICouPon : MonoBehaviour {
 	protected UIInput _inputCouPon;
 	protected UILabel _title;
 	
-	private bool initVar = false;
+	private bool isInitialized = false;
     private void Start( )
     {
     }
@@ -31,9 +31,9 @@ public class UICouPon : MonoBehaviour {
 	
 	public void InitLabel() {
 
-		if( !initVar )
+		if( !isInitialized )
 		{
-			initVar = init( );
+			isInitialized = init( );
 		}
 		_inputCouPon.label.text = String.Empty;
 	}
