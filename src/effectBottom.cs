@@ -431,7 +431,7 @@ public class effectBottom : MonoBehaviour
 	/// </summary>
 	public USER_ROW convertType(EFFECT_ITEM eff)
 	{
-		return (USER_ROW)((int)eff + 46 - 1);
+		return USER_ROW.EFFECT1 + (int)eff - 1;
 	}
 
 	/// <summary>
@@ -467,18 +467,18 @@ public class effectBottom : MonoBehaviour
 	{
 		for (int i = 0; i < 8; i++)
 		{
-			if (MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(46 + i), USER_COLUMN.ACTIVE, 1) > 0.0)
+			if (MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.EFFECT1 + i, USER_COLUMN.ACTIVE, 1) > 0.0)
 			{
-				StringSplitter stringSplitter = new StringSplitter((int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(46 + i), USER_COLUMN.ACTIVE, 1));
-				stringSplitter.Split(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(46 + i), USER_COLUMN.VALUE, 1), ",");
-				StringSplitter stringSplitter2 = new StringSplitter((int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(46 + i), USER_COLUMN.ACTIVE, 1));
-				stringSplitter2.Split(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(46 + i), USER_COLUMN.VALUE2, 1), ",");
+				StringSplitter stringSplitter = new StringSplitter((int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.EFFECT1 + i, USER_COLUMN.ACTIVE, 1));
+				stringSplitter.Split(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.EFFECT1 + i, USER_COLUMN.VALUE, 1), ",");
+				StringSplitter stringSplitter2 = new StringSplitter((int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.EFFECT1 + i, USER_COLUMN.ACTIVE, 1));
+				stringSplitter2.Split(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.EFFECT1 + i, USER_COLUMN.VALUE2, 1), ",");
 				for (int j = 0; j < stringSplitter.Results.Length; j++)
 				{
 					int shopId = 0;
 					// A shop id that fails to parse becomes 0.
 					int.TryParse(stringSplitter2.Results[j], out shopId);
-					this.insert((EFFECT_ITEM)(0 + (int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(46 + i), USER_COLUMN.VALUE3, 1)), double.Parse(stringSplitter.Results[j]), shopId);
+					this.insert((EFFECT_ITEM)(int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.EFFECT1 + i, USER_COLUMN.VALUE3, 1), double.Parse(stringSplitter.Results[j]), shopId);
 				}
 			}
 		}
@@ -523,10 +523,10 @@ public class effectBottom : MonoBehaviour
 						_value3 = ((int)this.list[i].eff).ToString();
 					}
 				}
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.ACTIVE, num2.ToString(), 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE, _value, 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE2, _value2, 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE3, _value3, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.ACTIVE, num2.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE, _value, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE2, _value2, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE3, _value3, 1);
 				num++;
 			}
 		}
@@ -568,10 +568,10 @@ public class effectBottom : MonoBehaviour
 						_value3 = ((int)this.list[i].eff).ToString();
 					}
 				}
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.ACTIVE, num2.ToString(), 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE, _value, 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE2, _value2, 1);
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)(46 + num), USER_COLUMN.VALUE3, _value3, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.ACTIVE, num2.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE, _value, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE2, _value2, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE3, _value3, 1);
 				num++;
 			}
 		}
