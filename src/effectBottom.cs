@@ -59,7 +59,7 @@ public class effectBottom : MonoBehaviour
 
 	private Coroutine timer;
 
-	private int test;
+	private int testSeconds;
 
 	public class effectItem
 	{
@@ -187,8 +187,8 @@ public class effectBottom : MonoBehaviour
 				gameObject2.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, (int)AD_COLUMN.DESC_EN, (int)eff - 4);
 				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, (int)eff - 4);
 				// A new ad boost (_sec 0) takes its duration from the table; a restored one keeps its
-				// saved seconds. A nonzero test overrides every duration.
-				gameObject2.GetComponent<effectBottom>().repList.Add((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.test);
+				// saved seconds. A nonzero testSeconds overrides every duration.
+				gameObject2.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
 				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
 			else
@@ -196,7 +196,7 @@ public class effectBottom : MonoBehaviour
 				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (int)(eff + 3));
 				gameObject2.GetComponent<effectBottom>().name = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, (int)(eff + 3)).Replace("@", ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) / 100.0)).ToString("#0"))).ToString();
 				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, (int)(eff + 3));
-				gameObject2.GetComponent<effectBottom>().repList.Add((this.test == 0) ? _sec : this.test);
+				gameObject2.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
 				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
 			this.QueueList.Add(new effectBottom.effectItem(1, num, this.poss[0], eff, gameObject2.GetComponent<effectBottom>().repList, gameObject2.GetComponent<effectBottom>().itemList, gameObject2.GetComponent<effectBottom>().shopList, gameObject2));
@@ -211,11 +211,11 @@ public class effectBottom : MonoBehaviour
 			gameObject.GetComponent<effectBottom>().shopList.Add(shopId);
 			if ((int)eff > 4)
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((this.test == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.test);
+				gameObject.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
 			}
 			else
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((this.test == 0) ? _sec : this.test);
+				gameObject.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
 			}
 			this.QueueList.Add(new effectBottom.effectItem(1, gameObject.GetComponent<effectBottom>().currentId, gameObject.GetComponent<effectBottom>().currentPos, eff, gameObject.GetComponent<effectBottom>().repList, gameObject.GetComponent<effectBottom>().itemList, gameObject.GetComponent<effectBottom>().shopList, gameObject));
 		}
