@@ -377,7 +377,7 @@ public class effectBottom : MonoBehaviour
 			}
 			else
 			{
-				bool flag = true;
+				bool isNew = true;
 				for (int j = 0; j < this.list.Count; j++)
 				{
 					if (this.list[j].id == item.id)
@@ -385,11 +385,11 @@ public class effectBottom : MonoBehaviour
 						// An entry with an existing id replaces its slot in place, so stacking
 						// does not reorder the strip.
 						this.list[j] = item;
-						flag = false;
+						isNew = false;
 						break;
 					}
 				}
-				if (flag)
+				if (isNew)
 				{
 					this.list.Add(item);
 				}
@@ -397,16 +397,16 @@ public class effectBottom : MonoBehaviour
 			// Lays out newest-last: the last entry goes to slot 1 and the first to slot Count.
 			// With 3 entries, k=0 goes to poss[3], k=1 to poss[2] and k=2 to poss[1]. More than 8
 			// entries would index past poss.
-			int num = this.list.Count;
+			int reverseIndex = this.list.Count;
 			for (int k = 0; k < this.list.Count; k++)
 			{
-				num--;
+				reverseIndex--;
 				this.list[k].obj.GetComponent<TweenPosition>().value = this.list[k].obj.GetComponent<effectBottom>().currentPos;
 				this.list[k].obj.GetComponent<TweenPosition>().from = this.list[k].obj.GetComponent<effectBottom>().currentPos;
-				this.list[k].obj.GetComponent<TweenPosition>().to = this.poss[num + 1];
+				this.list[k].obj.GetComponent<TweenPosition>().to = this.poss[reverseIndex + 1];
 				this.list[k].obj.GetComponent<TweenPosition>().enabled = true;
 				this.list[k].obj.GetComponent<effectBottom>().currentIdx = k;
-				this.list[k].obj.GetComponent<effectBottom>().currentPos = this.poss[num + 1];
+				this.list[k].obj.GetComponent<effectBottom>().currentPos = this.poss[reverseIndex + 1];
 				this.list[k].obj.GetComponent<TweenPosition>().onFinished.Clear();
 			}
 			this.setEffect(item, item.state);
@@ -492,10 +492,10 @@ public class effectBottom : MonoBehaviour
 	{
 		if (pause && this.effectPref != null && dataScr.onDataLoded)
 		{
-			int num = 0;
+			int slot = 0;
 			for (int i = 0; i < 8; i++)
 			{
-				int num2 = 0;
+				int copyCount = 0;
 				string _value = "0";
 				string _value2 = "0";
 				string _value3 = "0";
@@ -505,7 +505,7 @@ public class effectBottom : MonoBehaviour
 					for (int j = 0; j < this.list[i].repList.Count; j++)
 					{
 						stringBuilder.Append(this.list[i].repList[j].ToString("#0")).Append(",");
-						num2++;
+						copyCount++;
 					}
 					StringBuilder stringBuilder2 = new StringBuilder();
 					for (int k = 0; k < this.list[i].shopIdList.Count; k++)
@@ -514,7 +514,7 @@ public class effectBottom : MonoBehaviour
 					}
 					_value = stringBuilder.ToString();
 					_value2 = stringBuilder2.ToString();
-					if (num2 > 0)
+					if (copyCount > 0)
 					{
 						// Drops the trailing comma. The three strings are only filled when the
 						// boost has at least one copy.
@@ -523,11 +523,11 @@ public class effectBottom : MonoBehaviour
 						_value3 = ((int)this.list[i].eff).ToString();
 					}
 				}
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.ACTIVE, num2.ToString(), 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE, _value, 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE2, _value2, 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE3, _value3, 1);
-				num++;
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.ACTIVE, copyCount.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE, _value, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE2, _value2, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE3, _value3, 1);
+				slot++;
 			}
 		}
 	}
@@ -539,10 +539,10 @@ public class effectBottom : MonoBehaviour
 	{
 		if (this.effectPref != null && dataScr.onDataLoded)
 		{
-			int num = 0;
+			int slot = 0;
 			for (int i = 0; i < 8; i++)
 			{
-				int num2 = 0;
+				int copyCount = 0;
 				string _value = "0";
 				string _value2 = "0";
 				string _value3 = "0";
@@ -552,7 +552,7 @@ public class effectBottom : MonoBehaviour
 					for (int j = 0; j < this.list[i].repList.Count; j++)
 					{
 						stringBuilder.Append(this.list[i].repList[j].ToString("#0")).Append(",");
-						num2++;
+						copyCount++;
 					}
 					StringBuilder stringBuilder2 = new StringBuilder();
 					for (int k = 0; k < this.list[i].shopIdList.Count; k++)
@@ -561,18 +561,18 @@ public class effectBottom : MonoBehaviour
 					}
 					_value = stringBuilder.ToString();
 					_value2 = stringBuilder2.ToString();
-					if (num2 > 0)
+					if (copyCount > 0)
 					{
 						_value = _value.Remove(_value.Length - 1);
 						_value2 = _value2.Remove(_value2.Length - 1);
 						_value3 = ((int)this.list[i].eff).ToString();
 					}
 				}
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.ACTIVE, num2.ToString(), 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE, _value, 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE2, _value2, 1);
-				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + num, USER_COLUMN.VALUE3, _value3, 1);
-				num++;
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.ACTIVE, copyCount.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE, _value, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE2, _value2, 1);
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.EFFECT1 + slot, USER_COLUMN.VALUE3, _value3, 1);
+				slot++;
 			}
 		}
 	}
