@@ -308,18 +308,18 @@ public class UIIngamePanel : UIParentPanel
 			StrRelicInfo _relicInfo = new StrRelicInfo();
 			// Slot CATALOG_RELIC_1 + i holds a 1-based seq, so subtracting 1 gives the 0-based index
 			// GetRelicBuff expects. int.Parse throws if the stored value is not numeric.
-			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).seq;
-			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemIcons;
-			_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostUnlock
+			_relicInfo.idSeqCode = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).seq;
+			_relicInfo._iconSpriteName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).itemIcons;
+			_relicInfo._needUpgradeValue = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).itemCostUnlock
 				* MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.FORMULA, (int)FORMULA_COLUMN.VALUE, (int)FORMULA_ROW.RELIC_COST_WEIGHT4)).ToString();
-			_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemCostLv.ToString();
-			_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_strings;
-			_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_strings;
+			_relicInfo._LvCost = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).itemCostLv.ToString();
+			_relicInfo._relicItemInfo_1 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_1_opt_strings;
+			_relicInfo._relicItemInfo_2 = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_2_opt_strings;
 			// Option values are stored scaled by 100; 250 shows as "2.5", and 0 shows as an empty
 			// string instead of "0".
-			_relicInfo._valueOption_1 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f).ToString();
-			_relicInfo._valueOption_2 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f).ToString();
-			_relicInfo._relicName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, 1))-1).itemNames;
+			_relicInfo._valueOption_1 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_1_opt_values / 100.0f).ToString();
+			_relicInfo._valueOption_2 = (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f) == 0 ? string.Empty : (MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).item_2_opt_values / 100.0f).ToString();
+			_relicInfo._relicName = MonoSingleton<UserDataManager>.Instance.GetRelicBuff(int.Parse(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, 1))-1).itemNames;
 			relicInfo [i] = _relicInfo;
 		}
 
@@ -388,7 +388,7 @@ public class UIIngamePanel : UIParentPanel
 				_relicInfo._relicName= MonoSingleton<UserDataManager>.Instance.GetRelicBuff(notZeroIndexList [randomValues [i]]).itemNames;
 				relicInfo [i] = _relicInfo;
 
-				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString(), 1);
+				MonoSingleton<dataScr>.Instance.setUserData (USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString(), 1);
 			}
 			//end2
 			MonoSingleton<UIPopUpRelicList>.Instance.SetRelicInfo(relicInfo, relicCountForListView, valueNotZeroCount);
@@ -468,7 +468,7 @@ public class UIIngamePanel : UIParentPanel
 
 				// Stores the chosen seq into CATALOG_RELIC_1.. slots so ClickRelicList can rebuild the
 				// same list from user data; slot i holds the seq of relicInfo[i].
-				MonoSingleton<dataScr>.Instance.setUserData ((USER_ROW)(USER_ROW.CATALOG_RELIC_1 + i), USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString() , 1);
+				MonoSingleton<dataScr>.Instance.setUserData (USER_ROW.CATALOG_RELIC_1 + i, USER_COLUMN.VALUE, _relicInfo.idSeqCode.ToString() , 1);
 			}
 
 			MonoSingleton<UIPopUpRelicList>.Instance.SetRelicInfo(relicInfo, tmpCount, remainValueCount);
@@ -952,8 +952,7 @@ public class UIIngamePanel : UIParentPanel
 		}
 		MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.NAME_PLAYER, USER_COLUMN.VALUE, _idText, 1);
 
-		// Cast to UnityEngine.Object so a destroyed grid compares as null under Unity's equality.
-		if ( (UnityEngine.Object)MonoSingleton<UserDataManager>.Instance.playerGrid != (UnityEngine.Object)null )
+		if ( MonoSingleton<UserDataManager>.Instance.playerGrid != null )
 		{
 			itemCellData temp = MonoSingleton<UserDataManager>.Instance.playerGrid.GetCellData ( 0 ) as itemCellData;
 			temp.name = _idText;
@@ -1010,7 +1009,7 @@ public class UIIngamePanel : UIParentPanel
 		
 		// The shared object, object pool and pathfinding grid are built only once and kept with
 		// donDestroyObj; later calls only re-init units and rescan.
-		if ( (UnityEngine.Object)this.commonObj == (UnityEngine.Object)null )
+		if ( this.commonObj == null )
 		{
 			GameObject commonObjPrefab = MonoSingleton<mainManager>.Instance.Load ( "Prefabs/GameCommonObject" );
 			GameObject temp = (GameObject)GameObject.Instantiate ( (UnityEngine.Object)commonObjPrefab );
