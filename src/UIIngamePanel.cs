@@ -254,18 +254,18 @@ public class UIIngamePanel : UIParentPanel
 
 	public void ClickHeroInfo(int idx)
 	{
-		int num = 0;
-		// num ends as the highest 1-based hero index whose ACTIVE is "2"; info for a higher idx is
+		int lastActiveHero = 0;
+		// lastActiveHero ends as the highest 1-based hero index whose ACTIVE is "2"; info for a higher idx is
 		// refused.
 		for (int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable ( DATA_TABLE.HEROES ).Rows.Count; i++)
 		{
 			if ( MonoSingleton<dataScr>.Instance.getUserData (USER_ROW.HERO, USER_COLUMN.ACTIVE, i + 1) == "2" )
 			{
-				num = i + 1;
+				lastActiveHero = i + 1;
 			}
 		}
 
-		if (num < idx)
+		if (lastActiveHero < idx)
 		{
 			return;
 		}
