@@ -603,11 +603,8 @@ public class UIIngamePanel : UIParentPanel
 	{
 		if ( active )
 		{
-			int value = -1;
 			// Random.Range with int bounds excludes the upper bound, so the AD_ROW is 1 to 5.
-			value = UnityEngine.Random.Range(1, 6);
-			
-			MonoSingleton<UserDataManager>.Instance.currentAD = (AD_ROW)value;
+			MonoSingleton<UserDataManager>.Instance.currentAD = (AD_ROW)UnityEngine.Random.Range(1, 6);
 			_inGameUiPanelBundle._PPIBox2.transform.FindChild("icon").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, ( int )MonoSingleton<UserDataManager>.Instance.currentAD);
 			_inGameUiPanelBundle._PPIBox2.SetActive(active);
 		}
