@@ -69,7 +69,7 @@ public class itemCell : UIReuseScrollViewCell
 				MonoSingleton<UILabelBundlePanel>.Instance.LevelPopLabel(int.Parse(cell.item.level) + up, icon.transform.position, 0.5f);
 				// Each skill's level is kept in user row 11 + Index. Index 0 is the player level
 				// itself.
-				double val = MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + cell.item.Index), USER_COLUMN.VALUE, 1) + (double)up;
+				double val = MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + cell.item.Index), USER_COLUMN.VALUE, 1) + up;
 				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)( 11 + cell.item.Index), USER_COLUMN.VALUE, val.ToString(), 1);
 				MonoSingleton<UnitManager>.Instance.LevelUpPlayer(cell.item.Index, val);
 				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 10) + up);
@@ -607,8 +607,8 @@ public class itemCell : UIReuseScrollViewCell
 		string _suffixSec;
 		if(ITEM_TYPE.PLAYER == type) 
 		{
-			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
-			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().normalSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().hoverSprite = this.item.imgName;
 			setText(lv, new StringBuilder("Lv.").Append(this.item.level).ToString());
 			if(this.item.Index == 0) 
 			{
@@ -660,8 +660,8 @@ public class itemCell : UIReuseScrollViewCell
 		}
 		else if(ITEM_TYPE.HERO == type) 
 		{
-			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
-			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().normalSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().hoverSprite = this.item.imgName;
 			setText(lv, new StringBuilder("Lv.").Append(this.item.level).ToString());
 			setText(desc[2], this.item.desc[2]);
 			heroes = MonoSingleton<UnitManager>.Instance._troopList[0][this.item.Index]._unit[0]._attribute;
@@ -723,8 +723,8 @@ public class itemCell : UIReuseScrollViewCell
 		}
 		else if(ITEM_TYPE.ITEM == type) 
 		{
-			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
-			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().normalSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().hoverSprite = this.item.imgName;
 
 			// A PlayerPrefs flag of 0 selects the first suffix, and any other value selects the
 			// English one.
@@ -744,8 +744,8 @@ public class itemCell : UIReuseScrollViewCell
 				int re = (int)MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, int.Parse(this.item.Id));
 				setText(desc[0], (MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, int.Parse(this.item.Id)).Replace("@", Constant.Constant.GetTextUnit(MonoSingleton<UserDataManager>.Instance.getRewardGold(re, 0, true)))));
 			}
-			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
-			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().normalSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().hoverSprite = this.item.imgName;
 
 			setClickItemAvailable();
 		}
@@ -764,8 +764,8 @@ public class itemCell : UIReuseScrollViewCell
 		}
 		else if(ITEM_TYPE.QUEST == type)
 		{
-			((UIButton)icon.GetComponent<UIButton>()).normalSprite = this.item.imgName;
-			((UIButton)icon.GetComponent<UIButton>()).hoverSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().normalSprite = this.item.imgName;
+			icon.GetComponent<UIButton>().hoverSprite = this.item.imgName;
 			setText(lv, new StringBuilder("Lv. ").Append(this.item.level).ToString());
 			setText(cost[0], Constant.Constant.GetTextUnit(double.Parse(this.item.cost[0])));
 			setText(desc[0], Constant.Constant.GetTextUnit(double.Parse(this.item.desc[0])));
