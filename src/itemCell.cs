@@ -69,8 +69,8 @@ public class itemCell : UIReuseScrollViewCell
 				MonoSingleton<UILabelBundlePanel>.Instance.LevelPopLabel(int.Parse(cell.item.level) + up, icon.transform.position, 0.5f);
 				// Each skill's level is kept in user row 11 + Index. Index 0 is the player level
 				// itself.
-				double val = MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + cell.item.Index), USER_COLUMN.VALUE, 1) + up;
-				MonoSingleton<dataScr>.Instance.setUserData((USER_ROW)( 11 + cell.item.Index), USER_COLUMN.VALUE, val.ToString(), 1);
+				double val = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV + cell.item.Index, USER_COLUMN.VALUE, 1) + up;
+				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.LV + cell.item.Index, USER_COLUMN.VALUE, val.ToString(), 1);
 				MonoSingleton<UnitManager>.Instance.LevelUpPlayer(cell.item.Index, val);
 				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 10) + up);
 				cell.item.clickCount = cell.item.clickCount + 1;
@@ -83,8 +83,8 @@ public class itemCell : UIReuseScrollViewCell
 				}
 				else 
 				{
-					cell.item.level = MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(11 + cell.item.Index), USER_COLUMN.VALUE, 1);
-					cell.item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse(cell.item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, cell.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)(11 + cell.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
+					cell.item.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.SKILL1 + cell.item.Index - 1, USER_COLUMN.VALUE, 1);
+					cell.item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse(cell.item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, cell.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + cell.item.Index - 1, USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
 					cell.item.desc[0] = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE_LV, cell.item.Index);
 					if(cell.item.Index==4){
 						cell.item.desc[1] = new StringBuilder((double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.VALUE, cell.item.Index) + double.Parse(cell.item.level)*double.Parse(cell.item.desc[0])).ToString())*0.01).ToString()).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.DESC_E, cell.item.Index)).ToString();			
@@ -638,7 +638,7 @@ public class itemCell : UIReuseScrollViewCell
 				}
 				else
 				{
-					item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse (item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
+					item.cost[0] = double.Parse((MonoSingleton<UserDataManager>.Instance.playerSkillCost_Pow[int.Parse (item.level)] * double.Parse((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.PLAYER_SKILL, (int)PLAYER_SKILL_COLUMN.GOLD_UNLOCK, this.item.Index) * MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + this.item.Index - 1, USER_COLUMN.VALUE, 1)).ToString())).ToString("#0")).ToString();
 					double res = MonoSingleton<dataScr>.Instance.relicOption._UnlockGold[0];	
 					// The relic unlock option scales the skill price down. The divisor is (100 +
 					// r*0.01) * 0.01, so r = 0 leaves the price unchanged and r = 1000 divides it
@@ -670,7 +670,7 @@ public class itemCell : UIReuseScrollViewCell
 			setText(desc[0], Constant.Constant.GetTextUnit(heroes._nowAttackPower));
 			// HP is shown only when the hero's user row (23 + Id - 1) is "0" and the hero's active
 			// flag is "2". Otherwise 0 is shown.
-			if(MonoSingleton<dataScr>.Instance.getUserData((USER_ROW)(23 + int.Parse(this.item.Id) - 1), USER_COLUMN.VALUE, 1) == "0" && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, int.Parse(this.item.Id)) == "2") 
+			if(MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO_ACT_01 + int.Parse(this.item.Id) - 1, USER_COLUMN.VALUE, 1) == "0" && MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.ACTIVE, int.Parse(this.item.Id)) == "2") 
 			{
 				setText(desc[1], Constant.Constant.GetTextUnit(heroes._hp));
 			}
@@ -1099,7 +1099,7 @@ public class itemCell : UIReuseScrollViewCell
 		// The bulk +10/+100 panel appears only after more than 4 taps within the window, and only
 		// below the cap.
 		if((int.Parse(item.level) < item.MaxLv) && item.clickCount > 4){
-			setText(multiObj.transform.GetChild(5).GetComponent<UILabel>(), new StringBuilder("Lv.").Append(MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1).ToString()).ToString());
+			setText(multiObj.transform.GetChild(5).GetComponent<UILabel>(), new StringBuilder("Lv.").Append(MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV + this.item.Index, USER_COLUMN.VALUE, 1).ToString()).ToString());
 			multiObj.SetActive(true);
 			UserCharacter player = MonoSingleton<UnitManager>.Instance.playerUnit._unit[0] as UserCharacter;
 			double cost_temp = 0;
@@ -1211,12 +1211,12 @@ public class itemCell : UIReuseScrollViewCell
 	void setMultiClickSkill()
 	{
 		if((int.Parse(item.level) < item.MaxLv) && item.clickCount > 4){
-			setText(multiObj.transform.GetChild(5).GetComponent<UILabel>(), new StringBuilder("Lv.").Append(MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1).ToString()).ToString());
+			setText(multiObj.transform.GetChild(5).GetComponent<UILabel>(), new StringBuilder("Lv.").Append(MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + this.item.Index - 1, USER_COLUMN.VALUE, 1).ToString()).ToString());
 			multiObj.SetActive(true);
 			double icost = 0;
 			double gold_temp = MonoSingleton<UserDataManager>.Instance.GetGold();
-			double level_temp = MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1);
-			int int_temp = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble((USER_ROW)( 11 + this.item.Index), USER_COLUMN.VALUE, 1);
+			double level_temp = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + this.item.Index - 1, USER_COLUMN.VALUE, 1);
+			int int_temp = (int)MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.SKILL1 + this.item.Index - 1, USER_COLUMN.VALUE, 1);
 			string sLevel = level_temp.ToString();
 			int level = int.Parse(sLevel);
 			double lv_temp = level_temp;
