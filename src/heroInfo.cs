@@ -346,7 +346,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			rase = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(currentIdx - 1).race;
 			// The type text row is 41 + type - 1. For example, a raw "2" becomes "3" and reads row
 			// 43.
-			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse(m_sType) - 1));
+			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.RNAME_Human + int.Parse(m_sType) - 1));
 		} else {
 			m_sType = MonoSingleton<dataScr>.Instance.getGameData (DATA_TABLE.PLAYER, (int)PLAYER_COLUMN.RACE_NO, 1);
 			if (m_sType == "2") {
@@ -359,7 +359,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			sendLevel = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV, USER_COLUMN.VALUE, 1);
 			// In player mode the race sent is the swapped type number itself.
 			rase = int.Parse(m_sType);
-			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, 41 + int.Parse(m_sType) - 1));
+			type = Constant.Constant.GetSpace(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.RNAME_Human + int.Parse(m_sType) - 1));
 		}
 			
 		MonoSingleton<UIPopUpHeroInfo>.Instance.SetHeroInfo(sendInfo, sendLevel, rase, type);
@@ -683,33 +683,33 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		System.TimeSpan tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTimeRebirth * 1000);
 		int i = 1;
 		GameObject tempParent = tabParent.transform.GetChild (0).gameObject;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		// For example, 3725 s reads "1" + hour text + " 2" + minute text + " 5" + second text.
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_HOUR)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 		i++;
 
 		// The same format applied to the overall play time.
 		tempTime = System.TimeSpan.FromMilliseconds (MonoSingleton<dataScr>.Instance.startTime * 1000);
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_HOUR)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 3).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 12).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 11).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		// This record row always shows 0.
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = 0.ToString("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 8));
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.PRESTIGE, USER_COLUMN.VALUE, 1).ToString("n0");
 		// At this point i is 9, after eight rows.
 		i++;		
@@ -725,10 +725,10 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			equipStat = equipStat + MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.RELICS, USER_COLUMN.VALUE, j+1);
 		}
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild (0).GetComponent<UILabel> ().text = equipSequence.ToString ("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = equipStat.ToString("n0");
 		i++;
 
@@ -742,42 +742,42 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			equipStat = equipStat + MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.HERO_EQUIP, USER_COLUMN.VALUE, j+1);
 		}
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild (0).GetComponent<UILabel> ().text = equipSequence.ToString ("n0");
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = equipStat.ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit (MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_REBIRTH_POINT, USER_COLUMN.VALUE, 1));
 		i++;
-		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit (MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_REBIRTH_POINT_USE, USER_COLUMN.VALUE, 1));
 		i++;
 
 		// Rows 15 to 18 use fixed child indices, while i keeps driving the text rows. Here i is
 		// 15, so the label row is 84. Children 15.1 and 15.2 then use i 16 and 17, so child 16
 		// reads row 87.
-		tempParent.transform.GetChild (15).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (15).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (15).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (15).GetChild(1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (15).GetChild(1).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (15).GetChild(1).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_FREE, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
-		tempParent.transform.GetChild (15).GetChild(2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (15).GetChild(2).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (15).GetChild(2).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_BUY, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (16).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (16).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (16).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_TOPAZ_USE, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
-		tempParent.transform.GetChild (17).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (17).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (17).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2));
 		i++;
 
-		tempParent.transform.GetChild (18).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, 70+(i-1));
+		tempParent.transform.GetChild (18).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (18).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.TOTAL_ADS_VIEW, USER_COLUMN.VALUE, 1).ToString("n0");
 		i++;
 
