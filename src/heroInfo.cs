@@ -807,11 +807,11 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
 				if(rase == 1)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueItem[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueItem[(int)BUFF_STATE.MAX_LV];
 				else if(rase == 2)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueItem[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueItem[(int)BUFF_STATE.MAX_LV];
 				else if(rase == 3)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueItem[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueItem[(int)BUFF_STATE.MAX_LV];
 			}
 			// The item bonus to level comes from BasicCalculator. The race loop above does not
 			// feed into it.
@@ -821,13 +821,13 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
 				if(rase == 1)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueSkill[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueSkill[(int)BUFF_STATE.MAX_LV];
 				else if(rase == 2)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueSkill[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueSkill[(int)BUFF_STATE.MAX_LV];
 				else if(rase == 3)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueSkill[14];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueSkill[(int)BUFF_STATE.MAX_LV];
 			}
-			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesSkill[14];
+			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesSkill[(int)BUFF_STATE.MAX_LV];
 			// Skill values are in hundredths of a level. For example, a sum of 250 adds 2.5
 			// levels.
 			level += (heroPer * 0.01);
@@ -868,13 +868,13 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			// adds nothing from this loop.
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
 				if(rase == 1)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueItem[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueItem[(int)BUFF_STATE.ATK];
 				else if(rase == 2)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueItem[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueItem[(int)BUFF_STATE.ATK];
 				else if(rase == 3)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueItem[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueItem[(int)BUFF_STATE.ATK];
 			}
-			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesItem[1];
+			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesItem[(int)BUFF_STATE.ATK];
 			attack += heroPer * 0.01;
 
 		}
@@ -883,13 +883,13 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
 				if(rase == 1)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueSkill[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValueSkill[(int)BUFF_STATE.ATK];
 				else if(rase == 2)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueSkill[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValueSkill[(int)BUFF_STATE.ATK];
 				else if(rase == 3)
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueSkill[1];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValueSkill[(int)BUFF_STATE.ATK];
 			}
-			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesSkill[1];
+			heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(idx - 1).buffValuesSkill[(int)BUFF_STATE.ATK];
 			attack += heroPer * 0.01;
 		}
 
@@ -1042,7 +1042,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		if(kind == ADD_KIND.ALL || kind == ADD_KIND.ALL_EFF || kind == ADD_KIND.HERO_SKILL){
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
-				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueSkill[14];
+				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueSkill[(int)BUFF_STATE.MAX_LV];
 			}
 			level += (heroPer * 0.01);
 		}
@@ -1081,7 +1081,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		if(kind == ADD_KIND.ALL_EFF || kind == ADD_KIND.HERO_ITEM){
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
-				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueItem[1];
+				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueItem[(int)BUFF_STATE.ATK];
 			}
 			attack += heroPer * 0.01;
 		}
@@ -1089,7 +1089,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		if(kind == ADD_KIND.ALL_EFF || kind == ADD_KIND.HERO_SKILL){
 			double heroPer = 0;
 			for(int i=0; i<MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++){
-				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueSkill[1];
+				heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValueSkill[(int)BUFF_STATE.ATK];
 			}
 			attack += heroPer * 0.01;
 		}
@@ -1240,12 +1240,12 @@ public class heroInfo : MonoSingleton<heroInfo> {
 				for (int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable (DATA_TABLE.HEROES).Rows.Count; i++) {
 					// Slot 22 is counted for both states. Slot 20 is added only for boss HP and
 					// slot 21 only for normal HP.
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [22];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [(int)BUFF_STATE.ALL_ENEMY_HP];
 					if (state == BUFF_STATE.BOSS_HP) {
-						heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [20];
+						heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [(int)BUFF_STATE.BOSS_HP];
 					}
 					if (state == BUFF_STATE.NORMAL_HP) {
-						heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [21];
+						heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [(int)BUFF_STATE.NORMAL_HP];
 					}
 				}
 				point += heroPer * 0.01;
@@ -1260,14 +1260,14 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			if (kind == ADD_KIND.HERO_ITEM || kind == ADD_KIND.ALL) {
 				double heroPer = 0;
 				for (int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable (DATA_TABLE.HEROES).Rows.Count; i++) {
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [9];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueItem [(int)BUFF_STATE.ENEMY_GOLD];
 				}
 				point += heroPer * 0.01;
 			}
 			if (kind == ADD_KIND.HERO_SKILL || kind == ADD_KIND.ALL) {
 				double heroPer = 0;
 				for (int i = 0; i < MonoSingleton<dataScr>.Instance.getGameDataTable (DATA_TABLE.HEROES).Rows.Count; i++) {
-					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueSkill [9];
+					heroPer += MonoSingleton<UserDataManager>.Instance.GetHeroBuff (i).tapValueSkill [(int)BUFF_STATE.ENEMY_GOLD];
 				}
 				point += heroPer * 0.01;
 			}

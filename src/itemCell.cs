@@ -1118,8 +1118,8 @@ public class itemCell : UIReuseScrollViewCell
 			
 			for (int i=0; i <MonoSingleton<dataScr>.Instance.getGameDataTable(DATA_TABLE.HEROES).Rows.Count; i++) 
 			{
-				LvBonusPercent_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[8];
-				TapBonusPercent_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[1];					
+				LvBonusPercent_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.LEVELUP_GOLD];
+				TapBonusPercent_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).tapValue[(int)BUFF_STATE.ATK];					
 			}	
 			
 			TapBonusPercent_temp +=double.Parse(MonoSingleton<dataScr>.Instance.relicOption._Attack[0].ToString());
@@ -1338,20 +1338,20 @@ public class itemCell : UIReuseScrollViewCell
 				// every hero. sumRace then selects the matching relic entry below.
 				if (MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).race == 1) 
 				{
-					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValue [8];
-					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValue [1];
+					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValue [(int)BUFF_STATE.LEVELUP_GOLD];
+					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).humanValue [(int)BUFF_STATE.ATK];
 					sumRace=1;
 				}
 				else if (MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).race == 2) 
 				{
-					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValue [8];
-					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValue [1];
+					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValue [(int)BUFF_STATE.LEVELUP_GOLD];
+					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).noachiaValue [(int)BUFF_STATE.ATK];
 					sumRace=2;
 				}
 				else if (MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).race == 3) 
 				{
-					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValue [8];
-					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValue [1];
+					cost_temp += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValue [(int)BUFF_STATE.LEVELUP_GOLD];
+					cost_temp2 += MonoSingleton<UserDataManager>.Instance.GetHeroBuff(i).amaneValue [(int)BUFF_STATE.ATK];
 					sumRace=3;
 				}
 			}
@@ -1361,10 +1361,10 @@ public class itemCell : UIReuseScrollViewCell
 			cost_temp += MonoSingleton<dataScr>.Instance.relicOption._LvGold [sumRace+1]+ MonoSingleton<dataScr>.Instance.relicOption._LvGold [1];
 			cost_temp2 += MonoSingleton<dataScr>.Instance.relicOption._Attack [sumRace+1] + MonoSingleton<dataScr>.Instance.relicOption._Attack [1];
 			
-			cost_temp = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [8] + cost_temp;
-			cost_temp2 = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [1] + cost_temp2;
+			cost_temp = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [(int)BUFF_STATE.LEVELUP_GOLD] + cost_temp;
+			cost_temp2 = MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [(int)BUFF_STATE.ATK] + cost_temp2;
 			
-			double LvBonusPercent_temp=MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [8];
+			double LvBonusPercent_temp=MonoSingleton<UserDataManager>.Instance.GetHeroBuff(int.Parse(item.Id) -1).buffValues [(int)BUFF_STATE.LEVELUP_GOLD];
 			
 			bool checkAttackBuff=true;		
 			
