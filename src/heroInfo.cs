@@ -856,7 +856,6 @@ public class heroInfo : MonoSingleton<heroInfo> {
 			return attack;
 		}
 		if(kind == ADD_KIND.ALL){
-			double buffValue = 0;
 			attack += nowHero._nowAttackPower;
 			return attack;
 		}
