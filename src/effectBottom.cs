@@ -114,47 +114,47 @@ public class effectBottom : MonoBehaviour
 	/// </summary>
 	public void insert(EFFECT_ITEM eff, double _sec = 0.0, int shopId = -1)
 	{
-		int num = -1;
-		GameObject gameObject = null;
+		int id = -1;
+		GameObject existingIcon = null;
 		foreach (effectBottom.effectItem current in this.QueueList)
 		{
 			if (eff == current.eff)
 			{
-				num = current.id;
-				gameObject = current.obj;
+				id = current.id;
+				existingIcon = current.obj;
 			}
 		}
 		foreach (effectBottom.effectItem current2 in this.list)
 		{
 			if (eff == current2.eff)
 			{
-				num = current2.id;
-				gameObject = current2.obj;
+				id = current2.id;
+				existingIcon = current2.obj;
 			}
 		}
 		// Draws a random id in 0..9999 until it matches no queued or shown entry. Ids must be
 		// unique because Update matches entries by id.
-		while (num == -1)
+		while (id == -1)
 		{
-			num = UnityEngine.Random.Range(0, 10000);
+			id = UnityEngine.Random.Range(0, 10000);
 			foreach (effectBottom.effectItem current3 in this.QueueList)
 			{
-				if (num == current3.id)
+				if (id == current3.id)
 				{
-					num = -1;
+					id = -1;
 				}
 			}
-			if (num != -1)
+			if (id != -1)
 			{
 				foreach (effectBottom.effectItem current4 in this.list)
 				{
-					if (num == current4.id)
+					if (id == current4.id)
 					{
-						num = -1;
+						id = -1;
 					}
 				}
 			}
-			if (num != -1)
+			if (id != -1)
 			{
 				break;
 			}
@@ -165,59 +165,59 @@ public class effectBottom : MonoBehaviour
 		{
 			MonoSingleton<UserDataManager>.Instance.shopBuy[shopId] = true;
 		}
-		if (gameObject == null)
+		if (existingIcon == null)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(this.effectPref, base.transform) as GameObject;
-			gameObject2.transform.localPosition = this.poss[0];
-			gameObject2.transform.localScale = Vector3.one;
-			gameObject2.GetComponent<effectBottom>().currentId = num;
-			gameObject2.GetComponent<effectBottom>().currentEff = eff;
-			gameObject2.GetComponent<effectBottom>().currentPos = this.poss[0];
-			gameObject2.GetComponent<effectBottom>().rep = 1;
-			gameObject2.GetComponent<effectBottom>().repList = new List<double>();
-			gameObject2.GetComponent<effectBottom>().shopList = new List<int>();
-			gameObject2.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
+			GameObject newIcon = UnityEngine.Object.Instantiate(this.effectPref, base.transform) as GameObject;
+			newIcon.transform.localPosition = this.poss[0];
+			newIcon.transform.localScale = Vector3.one;
+			newIcon.GetComponent<effectBottom>().currentId = id;
+			newIcon.GetComponent<effectBottom>().currentEff = eff;
+			newIcon.GetComponent<effectBottom>().currentPos = this.poss[0];
+			newIcon.GetComponent<effectBottom>().rep = 1;
+			newIcon.GetComponent<effectBottom>().repList = new List<double>();
+			newIcon.GetComponent<effectBottom>().shopList = new List<int>();
+			newIcon.transform.GetChild(0).GetChild(1).gameObject.SetActive(false);
 			// EFFECT_ITEM values above 4 are ad boosts read from the AD table at row eff - 4. The
 			// rest are shop boosts at SHOP_ITEM row eff + 3.
 			if ((int)eff > 4)
 			{
-				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.AD_REWARD);
+				newIcon.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.AD_REWARD);
 				// Table values over 999 are divided by 100 before display, e.g. 1500 shows as "15"
 				// and 200 shows as "200".
-				gameObject2.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, (int)AD_COLUMN.DESC_EN, (int)eff - 4);
-				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, (int)eff - 4);
+				newIcon.GetComponent<effectBottom>().name = ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)eff - 4) / 100.0)).ToString("#0") + MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.AD, (int)AD_COLUMN.DESC_EN, (int)eff - 4);
+				newIcon.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.AD, (int)AD_COLUMN.ICON_NAME, (int)eff - 4);
 				// A new ad boost (_sec 0) takes its duration from the table; a restored one keeps its
 				// saved seconds. A nonzero testSeconds overrides every duration.
-				gameObject2.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
-				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
+				newIcon.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
+				newIcon.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
 			else
 			{
-				gameObject2.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (int)(eff + 3));
-				gameObject2.GetComponent<effectBottom>().name = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, (int)(eff + 3)).Replace("@", ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) / 100.0)).ToString("#0"))).ToString();
-				gameObject2.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, (int)(eff + 3));
-				gameObject2.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
-				gameObject2.GetComponent<effectBottom>().shopList.Add(shopId);
+				newIcon.GetComponent<effectBottom>().title = MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.NAME_E, (int)(eff + 3));
+				newIcon.GetComponent<effectBottom>().name = new StringBuilder(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.DESC_E, (int)(eff + 3)).Replace("@", ((MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) <= 999.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) : (MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ITEM_VALUE, (int)(eff + 3)) / 100.0)).ToString("#0"))).ToString();
+				newIcon.transform.FindChild("Background").GetComponent<UISprite>().spriteName = MonoSingleton<dataScr>.Instance.getGameData(DATA_TABLE.SHOP_ITEM, (int)SHOP_ITEM_COLUMN.ICON, (int)(eff + 3));
+				newIcon.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
+				newIcon.GetComponent<effectBottom>().shopList.Add(shopId);
 			}
-			this.QueueList.Add(new effectBottom.effectItem(1, num, this.poss[0], eff, gameObject2.GetComponent<effectBottom>().repList, gameObject2.GetComponent<effectBottom>().itemList, gameObject2.GetComponent<effectBottom>().shopList, gameObject2));
+			this.QueueList.Add(new effectBottom.effectItem(1, id, this.poss[0], eff, newIcon.GetComponent<effectBottom>().repList, newIcon.GetComponent<effectBottom>().itemList, newIcon.GetComponent<effectBottom>().shopList, newIcon));
 		}
 		else
 		{
 			// Stacking bumps the counter badge and adds a duration and a shop id, keeping both
 			// lists the same length.
-			gameObject.GetComponent<effectBottom>().rep++;
-			gameObject.transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UILabel>().text = gameObject.GetComponent<effectBottom>().rep.ToString();
-			gameObject.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
-			gameObject.GetComponent<effectBottom>().shopList.Add(shopId);
+			existingIcon.GetComponent<effectBottom>().rep++;
+			existingIcon.transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UILabel>().text = existingIcon.GetComponent<effectBottom>().rep.ToString();
+			existingIcon.transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
+			existingIcon.GetComponent<effectBottom>().shopList.Add(shopId);
 			if ((int)eff > 4)
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
+				existingIcon.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? ((_sec == 0.0) ? MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_RETENTION_TIME, (int)eff - 4) : _sec) : this.testSeconds);
 			}
 			else
 			{
-				gameObject.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
+				existingIcon.GetComponent<effectBottom>().repList.Add((this.testSeconds == 0) ? _sec : this.testSeconds);
 			}
-			this.QueueList.Add(new effectBottom.effectItem(1, gameObject.GetComponent<effectBottom>().currentId, gameObject.GetComponent<effectBottom>().currentPos, eff, gameObject.GetComponent<effectBottom>().repList, gameObject.GetComponent<effectBottom>().itemList, gameObject.GetComponent<effectBottom>().shopList, gameObject));
+			this.QueueList.Add(new effectBottom.effectItem(1, existingIcon.GetComponent<effectBottom>().currentId, existingIcon.GetComponent<effectBottom>().currentPos, eff, existingIcon.GetComponent<effectBottom>().repList, existingIcon.GetComponent<effectBottom>().itemList, existingIcon.GetComponent<effectBottom>().shopList, existingIcon));
 		}
 	}
 
