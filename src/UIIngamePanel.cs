@@ -546,7 +546,7 @@ public class UIIngamePanel : UIParentPanel
 
 		// Captured now so the reward handlers use the ad chosen at this moment, even if currentAD
 		// changes before the click.
-		AD_ROW temp = MonoSingleton<UserDataManager>.Instance.currentAD;
+		AD_ROW chosenAd = MonoSingleton<UserDataManager>.Instance.currentAD;
 
 		// Handlers are cleared before adding so repeated opens do not stack rewards.
 		getPopup(0, "PanelPPLBox2").transform.FindChild("Image Button").GetComponent<UIButton>().onClick.Clear();
@@ -572,11 +572,11 @@ public class UIIngamePanel : UIParentPanel
 		{
 		    getPopup ( 0, "PanelPPLReward2" ).transform.localScale = Vector3.zero;
 			getPopup ( 0, "PanelPPLReward2" ).gameObject.SetActive ( false );
-			if ( temp != AD_ROW.JEWEL_INCREASE )
+			if ( chosenAd != AD_ROW.JEWEL_INCREASE )
 			{
 				// Effect items are laid out at an offset of 4 from AD_ROW values; the jewel ad
 				// adds jewels instead of an effect.
-				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)temp + 4),0d,-1 );
+				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)chosenAd + 4),0d,-1 );
 			} else
 			{
 				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE));
@@ -588,9 +588,9 @@ public class UIIngamePanel : UIParentPanel
 		{
 		    getPopup ( 0, "PanelPPLReward2" ).transform.localScale = Vector3.zero;
 			getPopup ( 0, "PanelPPLReward2" ).gameObject.SetActive ( false );
-			if ( temp != AD_ROW.JEWEL_INCREASE )
+			if ( chosenAd != AD_ROW.JEWEL_INCREASE )
 			{
-				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)temp + 4),0d,-1 );
+				getResource ( "effectParent" ).GetComponent<effectBottom> ().insert ( ( EFFECT_ITEM )( (int)chosenAd + 4),0d,-1 );
 			} else
 			{
 				MonoSingleton<UserDataManager>.Instance.addJewel(MonoSingleton<dataScr>.Instance.getGameDataDouble(DATA_TABLE.AD, (int)AD_COLUMN.EFFECT_TYPE_VALUE, (int)AD_ROW.JEWEL_INCREASE));
