@@ -1217,9 +1217,9 @@ public class UIIngamePanel : UIParentPanel
 	}
 	public void closePop()
 	{
-		int a = 0;
+		int closedCount = 0;
 		// Stops at once if child 3 is active, so a back press then closes nothing and falls
-		// through to the no-popup branch with a still 0.
+		// through to the no-popup branch with closedCount still 0.
 		for (int i = 0; i < _inGameUiPanelBundle._panelPopUp.transform.childCount; i++)
 		{
 			if (_inGameUiPanelBundle._panelPopUp.transform.GetChild(3).gameObject.activeSelf)
@@ -1236,13 +1236,13 @@ public class UIIngamePanel : UIParentPanel
 			if (i != 9 && _inGameUiPanelBundle._panelPopUp.transform.GetChild(i).gameObject.activeSelf == true)
 			{
 				_inGameUiPanelBundle._panelPopUp.transform.GetChild(i).gameObject.SetActive(false);
-				a++;
+				closedCount++;
 			}
 		}
 
 		// Any popup closed means this back press is done; the steps below run only when nothing
 		// was open.
-		if ( a != 0 )
+		if ( closedCount != 0 )
 			return;
 		
 		//아무것도 열린 상태가 아니라면
@@ -1259,7 +1259,7 @@ public class UIIngamePanel : UIParentPanel
 			{
 				CloseGameQuit();
 			}
-			else if (a == 0)
+			else if (closedCount == 0)
 			{
 				ClickEvent(17);
 			}
