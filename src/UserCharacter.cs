@@ -381,7 +381,7 @@ public class UserCharacter : UnitBase
 
     public override void TapAttack()
     {
-        MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_COUNT, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2) + 1); // 탭한횟수
+        MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_COUNT, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.TAP_COUNT + 1) + 1); // 탭한횟수
 
         // The tap is counted for the trophy before this check, so blocked taps still count.
         if (_isSkill || _isDefeate)

@@ -632,8 +632,8 @@ public class effectBottom : MonoBehaviour
 				{
 					// Converts the remaining seconds to a TimeSpan to read its whole minutes and
 					// second part for the popup text.
-					TimeSpan date = TimeSpan.FromMilliseconds(this.list[i].repList[j] * 1000.0);
-					this.list[i].itemList[j].desc[0] = new StringBuilder(((int)date.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(date.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
+					TimeSpan remaining = TimeSpan.FromMilliseconds(this.list[i].repList[j] * 1000.0);
+					this.list[i].itemList[j].desc[0] = new StringBuilder(((int)remaining.TotalMinutes).ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(remaining.Seconds.ToString()).Append(" ").Append(MonoSingleton<dataScr>.Instance.getLanguageGameData(DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 				}
 				// Starts the fade when a copy reaches exactly 2 seconds. This is reliable because
 				// durations are whole numbers lowered by 1 each tick.

@@ -694,20 +694,20 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = new System.Text.StringBuilder().Append((int)tempTime.TotalHours == 0 ? string.Empty : ((int)tempTime.TotalHours).ToString()).Append((int)tempTime.TotalHours == 0 ? string.Empty : MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_HOUR)).Append(" ").Append(tempTime.Minutes).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_MIN)).Append(" ").Append(tempTime.Seconds).Append(MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.SYSTEM, (int)SYSTEM_COLUMN.DESC_E, (int)SYSTEM_ROW.STRING_SEC)).ToString();
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 3).ToString("n0");
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.STAGE + 1).ToString("n0");
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 12).ToString("n0");
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.MONSTER_KILL + 1).ToString("n0");
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 11).ToString("n0");
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.BOSS_SKILL + 1).ToString("n0");
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		// This record row always shows 0.
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = 0.ToString("n0");
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
-		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 8));
+		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.GOLD + 1));
 		i++;
 		tempParent.transform.GetChild (i).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
 		tempParent.transform.GetChild (i).GetChild(0).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.PRESTIGE, USER_COLUMN.VALUE, 1).ToString("n0");
@@ -774,7 +774,7 @@ public class heroInfo : MonoSingleton<heroInfo> {
 		i++;
 
 		tempParent.transform.GetChild (17).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));
-		tempParent.transform.GetChild (17).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 2));
+		tempParent.transform.GetChild (17).GetChild(0).GetComponent<UILabel> ().text = Constant.Constant.GetTextUnit(MonoSingleton<dataScr>.Instance.getUserDataDouble (USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.TAP_COUNT + 1));
 		i++;
 
 		tempParent.transform.GetChild (18).GetComponent<UILabel> ().text = MonoSingleton<dataScr>.Instance.getLanguageGameData (DATA_TABLE.STATUS, (int)STATUS_COLUMN.NAME_E, (int)STATUS_ROW.PLAYER_TAB3_GOLD_CONTENTS_1+(i-1));

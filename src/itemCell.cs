@@ -72,7 +72,7 @@ public class itemCell : UIReuseScrollViewCell
 				double val = MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.LV + cell.item.Index, USER_COLUMN.VALUE, 1) + up;
 				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.LV + cell.item.Index, USER_COLUMN.VALUE, val.ToString(), 1);
 				MonoSingleton<UnitManager>.Instance.LevelUpPlayer(cell.item.Index, val);
-				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 10) + up);
+				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.TAP_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.TAP_LEVEL + 1) + up);
 				cell.item.clickCount = cell.item.clickCount + 1;
 				cell.item.availableTime = 0;
 				if(cell.item.Index == 0) 
@@ -163,7 +163,7 @@ public class itemCell : UIReuseScrollViewCell
 					val = val + up;
 				}
 				MonoSingleton<dataScr>.Instance.setUserData(USER_ROW.HERO, USER_COLUMN.VALUE, val.ToString(), int.Parse(this.item.Id));			
-				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.HERO_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, 9) + up);
+				MonoSingleton<UserDataManager>.Instance.CheckTrophyCount(TROPHY_LIST.HERO_LEVEL, MonoSingleton<dataScr>.Instance.getUserDataDouble(USER_ROW.ACHIEVE, USER_COLUMN.VALUE3, (int)TROPHY_LIST.HERO_LEVEL + 1) + up);
 				cell.item.clickCount = cell.item.clickCount + 1;
 				cell.item.availableTime = 0;
 				cell.item.level = MonoSingleton<dataScr>.Instance.getUserData(USER_ROW.HERO, USER_COLUMN.VALUE, int.Parse(cell.item.Id));
