@@ -173,27 +173,27 @@ public class UnitAttribute
                 // each qualifying hero contributes its buff for this hero's race.
                 if(UserDataManager.Instance.GetHeroBuff(_idSeqCode-1).race == 1)
                 {
-                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).humanValue[1];
-                    NowHp += UserDataManager.Instance.GetHeroBuff(i).humanValue[0];
-                    NowCri += UserDataManager.Instance.GetHeroBuff(i).humanValue[2];
-                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).humanValue[3];
-                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).humanValue[8];
+                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).humanValue[(int)BUFF_STATE.ATK];
+                    NowHp += UserDataManager.Instance.GetHeroBuff(i).humanValue[(int)BUFF_STATE.HP];
+                    NowCri += UserDataManager.Instance.GetHeroBuff(i).humanValue[(int)BUFF_STATE.CRI];
+                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).humanValue[(int)BUFF_STATE.CRI_RATE];
+                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).humanValue[(int)BUFF_STATE.LEVELUP_GOLD];
                     currentRace = 1;
                 } else if(UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).race == 2)
                 {
-                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[1];
-                    NowHp += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[0];
-                    NowCri += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[2];
-                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[3];
-                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[8];
+                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[(int)BUFF_STATE.ATK];
+                    NowHp += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[(int)BUFF_STATE.HP];
+                    NowCri += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[(int)BUFF_STATE.CRI];
+                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[(int)BUFF_STATE.CRI_RATE];
+                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).noachiaValue[(int)BUFF_STATE.LEVELUP_GOLD];
                     currentRace = 2;
                 } else if (UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).race == 3)
                 {
-                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).amaneValue[1];
-                    NowHp += UserDataManager.Instance.GetHeroBuff(i).amaneValue[0];
-                    NowCri += UserDataManager.Instance.GetHeroBuff(i).amaneValue[2];
-                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).amaneValue[3];
-                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).amaneValue[8];
+                    NowAtk += UserDataManager.Instance.GetHeroBuff(i).amaneValue[(int)BUFF_STATE.ATK];
+                    NowHp += UserDataManager.Instance.GetHeroBuff(i).amaneValue[(int)BUFF_STATE.HP];
+                    NowCri += UserDataManager.Instance.GetHeroBuff(i).amaneValue[(int)BUFF_STATE.CRI];
+                    NowCriRate += UserDataManager.Instance.GetHeroBuff(i).amaneValue[(int)BUFF_STATE.CRI_RATE];
+                    NowLvUpCost += UserDataManager.Instance.GetHeroBuff(i).amaneValue[(int)BUFF_STATE.LEVELUP_GOLD];
                     currentRace = 3;
                 }
             }
@@ -207,11 +207,11 @@ public class UnitAttribute
         NowCriRate += dataScr.Instance.relicOption._Crirate[(currentRace + 1)] + dataScr.Instance.relicOption._Crirate[1];
         
         // 캐릭 부가참조
-        theAtk = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[1];
-        theHp = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[0];
-        theCri = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[2];
-        theCriRate = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[3];
-        theLvUpCost = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[8];
+        theAtk = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[(int)BUFF_STATE.ATK];
+        theHp = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[(int)BUFF_STATE.HP];
+        theCri = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[(int)BUFF_STATE.CRI];
+        theCriRate = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[(int)BUFF_STATE.CRI_RATE];
+        theLvUpCost = UserDataManager.Instance.GetHeroBuff(_idSeqCode - 1).buffValues[(int)BUFF_STATE.LEVELUP_GOLD];
 
         // Heroes 1, 4 and 9 may attack as fast as every 0.1 seconds, all others no faster than
         // every 0.3.
